@@ -6,18 +6,11 @@ using System.Drawing;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using TalbeVex.SelvoMex.Connection;
 using TalbeVex.SelvoMex.Enums;
-using TalbeVex.SelvoMex.Exceptions;
-using TalbeVex.SelvoMex.ExportFile;
 using TalbeVex.SelvoMex.Model;
 using TalbeVex.SelvoMex.Forms;
 using TalbeVex.SelvoMex.Formatter;
-using Newtonsoft.Json;
 using TalbeVex.SelvoMex.Multilang;
-using TalbeVex.SelvoMex.Mqtt;
-using SimpleJSON;
-using TalbeVex.SelvoMex.Update;
 
 namespace TalbeVex.SelvoMex
 {
@@ -319,7 +312,7 @@ namespace TalbeVex.SelvoMex
                         {
                             switch (printerParam.Type)
                             {
-                                case (int)Enums.ParamTypeEnum.Int:
+                                case (int)enumParamType.ParamInt:
                                     // An empty or null UI value stores null, which clears the
                                     // integer. Any other text must parse as an Int32 or Convert
                                     // throws.
@@ -327,12 +320,12 @@ namespace TalbeVex.SelvoMex
                                     ((PrinterParamInt) printerParam).CurrentDBValue =
                                         !string.IsNullOrEmpty(tempValue) ? Convert.ToInt32(tempValue) : (int?)null;
                                     break;
-                                case (int)Enums.ParamTypeEnum.Bool:
+                                case (int)enumParamType.ParamBool:
                                     ((PrinterParamBool) printerParam).CurrentDBValue =
                                         Convert.ToBoolean(Convert.ToInt32((item.UIValue())));
                                     break;
-                                case (int)Enums.ParamTypeEnum.Float:
-                                case (int)Enums.ParamTypeEnum.FloatReadOnly:
+                                case (int)enumParamType.ParamFloatDecPoint:
+                                case (int)enumParamType.ParamFloatDecPointPerc:
                                     // The database Version is parsed as an integer on every Float
                                     // write. A non-numeric Version throws here before the value is
                                     // stored. The two trailing arguments are passed through
@@ -341,12 +334,12 @@ namespace TalbeVex.SelvoMex
                                         int.Parse(CurrentRxDb.Version), 2);
                                     ((PrinterParamFloat) printerParam).CurrentDBValue = f;
                                     break;
-                                case (int)Enums.ParamTypeEnum.String:
-                                case (int)Enums.ParamTypeEnum.StringReadOnly:
+                                case (int)enumParamType.ParamStringHex:
+                                case (int)enumParamType.ParamStringText:
                                     ((PrinterParamString) printerParam).CurrentDBValue = item.UIValue();
                                     break;
-                                case (int)Enums.ParamTypeEnum.Date:
-                                case (int)Enums.ParamTypeEnum.Time:
+                                case (int)enumParamType.ParamDate:
+                                case (int)enumParamType.ParamHour:
                                     var v = item.UIValue();
                                     // The layout is picked from the edited item's Type, not from
                                     // printerParam.Type, so the two are assumed to agree. A Date
@@ -354,7 +347,7 @@ namespace TalbeVex.SelvoMex
                                     // for 31 January 2024. A Time value must be four digits, for
                                     // example "0930" for 09:30. Any other text makes ParseExact
                                     // throw a FormatException.
-                                    var dateTimeLayout = item.Type == (int) Enums.ParamTypeEnum.Date
+                                    var dateTimeLayout = item.Type == (int) enumParamType.ParamDate
                                         ? "yyyyMMdd"
                                         : "HHmm";
                                     ((PrinterParamDateTime) printerParam).CurrentDBValue =
@@ -362,14 +355,14 @@ namespace TalbeVex.SelvoMex
                                             ? DateTime.ParseExact(v, dateTimeLayout, CultureInfo.InvariantCulture)
                                             : (DateTime?)null;
                                     break;
-                                case (int) Enums.ParamTypeEnum.List:
+                                case (int) enumParamType.ParamList:
                                     ((PrinterParamList) printerParam).CurrentDBValue =
                                         Convert.ToInt32(item.UIValue());
                                     break;
-                                case (int) Enums.ParamTypeEnum.Ip:
+                                case (int) enumParamType.ParamIp:
                                     ((PrinterParamIp) printerParam).CurrentDBValue = item.UIValue();
                                     break;
-                                case (int) Enums.ParamTypeEnum.Enum:
+                                case (int) enumParamType.ParamEnum:
                                     ((PrinterParamEnum) printerParam).CurrentDBValue = Convert.ToInt32(item.UIValue());
                                     break;
                             }

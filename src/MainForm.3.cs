@@ -1,11 +1,9 @@
 using TalbeVex.SelvoMex.Comunication;
 using TalbeVex.SelvoMex.Enums;
-using TalbeVex.SelvoMex.Falsework;
 using TalbeVex.SelvoMex.Forms;
 using TalbeVex.SelvoMex.Model;
 using TalbeVex.SelvoMex.Multilang;
 using TalbeVex.SelvoMex.Parser;
-using M2Mqtt.Messages;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -8,18 +8,15 @@ using System.Windows.Forms;
 using TalbeVex.SelvoMex.Model;
 using TalbeVex.SelvoMex.Parser;
 using TalbeVex.SelvoMex.Log;
-using TalbeVex.SelvoMex.Serial;
 using TalbeVex.SelvoMex.Multilang;
 using TalbeVex.SelvoMex.Comunication;
 using TalbeVex.SelvoMex.Forms;
-using CeF.MQTT.DataClasses;
 using TalbeVex.SelvoMex.Enums;
 
 namespace TalbeVex.SelvoMex
 {
     public partial class MainForm : BaseForm
     {
-        public MqttParams mqttParams;
 
         /// <summary>
         /// Uploads the loaded parameter database to the device over the selected transport. The

@@ -8,14 +8,12 @@ using System.Data;
 
 using System.Security.Cryptography;
 
-using TalbeVex.SelvoMex.Editors;
 using TalbeVex.SelvoMex.Comunication;
 using TalbeVex.SelvoMex.Forms;
 using TalbeVex.SelvoMex.Model;
 using TalbeVex.SelvoMex.Parser;
 using TalbeVex.SelvoMex.Multilang;
 using TalbeVex.SelvoMex.Enums;
-using TalbeVex.SelvoMex.Xml;
 
 namespace TalbeVex.SelvoMex
 {

@@ -7,7 +7,6 @@ namespace TalbeVex.SelvoMex.Comunication
     using System.Text;
 
     using TalbeVex.SelvoMex.Log;
-    using TalbeVex.SelvoMex.Settings;
     using System.Net;
     using System.Net.NetworkInformation;
     using System.Net.Sockets;

@@ -11,11 +11,8 @@ using System.Xml.Linq;
 using TalbeVex.SelvoMex.Forms;
 using TalbeVex.SelvoMex.Log;
 using TalbeVex.SelvoMex.Model;
-using TalbeVex.SelvoMex.Model.MessageTypesResponse;
 using TalbeVex.SelvoMex.Multilang;
 using TalbeVex.SelvoMex.PrinterCodePages;
-using TalbeVex.SelvoMex.ThePlugin.DeviceProtocolManager;
-using TalbeVex.SelvoMex.ThePlugin.Model;
 
 namespace TalbeVex.SelvoMex.EJ
 {

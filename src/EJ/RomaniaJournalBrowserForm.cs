@@ -16,7 +16,6 @@ using System.IO;
 using System.IO.Ports;
 using System.Xml.Linq;
 using TalbeVex.SelvoMex.Log;
-using TalbeVex.SelvoMex.Discovery;
 using TalbeVex.SelvoMex.PrinterCodePages;
 using TalbeVex.SelvoMex.Forms;
 

@@ -1,5 +1,4 @@
 using TalbeVex.SelvoMex.Multilang;
-using Re6Utility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -8,7 +7,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using TalbeVex.SelvoMex.Enums;
-using TalbeVex.SelvoMex.FwProtocol;
 using TalbeVex.SelvoMex.Model;
 using TalbeVex.SelvoMex.Parser;
 

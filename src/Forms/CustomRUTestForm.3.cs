@@ -13,46 +13,6 @@ namespace TalbeVex.SelvoMex.Forms
     public partial class CustomRUTestForm : BaseForm
     {
 
-        private bool recMacroIsActive = false;
-        private TextBox textBoxParam1;
-        private TextBox textBoxParam2;
-        private TextBox textBoxParam5;
-        private TextBox textBoxParam6;
-        private TextBox textBoxParam7;
-        private TextBox textBoxParam8;
-        private TextBox textBoxParam10;
-        private TextBox textBoxOperatorPassword;
-        private ErrorProvider errorProvider;
-        private TextBox textBoxParam16;
-        private NumericUpDown numericParam3;
-        private BaseComboBox comboBoxParam17;
-        private BaseTextBox textBoxParam4;
-        private ComboBox comboBoxRegistrationParam1;
-        private ComboBox comboBoxRegistrationParam2;
-        private TextBox textBoxRegistrationParam3;
-        private TextBox textBoxRegistrationParam4;
-        private TextBox textBoxRegistrationParam5;
-        private TextBox textBoxRegistrationParam6;
-        private TextBox textBoxRegistrationParam7;
-        private TextBox textBoxRegistrationParam8;
-        private TextBox textBoxRegistrationParam9;
-        private CheckBox checkBoxRegistrationParam10;
-        private CheckBox checkBoxRegistrationParam11;
-        private CheckBox checkBoxRegistrationParam12;
-        private CheckBox checkBoxRegistrationParam13;
-        private CheckBox checkBoxRegistrationParam14;
-        private CheckBox checkBoxRegistrationParam15;
-        private TextBox textBoxRegistrationParam16;
-        private CheckBox checkBoxRegistrationParam17;
-        private CheckBox checkBoxRegistrationParam18;
-        private CheckBox checkBoxRegistrationParam19;
-        private CheckBox checkBoxRegistrationParam20;
-        private CheckBox checkBoxRegistrationParam21;
-        private CheckBox checkBoxRegistrationParam22;
-        private TextBox _textBoxParam9;
-        private BaseComboBox comboBoxParam18;
-        private List<CustomRURequestMessage> macroCommandList;
-
         /// <summary>
         /// Handles the send button: checks the fields for the selected command, builds its data
         /// bytes, records the request into the macro while recording is on, and sends it to the

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using TalbeVex.SelvoMex.Enums;
-using TalbeVex.SelvoMex.Interface;
 using TalbeVex.SelvoMex.Model;
 using TalbeVex.SelvoMex.Multilang;
 using TalbeVex.SelvoMex.Parser;

@@ -497,7 +497,7 @@ namespace TalbeVex.SelvoMex.Parser
                         FamilyDescription = familyDescr,
                         Type = paramType,
                         Bound = bound,
-                        Format = paramType == (int)enumParamType.ParamDate ? DateTimeFormat.Date : DateTimeFormat.Hour,
+                        Format = paramType == (int)enumParamType.ParamDate ? DateTimeFormat.DATE : DateTimeFormat.TIME,
                         Flags = flags,
                         FirmwareConfigVersion = fwVersion
                     };

@@ -44,13 +44,13 @@ namespace TalbeVex.SelvoMex.Parser
             // the device and the out string stays empty.
             if (string.IsNullOrEmpty(dataStart))
             {
-                return new OperationResult(false, RemanoteLang.Current.GetTextElement(
+                return new OperationResult(false, Re6Cache.Current.GetTextElement(
                     "ErrorMsg55"));//Range start date not inserted and it's needed!";
             }
 
             if (string.IsNullOrEmpty(dataEnd))
             {
-                return new OperationResult(false, RemanoteLang.Current.GetTextElement(
+                return new OperationResult(false, Re6Cache.Current.GetTextElement(
                     "ErrorMsg56"));//Range end date not inserted and it's needed!";
             }
 
@@ -102,7 +102,7 @@ namespace TalbeVex.SelvoMex.Parser
                     {
                         // A missing response is thrown so it goes through the same logging and
                         // failure path as any other error.
-                        throw new NullReferenceException(RemanoteLang.Current.GetTextElement(
+                        throw new NullReferenceException(Re6Cache.Current.GetTextElement(
                             "ErrorMsg57"));//An error occurred while reading response packet command! Value is null!");
                     }
 
@@ -113,7 +113,7 @@ namespace TalbeVex.SelvoMex.Parser
                         // catch below, which logs them and turns the message into the failed
                         // result; the port is still closed by the finally block.
                         throw new ArgumentException(
-                            string.Format(RemanoteLang.Current.GetTextElement("ErrorMsg58"), response.Error,
+                            string.Format(Re6Cache.Current.GetTextElement("ErrorMsg58"), response.Error,
                             GlobalConst.DecodeCodeError(response)));
                         //The device registered this error: A[{0}] - '{1}'. Verify the cause for the error and solve it before retry aggain!"
                     }
@@ -131,7 +131,7 @@ namespace TalbeVex.SelvoMex.Parser
                 {
                     // A port that does not open gives a failed result without throwing, so nothing
                     // is logged for it.
-                    return new OperationResult(false, RemanoteLang.Current.GetTextElement(
+                    return new OperationResult(false, Re6Cache.Current.GetTextElement(
                         "ErrorMsg12"));//Error on open port!";
                 }
             }

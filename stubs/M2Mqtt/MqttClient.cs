@@ -396,12 +396,3 @@ namespace uPLibrary.Networking.M2Mqtt
         }
     }
 }
-
-namespace uPLibrary.Networking.M2Mqtt.Exceptions
-{
-    // src/Comunication/Mqtt.cs has "using uPLibrary.Networking.M2Mqtt.Exceptions;" but uses no type from it;
-    // this internal type only makes the namespace exist for the compiler.
-    internal static class NamespaceAnchor
-    {
-    }
-}
