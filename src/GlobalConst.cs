@@ -1,6 +1,8 @@
 using System;
-using System.Configuration;
 using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using TalbeVex.SelvoMex.Model.Protocol;
 using TalbeVex.SelvoMex.Multilang;
 
@@ -111,24 +113,46 @@ namespace TalbeVex.SelvoMex
             return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(unixTimeStamp);
         }
 
+        /// <summary>
+        /// Reads the setting from the program's configuration file as it is now, so a value
+        /// written by UpdateCustomAppSettings is seen at once; null when there is none.
+        /// </summary>
         public static string ReadCustomAppSettings(string key)
         {
-            return ConfigurationManager.AppSettings[key];
+            XElement setting = FindAppSetting(LoadConfigFile(), key);
+            return setting == null ? null : (string)setting.Attribute("value");
         }
 
         /// <summary>
-        /// Writes the setting into the program's configuration file, so it holds at the next start.
+        /// Writes the setting into the program's configuration file, so it holds at the next start;
+        /// the rest of the file is kept as it is.
         /// </summary>
         public static void UpdateCustomAppSettings(string key, string value)
         {
-            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            if (config.AppSettings.Settings[key] == null)
-                config.AppSettings.Settings.Add(key, value);
-            else
-                config.AppSettings.Settings[key].Value = value;
+            XDocument config = LoadConfigFile();
+            XElement setting = FindAppSetting(config, key);
+            if (setting == null)
+            {
+                XElement appSettings = config.Root.Element("appSettings");
+                if (appSettings == null)
+                    config.Root.Add(appSettings = new XElement("appSettings"));
+                appSettings.Add(setting = new XElement("add", new XAttribute("key", key)));
+            }
 
-            config.Save(ConfigurationSaveMode.Modified);
-            ConfigurationManager.RefreshSection("appSettings");
+            setting.SetAttributeValue("value", value);
+            config.Save(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+        }
+
+        private static XDocument LoadConfigFile()
+        {
+            string fileName = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            return File.Exists(fileName) ? XDocument.Load(fileName) : new XDocument(new XElement("configuration"));
+        }
+
+        private static XElement FindAppSetting(XDocument config, string key)
+        {
+            XElement appSettings = config.Root.Element("appSettings");
+            return appSettings == null ? null : appSettings.Elements("add").FirstOrDefault(e => (string)e.Attribute("key") == key);
         }
 
         private static int ReadInt(string key, int defaultValue)

@@ -86,6 +86,27 @@ namespace TalbeVex.SelvoMex.Tests
         }
 
         [Fact]
+        public void SettingsWrittenAreReadBackAndTheRestOfTheConfigurationStays()
+        {
+            string file = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            string before = File.ReadAllText(file);
+            try
+            {
+                GlobalConst.UpdateCustomAppSettings("DefaultComPortName", "/dev/ttyS10");
+                GlobalConst.UpdateCustomAppSettings("NewKey", "1");
+
+                Assert.Equal("/dev/ttyS10", GlobalConst.ReadCustomAppSettings("DefaultComPortName"));
+                Assert.Equal("1", GlobalConst.ReadCustomAppSettings("NewKey"));
+                Assert.Equal("99", GlobalConst.ReadCustomAppSettings("DefaultCommandF1"));
+                Assert.Contains("<dllmap dll=\"user32.dll\"", File.ReadAllText(file));
+            }
+            finally
+            {
+                File.WriteAllText(file, before);
+            }
+        }
+
+        [Fact]
         public void PrinterFloatValuesAreReadWithEitherSeparatorOrScaled()
         {
             Assert.Equal(3.5, GlobalConst.GetDouble("3,50", false, 1, 2));
