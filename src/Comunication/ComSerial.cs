@@ -232,7 +232,7 @@ namespace TalbeVex.SelvoMex.Comunication {
             try {
                 // Stale input is cleared before writing, so the following Read call sees only the
                 // reply to this message.
-                comPort.ReadExisting();
+                comPort.DiscardInBuffer();
                 // A null msg throws here, and the general catch turns it into a false result.
                 comPort.Write(msg, 0, msg.Length);
                 isWritten = true;
@@ -268,7 +268,7 @@ namespace TalbeVex.SelvoMex.Comunication {
             try {
                 // Pending input is discarded before the enquiry is sent, so a byte left from an
                 // earlier exchange cannot be taken as the reply.
-                comPort.ReadExisting();
+                comPort.DiscardInBuffer();
                 comPort.Write(msg, 0, msg.Length);
                 resultWrite = true;
             }
