@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using TalbeVex.SelvoMex.Forms;
+using TalbeVex.SelvoMex.Model;
+using Xunit;
+
+namespace TalbeVex.SelvoMex.Tests
+{
+    public class DialogsTests
+    {
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        private static void TypeAndOk(Form form, string textBox, string text)
+        {
+            Find<TextBox>(form, textBox).Text = text;
+            Find<Button>(form, "buttonOk").PerformClick();
+        }
+
+        // Runs in a domain whose config file holds the password: Mono re-reads no appSettings once
+        // read (RefreshSection does nothing), so the test domain's setting cannot be changed.
+        private static void TryLogins()
+        {
+            var seen = new List<string>();
+            using (var form = new PasswordForm())
+            {
+                form.Show();
+                foreach (string typed in new[] { "", "adm1n!", "Adm1n!" })
+                {
+                    TypeAndOk(form, "textBoxPassword", typed);
+                    // OK closes the form, which a shown form's Close disposes with its controls.
+                    string error = form.IsDisposed ? "" : Find<Label>(form, "labelError").Text;
+                    seen.Add(string.Format("{0}:{1}:{2}", form.DialogResult, GlobalConst.SuperUserBypass, error));
+                }
+            }
+            AppDomain.CurrentDomain.SetData("seen", string.Join("|", seen));
+        }
+
+        private static string LoginsWithSetting(string adminPassword)
+        {
+            string config = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
+            File.WriteAllText(config, "<configuration><appSettings><add key=\"AdminPassword\" value=\"" + adminPassword + "\" /></appSettings></configuration>");
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
+            AppDomain domain = AppDomain.CreateDomain("login", null, setup);
+            try
+            {
+                domain.DoCallBack(TryLogins);
+                return (string)domain.GetData("seen");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                File.Delete(config);
+            }
+        }
+
+        [Fact]
+        public void AdminLoginLetsInOnlyTheConfiguredPassword()
+        {
+            Assert.Equal("None:False:A value is required.|None:False:Wrong password.|OK:True:", LoginsWithSetting("Adm1n!"));
+            // No password configured: nobody gets in.
+            Assert.DoesNotContain("True", LoginsWithSetting(""));
+        }
+
+        [Fact]
+        public void RemoteConfigOkGivesTheEditedSettings()
+        {
+            using (var form = new MqttSettingsForm(null))
+            {
+                form.Show();
+                Find<TextBox>(form, "textBoxBrokerURL").Text = "broker.local";
+                Find<TextBox>(form, "textBoxUser").Text = "shop1";
+                Find<TextBox>(form, "textBoxDeviceID").Text = "EP-7";
+                Find<CheckBox>(form, "checkBoxIsTest").Checked = true;
+                TypeAndOk(form, "textBoxPassword", "pw");
+
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal("broker.local|shop1|pw|EP-7|True", string.Join("|", form.Params.BrokerURL, form.Params.UserMqtt, form.Params.PassMqtt, form.Params.DeviceID, form.Params.IsTest));
+            }
+        }
+
+        [Fact]
+        public void LoadDefaultDataGivesTheChosenTemplate()
+        {
+            var templates = new List<TemplateDb>
+            {
+                new TemplateDb { Printer = "SIM1", Version = "3", FileName = "a.xml" },
+                new TemplateDb { Printer = "SIM1", Version = "4", FileName = "b.xml" }
+            };
+            using (var form = new SelectTemplateForm { Templates = templates })
+            {
+                form.Show();
+                Find<ListView>(form, "listViewTemplates").Items[1].Selected = true;
+                Find<Button>(form, "buttonOk").PerformClick();
+
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Same(templates[1], form.SelectedItem);
+            }
+        }
+    }
+}
