@@ -21,41 +21,32 @@ namespace TalbeVex.SelvoMex.Tests
             Find<Button>(form, "buttonOk").PerformClick();
         }
 
-        // Runs in a domain whose config file holds the password: Mono re-reads no appSettings once
-        // read (RefreshSection does nothing), so the test domain's setting cannot be changed.
-        private static void TryLogins()
-        {
-            var seen = new List<string>();
-            using (var form = new PasswordForm())
-            {
-                form.Show();
-                foreach (string typed in new[] { "", "adm1n!", "Adm1n!" })
-                {
-                    TypeAndOk(form, "textBoxPassword", typed);
-                    // OK closes the form, which a shown form's Close disposes with its controls.
-                    string error = form.IsDisposed ? "" : Find<Label>(form, "labelError").Text;
-                    seen.Add(string.Format("{0}:{1}:{2}", form.DialogResult, GlobalConst.SuperUserBypass, error));
-                }
-            }
-            AppDomain.CurrentDomain.SetData("seen", string.Join("|", seen));
-        }
-
         private static string LoginsWithSetting(string adminPassword)
         {
-            string config = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
-            File.WriteAllText(config, "<configuration><appSettings><add key=\"AdminPassword\" value=\"" + adminPassword + "\" /></appSettings></configuration>");
-            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config };
-            AppDomain domain = AppDomain.CreateDomain("login", null, setup);
+            string config = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            string before = File.ReadAllText(config);
+            var seen = new List<string>();
             try
             {
-                domain.DoCallBack(TryLogins);
-                return (string)domain.GetData("seen");
+                GlobalConst.UpdateCustomAppSettings("AdminPassword", adminPassword);
+                using (var form = new PasswordForm())
+                {
+                    form.Show();
+                    foreach (string typed in new[] { "", "adm1n!", "Adm1n!" })
+                    {
+                        TypeAndOk(form, "textBoxPassword", typed);
+                        // OK closes the form, which a shown form's Close disposes with its controls.
+                        string error = form.IsDisposed ? "" : Find<Label>(form, "labelError").Text;
+                        seen.Add(string.Format("{0}:{1}:{2}", form.DialogResult, GlobalConst.SuperUserBypass, error));
+                    }
+                }
             }
             finally
             {
-                AppDomain.Unload(domain);
-                File.Delete(config);
+                GlobalConst.SuperUserBypass = false;
+                File.WriteAllText(config, before);
             }
+            return string.Join("|", seen);
         }
 
         [Fact]
