@@ -391,6 +391,10 @@ namespace TalbeVex.SelvoMex
                         }
                     }
                 }
+
+                // The keyboard table is kept out of Tables, so it is checked apart.
+                if (!changesPresent && CurrentRxDb.KeyboardTable != null)
+                    changesPresent = CurrentRxDb.KeyboardTable.IsDifferentFromOriginal;
             }
 
             if (changesPresent)

@@ -667,6 +667,9 @@ namespace TalbeVex.SelvoMex.Parser
                             database.Tables[i].IsDifferentFromOriginal = false;
                         }
 
+                        if (database.KeyboardTable != null)
+                            database.KeyboardTable.IsDifferentFromOriginal = false;
+
                         // Jumps progress to 200 to mark completion; the running counter itself is
                         // not changed.
                         ReportWorkerProgress(ref bckWorker, 200);
