@@ -128,7 +128,7 @@ namespace TalbeVex.SelvoMex.Forms
             // 
             // buttonOpenSourceFile
             // 
-            this.buttonOpenSourceFile.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.buttonOpenSourceFile.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
             this.buttonOpenSourceFile.Location = new System.Drawing.Point(9, 19);
             this.buttonOpenSourceFile.Name = "buttonOpenSourceFile";
             this.buttonOpenSourceFile.Size = new System.Drawing.Size(100, 40);
@@ -168,6 +168,7 @@ namespace TalbeVex.SelvoMex.Forms
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.CancelButton = this.buttonClose;
+            this.Text = "Import/Export PLU";
             this.ClientSize = new System.Drawing.Size(584, 466);
             this.ControlBox = false;
             this.Controls.Add(this.tableLayoutPanelMain);
@@ -175,7 +176,6 @@ namespace TalbeVex.SelvoMex.Forms
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "ImportPLUForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Import/Export PLU";
             this.tableLayoutPanelMain.ResumeLayout(false);
             this.groupBoxImport.ResumeLayout(false);
             this.groupBoxImport.PerformLayout();

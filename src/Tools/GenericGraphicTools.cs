@@ -19,7 +19,9 @@ namespace TalbeVex.SelvoMex.Tools
         public static void Resize(ref Bitmap bitmap, int width, int height)
         {
             Bitmap result = new Bitmap(width, height, PixelFormat.Format32bppArgb);
-            result.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
+            // Mono gives 0 dpi for a bitmap made in memory or a BMP/JPEG file without a density.
+            if (bitmap.HorizontalResolution > 0 && bitmap.VerticalResolution > 0)
+                result.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
             using (Graphics g = Graphics.FromImage(result))
             {
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -40,7 +42,9 @@ namespace TalbeVex.SelvoMex.Tools
             int width = bitmap.Width;
             int height = bitmap.Height;
             Bitmap result = new Bitmap(width, height, PixelFormat.Format32bppArgb);
-            result.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
+            // Mono gives 0 dpi for a bitmap made in memory or a BMP/JPEG file without a density.
+            if (bitmap.HorizontalResolution > 0 && bitmap.VerticalResolution > 0)
+                result.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
             using (Graphics g = Graphics.FromImage(result))
             {
                 g.Clear(Color.White);
