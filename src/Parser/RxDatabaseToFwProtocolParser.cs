@@ -191,8 +191,9 @@ namespace TalbeVex.SelvoMex.Parser
                                     throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg17"), database.SingleParams[i].Id, response.Error, GlobalConst.DecodeCodeError(response), database.SingleParams[i].Description, database.SingleParams[i].FamilyDescription));
                                 }
 
-                                // printerValue starts as null and is filled by
-                                // PrinterParamFromData through the ref argument.
+                                // A clone of the database param is filled with the printer's
+                                // value, as for localPrinterValueAfterSave below.
+                                printerValue = database.SingleParams[i].Clone();
                                 ParserUtility.PrinterParamFromData(ref printerValue, response.Data);
 
                                 // Comparison goes through the database param's Equals override, so
@@ -1022,6 +1023,7 @@ namespace TalbeVex.SelvoMex.Parser
                                     throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg17"), printerSingleParams[i].Id, response.Error, GlobalConst.DecodeCodeError(response), printerSingleParams[i].Description, printerSingleParams[i].FamilyDescription));
                                 }
 
+                                printerValue = printerSingleParams[i].Clone();
                                 ParserUtility.PrinterParamFromData(ref printerValue, response.Data);
 
                                 if (!printerSingleParams[i].Equals(printerValue))
