@@ -349,7 +349,7 @@ namespace TalbeVex.SelvoMex
                     throw new NotImplementedException("Comunication Type NOT Selected");
             }
 
-            CustomRUDebugForm f = new CustomRUDebugForm() { ComunicationType = this.CurrentComunicationType, ComunicationParams = ComunicationParams };
+            CustomRUTestForm f = new CustomRUTestForm() { ComunicationType = this.CurrentComunicationType, ComunicationParams = ComunicationParams };
 
             f.ShowDialog();
         }
