@@ -138,7 +138,10 @@ namespace TalbeVex.SelvoMex.Tests
             {
                 browser.Show();
                 Assert.True(((OperationResult)Call(browser, "LoadEJFile", WriteFile("sig.ejs", Ejs(item)))).OperationIsOK);
-                form.EJRowsCollection = Get<List<EJRow>>(browser, "xDocRowsCollection").Where(x => x.TAG == "LINES").ToArray();
+                var rows = Get<List<EJRow>>(browser, "xDocRowsCollection").Where(x => x.TAG == "LINES").ToArray();
+                // Without a signature row the check stops in a message box, which would hang the test.
+                Assert.Single(rows, r => r.ZNumber == 7 && r.RType == "04000000");
+                form.EJRowsCollection = rows;
                 Get<TextBox>(form, "numericBoxZNumber").Text = "7";
                 Click(form, "buttonVerifySignature_Click");
                 return Get<Label>(form, "labelCheckResult").Text;
@@ -257,8 +260,11 @@ namespace TalbeVex.SelvoMex.Tests
             {
                 browser.Show();
                 Assert.True(LoadRomania(browser, WriteFile(name, file)).OperationIsOK);
-                form.EJRowsCollection = Get<List<EJRomaniaTxtRow>>(browser, "xDocRowsCollection").ToArray();
-                form.Mode = Get<RomaniaEJFileTypeEnum>(browser, "selectedEJFileType");
+                var rows = Get<List<EJRomaniaTxtRow>>(browser, "xDocRowsCollection").ToArray();
+                var mode = Get<RomaniaEJFileTypeEnum>(browser, "selectedEJFileType");
+                Assert.True(mode == RomaniaEJFileTypeEnum.EJ_File || rows.Count(r => r.TextType == 48u) == 2, "no signature rows: the check would stop in a message box");
+                form.EJRowsCollection = rows;
+                form.Mode = mode;
                 Get<TextBox>(form, "numericBoxZNumber").Text = z;
                 Click(form, "buttonVerifySignature_Click");
                 return Get<Label>(form, "labelCheckResult").Text;
