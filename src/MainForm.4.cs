@@ -580,9 +580,10 @@ namespace TalbeVex.SelvoMex
         {
             
             // The test tool path is relative to the current working directory, not to the
-            // application folder. Standard output is redirected but never read.
+            // application folder. Standard output is redirected but never read. The path is made
+            // full with the system's separators, which Mono needs to start it.
             Process process = new Process();
-            ProcessStartInfo info = new ProcessStartInfo(@".\RUSProtocolTEST\Custom.Fiscal.RUSProtocolTEST.exe");
+            ProcessStartInfo info = new ProcessStartInfo(Path.GetFullPath(Path.Combine("RUSProtocolTEST", "Custom.Fiscal.RUSProtocolTEST.exe")));
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
             process.StartInfo = info;

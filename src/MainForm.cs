@@ -446,6 +446,7 @@ namespace TalbeVex.SelvoMex
                 databaseToolStripMenuItem2.Visible = GlobalConst.DatabaseMenuItem2Visible && GlobalConst.SuperUserBypass;
 
                 fiscalReportToolStripMenuItem.Visible = GlobalConst.FiscalReportMenuItemVisible;
+                reportToolStripMenuItem.Visible = GlobalConst.FiscalReportMenuItemVisible;
 
                 toolStripMenuItemFiscalReport.Visible = GlobalConst.CSVReportMenuItemVisible;
 

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace TalbeVex.SelvoMex
@@ -7,6 +8,15 @@ namespace TalbeVex.SelvoMex
         /// <summary>
         /// The main window, through which worker threads show their notices.
         /// </summary>
-        internal static Form MainFormInstance;
+        internal static MainForm MainFormInstance;
+
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            MainFormInstance = new MainForm();
+            Application.Run(MainFormInstance);
+        }
     }
 }

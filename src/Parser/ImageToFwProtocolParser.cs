@@ -212,8 +212,9 @@ namespace TalbeVex.SelvoMex.Parser
                     // be read after the upload has been initialized.
                     int record = bmpToSave.Length / sendDataInfoModel.DataRecordSize;
                     // The upload phase spans 40 progress points, from 50 to 90. With record = 9
-                    // the step is about 4.44, so the final pass reports 50 + 40 = 90.
-                    float progressStep = 40 / (float)record;
+                    // the step is about 4.44, so the final pass reports 50 + 40 = 90. An image smaller
+                    // than one chunk (record 0) takes a single step.
+                    float progressStep = 40 / (float)Math.Max(record, 1);
 
                     // record is the count of whole chunks, and the loop runs one extra pass to
                     // carry the remainder. For 10000 bytes with a record size of 1024, record is
