@@ -107,6 +107,7 @@ namespace TalbeVex.SelvoMex.Forms
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.CancelButton = this.buttonCancel;
+            this.Text = "Ethernet Port Settings";
             this.ClientSize = new System.Drawing.Size(367, 144);
             this.ControlBox = false;
             this.Controls.Add(this.labelPort);
@@ -123,7 +124,6 @@ namespace TalbeVex.SelvoMex.Forms
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Ethernet Port Settings";
             this.ResumeLayout(false);
             this.PerformLayout();
 
