@@ -109,9 +109,9 @@ namespace TalbeVex.SelvoMex.Forms
         {
             foreach (string s in SerialPort.GetPortNames())
             {
-                // Keeps only the digits after the first three characters, e.g. "COM12x" becomes
-                // "COM12". Names shorter than three characters make Substring throw.
-                String formatCom = String.Format("COM{0}", RemoveSpecialChars(s.Substring(3)));
+                // A COM name keeps only the digits after "COM", e.g. "COM12x" becomes "COM12";
+                // other names (Mono's /dev/ttyS10) are listed as they are, so they can be opened.
+                String formatCom = s.StartsWith("COM") ? String.Format("COM{0}", RemoveSpecialChars(s.Substring(3))) : s;
                 ((ComboBox)obj).Items.Add(formatCom);
             }
         }
