@@ -36,7 +36,12 @@ namespace TalbeVex.SelvoMex.Forms
             // it closes. A null or non-Form owner shows nothing.
             ownerWin?.Invoke(new MethodInvoker(delegate ()
             {
-                wait?.ShowDialog(ownerWin);
+                WaitForm shown = wait;
+                shown?.ShowDialog(ownerWin);
+                // Disposed only after its modal loop has ended: under Mono a dialog disposed
+                // inside its own ShowDialog (by DisposeDialog in a completion handler) never
+                // leaves that loop, and a message box shown after it returns at once.
+                shown?.Dispose();
             }));
         }
 
@@ -51,7 +56,8 @@ namespace TalbeVex.SelvoMex.Forms
             {
                 if (wait != null)
                 {
-                    wait.Dispose();
+                    // A dialog still in ShowDialog is disposed when ShowDialog returns.
+                    if (!wait.Modal) wait.Dispose();
                     // Clearing the field lets Show open a new window.
                     wait = null;
                     showThread = null;
