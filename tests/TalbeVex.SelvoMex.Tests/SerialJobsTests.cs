@@ -70,6 +70,11 @@ namespace TalbeVex.SelvoMex.Tests
             return db;
         }
 
+        static ComboBox PortCombo(SerialSettingsForm form)
+        {
+            return (ComboBox)typeof(SerialSettingsForm).GetField("comboBoxPortNumber", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
         [Fact]
         public void LoadFromPrinterOnThePortChosenInSerialSettings()
         {
@@ -77,16 +82,16 @@ namespace TalbeVex.SelvoMex.Tests
             using (var form = new SerialSettingsForm(new SerialPortParams(SerialDefaultSettings.Default_1), SerialDefaultSettings.Default_1))
             {
                 form.Show();
-                var combo = (ComboBox)typeof(SerialSettingsForm).GetField("comboBoxPortNumber", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                combo.SelectedItem = Link;
+                PortCombo(form).SelectedItem = Link;
                 typeof(SerialSettingsForm).GetMethod("buttonOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
                 chosen = form.Params;
             }
             Assert.Equal(Link, chosen.PortName);
+            // Opened again with what it kept, the dialog shows the same name.
             using (var again = new SerialSettingsForm(chosen, SerialDefaultSettings.Default_1))
             {
                 again.Show();
-                Assert.Equal(Link, ((ComboBox)typeof(SerialSettingsForm).GetField("comboBoxPortNumber", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(again)).Text);
+                Assert.Equal(Link, PortCombo(again).Text);
             }
 
             var db = new RxDatabase();
