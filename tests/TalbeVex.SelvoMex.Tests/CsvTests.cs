@@ -128,18 +128,22 @@ namespace TalbeVex.SelvoMex.Tests
         internal static List<string> Click(Form form, string button, string fileName)
         {
             var shown = new List<string>();
+            // Mono's file dialogs open on the desktop folder and stop on a warning when it is missing.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+            var answered = new HashSet<Form>();
             using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !f.InvokeRequired).ToArray())
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !f.InvokeRequired && answered.Add(f)).ToArray())
                     {
                         var name = dialog.Controls.OfType<ComboBox>().LastOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList);
                         if (name != null)
                             name.Text = fileName;
                         else
                             shown.Add(dialog.Text + ": " + dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog));
-                        ((Button)dialog.AcceptButton).PerformClick();
+                        // Clicked after this tick, so a box the click opens is answered by the next one.
+                        dialog.BeginInvoke((Action)((Button)dialog.AcceptButton).PerformClick);
                     }
                 };
                 timer.Start();
