@@ -33,10 +33,15 @@ namespace TalbeVex.SelvoMex.Forms
         {
             Form ownerWin = owner as Form;
             // The dialog runs on the owner's UI thread, and Invoke blocks this helper thread until
-            // it closes. A null or non-Form owner shows nothing.
+            // it closes. A null or non-Form owner shows nothing. The window is disposed here, once
+            // its modal loop has ended: under Mono, disposing it inside that loop (DisposeDialog
+            // called from the caller's completion handler) leaves the loop running for good, the
+            // owner disabled, and the next message box closes as soon as it opens.
             ownerWin?.Invoke(new MethodInvoker(delegate ()
             {
-                wait?.ShowDialog(ownerWin);
+                WaitForm shown = wait;
+                shown?.ShowDialog(ownerWin);
+                shown?.Dispose();
             }));
         }
 
@@ -51,7 +56,6 @@ namespace TalbeVex.SelvoMex.Forms
             {
                 if (wait != null)
                 {
-                    wait.Dispose();
                     // Clearing the field lets Show open a new window.
                     wait = null;
                     showThread = null;
