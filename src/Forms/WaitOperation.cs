@@ -33,14 +33,14 @@ namespace TalbeVex.SelvoMex.Forms
         {
             Form ownerWin = owner as Form;
             // The dialog runs on the owner's UI thread, and Invoke blocks this helper thread until
-            // it closes. A null or non-Form owner shows nothing.
+            // it closes. A null or non-Form owner shows nothing. The window is disposed here, once
+            // its modal loop has ended: under Mono, disposing it inside that loop (DisposeDialog
+            // called from the caller's completion handler) leaves the loop running for good, the
+            // owner disabled, and the next message box closes as soon as it opens.
             ownerWin?.Invoke(new MethodInvoker(delegate ()
             {
                 WaitForm shown = wait;
                 shown?.ShowDialog(ownerWin);
-                // Disposed only after its modal loop has ended: under Mono a dialog disposed
-                // inside its own ShowDialog (by DisposeDialog in a completion handler) never
-                // leaves that loop, and a message box shown after it returns at once.
                 shown?.Dispose();
             }));
         }
@@ -56,8 +56,6 @@ namespace TalbeVex.SelvoMex.Forms
             {
                 if (wait != null)
                 {
-                    // A dialog still in ShowDialog is disposed when ShowDialog returns.
-                    if (!wait.Modal) wait.Dispose();
                     // Clearing the field lets Show open a new window.
                     wait = null;
                     showThread = null;
