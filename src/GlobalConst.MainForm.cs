@@ -6,7 +6,8 @@ namespace TalbeVex.SelvoMex
     {
         /// <summary>
         /// Keeps the main form's channel choices for the next start; DefaultComPortName holds the
-        /// serial port, the Ethernet address or the MQTT device id, after the channel.
+        /// serial port, the Ethernet address or the MQTT device id, after the channel; the Ethernet
+        /// port goes to DefaultEthernetPortNumber, read at the next start.
         /// </summary>
         public static void UpdateCustomAppSettings(MainForm form)
         {
@@ -20,6 +21,7 @@ namespace TalbeVex.SelvoMex
                     break;
                 case ComunicationTypeEnum.Ethernet:
                     UpdateCustomAppSettings("DefaultComPortName", form.ethParams.Address);
+                    UpdateCustomAppSettings("DefaultEthernetPortNumber", form.ethParams.Port.ToString());
                     break;
                 case ComunicationTypeEnum.MQTT:
                     if (form.mqttParams != null)

@@ -346,7 +346,7 @@ namespace TalbeVex.SelvoMex
             tableLayoutPanelMain.RowStyles[1].Height = 0; //nascondo la barra di shortcut delle funzioni
 
             // The serial parameters are built from the default preset here. The Load handler later
-            // only overwrites PortName and the rs232Settings field.
+            // rebuilds them from the saved preset and port.
             rs232Params = new SerialPortParams(this.rs232Settings);
 
             CurrentComunicationType = ComunicationTypeEnum.RS232;
@@ -418,6 +418,7 @@ namespace TalbeVex.SelvoMex
                             // channel type.
                             this.rs232Params.PortName = GlobalConst.ReadCustomAppSettings("DefaultComPortName");
                             this.rs232Settings = (SerialDefaultSettings)Int32.Parse(GlobalConst.ReadCustomAppSettings("DefaultComPreconfig"));
+                            this.rs232Params = new SerialPortParams(this.rs232Settings) { PortName = this.rs232Params.PortName };
                             break;
 
                         case ComunicationTypeEnum.Ethernet:
@@ -425,7 +426,7 @@ namespace TalbeVex.SelvoMex
                             break;
 
                         case ComunicationTypeEnum.MQTT:
-                            mqttParams.DeviceID = GlobalConst.ReadCustomAppSettings("DefaultComPortName");
+                            mqttParams = new MqttParams { DeviceID = GlobalConst.ReadCustomAppSettings("DefaultComPortName") };
                             break;
                     }
                 }
