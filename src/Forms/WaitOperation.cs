@@ -14,6 +14,8 @@ namespace TalbeVex.SelvoMex.Forms
         private static readonly object _locker = new object();
         private WaitForm wait;
         private Thread showThread;
+        private bool closeRequested;
+        private bool isShown;
 
         public void Show(Form owner)
         {
@@ -37,17 +39,30 @@ namespace TalbeVex.SelvoMex.Forms
             // its modal loop has ended: under Mono, disposing it inside that loop (DisposeDialog
             // called from the caller's completion handler) leaves the loop running for good, the
             // owner disabled, and the next message box closes as soon as it opens.
+            // Mono also handles queued messages while ShowDialog sets the window up, so a close
+            // asked for before the window is shown is carried out once it is (Shown), and a window
+            // whose close came before this call is not shown at all.
             ownerWin?.Invoke(new MethodInvoker(delegate ()
             {
                 WaitForm shown = wait;
-                shown?.ShowDialog(ownerWin);
-                shown?.Dispose();
+                if (shown == null || closeRequested)
+                    return;
+                shown.Shown += (snd, ea) =>
+                {
+                    isShown = true;
+                    if (closeRequested)
+                        shown.BeginInvoke(new MethodInvoker(shown.Close));
+                };
+                shown.ShowDialog(ownerWin);
+                shown.Dispose();
             }));
         }
 
         public void CloseDialog()
         {
-            wait?.Close();
+            closeRequested = true;
+            if (isShown)
+                wait?.Close();
         }
 
         public void DisposeDialog()

@@ -52,46 +52,22 @@ namespace TalbeVex.SelvoMex.Tests
 
         /// <summary>
         /// Starts the program's main window as Program.Main does, once its default database is in.
-        /// Mono's ShowDialog handles queued messages while it sets a modal window up, so a load
-        /// that ends just then closes the wait window before it shows and leaves the main window
-        /// disabled (or ends the process). The load logs each parameter, so it is held on the
-        /// log's lock until the wait window has been up for a tick.
         /// </summary>
         MainForm Start()
         {
             // The load's worker reports back on this thread, as on the program's UI thread.
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            object log = typeof(AppLog).GetField("_locker", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            int shown = 0, waited = 0;
-            Monitor.Enter(log);
-            try
+            var form = new MainForm();
+            forms.Add(form);
+            form.Show();
+            for (int i = 0; i < 500 && form.CurrentRxDb == null; i++)
             {
-                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
-                {
-                    timer.Tick += (s, e) =>
-                    {
-                        if (Monitor.IsEntered(log) && (Application.OpenForms.OfType<WaitForm>().Any(w => w.Visible) ? ++shown > 1 : ++waited > 30))
-                            Monitor.Exit(log);
-                    };
-                    timer.Start();
-                    var form = new MainForm();
-                    forms.Add(form);
-                    form.Show();
-                    for (int i = 0; i < 500 && form.CurrentRxDb == null; i++)
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(10);
-                    }
-                    Assert.NotNull(form.CurrentRxDb);
-                    Assert.True(form.Enabled);
-                    return form;
-                }
+                Application.DoEvents();
+                Thread.Sleep(10);
             }
-            finally
-            {
-                if (Monitor.IsEntered(log))
-                    Monitor.Exit(log);
-            }
+            Assert.NotNull(form.CurrentRxDb);
+            Assert.True(form.Enabled);
+            return form;
         }
 
         static T Field<T>(object target, string name)
