@@ -81,23 +81,12 @@ namespace TalbeVex.SelvoMex.Forms
 
         /// <summary>
         /// Fills a new table row: every column shows its default value and the key column the
-        /// given key.
+        /// given key. A column's default is its current value: the XML reader keeps it only there
+        /// (DefaultValue stays unset), the printer reader sets both.
         /// </summary>
         public void SetDefaultPrinterValues(string key)
         {
             PrinterParameters = CopyParameters();
-            foreach (var p in PrinterParameters)
-            {
-                if (p is PrinterParamInt) ((PrinterParamInt)p).CurrentUIValue = ((PrinterParamInt)p).DefaultValue;
-                if (p is PrinterParamBool) ((PrinterParamBool)p).CurrentUIValue = ((PrinterParamBool)p).DefaultValue;
-                if (p is PrinterParamFloat) ((PrinterParamFloat)p).CurrentUIValue = ((PrinterParamFloat)p).DefaultValue;
-                if (p is PrinterParamString) ((PrinterParamString)p).CurrentUIValue = ((PrinterParamString)p).DefaultValue;
-                if (p is PrinterParamDateTime) ((PrinterParamDateTime)p).CurrentUIValue = ((PrinterParamDateTime)p).DefaultValue;
-                if (p is PrinterParamList) ((PrinterParamList)p).CurrentUIValue = ((PrinterParamList)p).DefaultValue;
-                if (p is PrinterParamIp) ((PrinterParamIp)p).CurrentUIValue = ((PrinterParamIp)p).DefaultValue;
-                if (p is PrinterParamEnum) ((PrinterParamEnum)p).CurrentUIValue = ((PrinterParamEnum)p).DefaultValue;
-            }
-
             if (PrinterParameters.Length > 0)
             {
                 ParserUtility.PrinterParamFromData(ref PrinterParameters[0], key);

@@ -32,11 +32,15 @@ namespace TalbeVex.SelvoMex.Forms
         private void ShowDialog(object owner)
         {
             Form ownerWin = owner as Form;
-            // The dialog runs on the owner's UI thread, and Invoke blocks this helper thread until
-            // it closes. A null or non-Form owner shows nothing.
-            ownerWin?.Invoke(new MethodInvoker(delegate ()
+            // The dialog runs on the owner's UI thread. BeginInvoke, not Invoke: Mono runs an
+            // Invoke on the calling thread while the owner's Load (the database loaded at start)
+            // is still creating its handle, and the owner then stays disabled. A null or non-Form
+            // owner shows nothing.
+            ownerWin?.BeginInvoke(new MethodInvoker(delegate ()
             {
-                wait?.ShowDialog(ownerWin);
+                // The window is disposed here once its modal loop has ended (see DisposeDialog).
+                using (WaitForm shown = wait)
+                    shown?.ShowDialog(ownerWin);
             }));
         }
 
@@ -51,7 +55,11 @@ namespace TalbeVex.SelvoMex.Forms
             {
                 if (wait != null)
                 {
-                    wait.Dispose();
+                    // Under Mono a modal window disposed inside its own loop ends that loop only
+                    // with a quit message, which a message box shown next takes instead, and the
+                    // program stays disabled: a window still modal is left to ShowDialog.
+                    if (!wait.Modal)
+                        wait.Dispose();
                     // Clearing the field lets Show open a new window.
                     wait = null;
                     showThread = null;
