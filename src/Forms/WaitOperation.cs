@@ -34,15 +34,16 @@ namespace TalbeVex.SelvoMex.Forms
         private void ShowDialog(object owner)
         {
             Form ownerWin = owner as Form;
-            // The dialog runs on the owner's UI thread, and Invoke blocks this helper thread until
-            // it closes. A null or non-Form owner shows nothing. The window is disposed here, once
-            // its modal loop has ended: under Mono, disposing it inside that loop (DisposeDialog
-            // called from the caller's completion handler) leaves the loop running for good, the
-            // owner disabled, and the next message box closes as soon as it opens.
-            // Mono also handles queued messages while ShowDialog sets the window up, so a close
+            // The dialog runs on the owner's UI thread. BeginInvoke, not Invoke: Mono runs an
+            // Invoke on the calling thread while the owner's Load (the database loaded at start)
+            // is still creating its handle, and the owner then stays disabled. A null or non-Form
+            // owner shows nothing. The window is disposed here, once its modal loop has ended:
+            // under Mono, disposing it inside that loop (DisposeDialog called from the caller's
+            // completion handler) leaves the loop running for good, the owner disabled, and the
+            // next message box closes as soon as it opens. Mono also handles queued messages while ShowDialog sets the window up, so a close
             // asked for before the window is shown is carried out once it is (Shown), and a window
             // whose close came before this call is not shown at all.
-            ownerWin?.Invoke(new MethodInvoker(delegate ()
+            ownerWin?.BeginInvoke(new MethodInvoker(delegate ()
             {
                 WaitForm shown = wait;
                 if (shown == null || closeRequested)
