@@ -8,6 +8,7 @@ using TalbeVex.SelvoMex.Forms;
 using TalbeVex.SelvoMex.Model;
 using TalbeVex.SelvoMex.Parser;
 using Xunit;
+using static TalbeVex.SelvoMex.Tests.FormTestHelpers;
 
 namespace TalbeVex.SelvoMex.Tests
 {
@@ -105,18 +106,6 @@ namespace TalbeVex.SelvoMex.Tests
         private static DataGridView Grid(Form form)
         {
             return Field<DataGridView>(form, "dataGridViewCsvData");
-        }
-
-        private static T Field<T>(Form form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
-        private static string TempDir()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-            Directory.CreateDirectory(dir);
-            return dir;
         }
 
         /// <summary>

@@ -12,6 +12,7 @@ using TalbeVex.SelvoMex.Enums;
 using TalbeVex.SelvoMex.Forms;
 using TalbeVex.SelvoMex.Multilang;
 using Xunit;
+using static TalbeVex.SelvoMex.Tests.FormTestHelpers;
 
 namespace TalbeVex.SelvoMex.Tests
 {
@@ -22,10 +23,6 @@ namespace TalbeVex.SelvoMex.Tests
     [Collection("CustomRU")]
     public class CustomRUTests
     {
-        private static T Field<T>(object form, string name)
-        {
-            return (T)typeof(CustomRUTestForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
 
         private static CustomRUTestForm OpenForm(string commands)
         {

@@ -16,6 +16,7 @@ using TalbeVex.SelvoMex.Model;
 using TalbeVex.SelvoMex.Multilang;
 using TalbeVex.SelvoMex.Parser;
 using Xunit;
+using static TalbeVex.SelvoMex.Tests.FormTestHelpers;
 
 namespace TalbeVex.SelvoMex.Tests
 {
@@ -38,11 +39,6 @@ namespace TalbeVex.SelvoMex.Tests
         public void Dispose()
         {
             printer.Stop();
-        }
-
-        static T Field<T>(Form form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         /// <summary>

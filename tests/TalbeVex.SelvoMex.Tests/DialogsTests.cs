@@ -5,15 +5,12 @@ using System.Windows.Forms;
 using TalbeVex.SelvoMex.Forms;
 using TalbeVex.SelvoMex.Model;
 using Xunit;
+using static TalbeVex.SelvoMex.Tests.FormTestHelpers;
 
 namespace TalbeVex.SelvoMex.Tests
 {
     public class DialogsTests
     {
-        private static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
 
         private static void TypeAndOk(Form form, string textBox, string text)
         {

@@ -11,6 +11,7 @@ using TalbeVex.SelvoMex.Forms;
 using TalbeVex.SelvoMex.Log;
 using TalbeVex.SelvoMex.Multilang;
 using Xunit;
+using static TalbeVex.SelvoMex.Tests.FormTestHelpers;
 
 namespace TalbeVex.SelvoMex.Tests
 {
@@ -68,16 +69,6 @@ namespace TalbeVex.SelvoMex.Tests
             Assert.NotNull(form.CurrentRxDb);
             Assert.True(form.Enabled);
             return form;
-        }
-
-        static T Field<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-        }
-
-        static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
         }
 
         static void Menu(MainForm form, string item)

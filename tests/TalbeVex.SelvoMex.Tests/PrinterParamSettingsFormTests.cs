@@ -7,15 +7,12 @@ using TalbeVex.SelvoMex.Model;
 using TalbeVex.SelvoMex.Parser;
 using TalbeVex.SelvoMex.Views;
 using Xunit;
+using static TalbeVex.SelvoMex.Tests.FormTestHelpers;
 
 namespace TalbeVex.SelvoMex.Tests
 {
     public class PrinterParamSettingsFormTests
     {
-        private static T Field<T>(object form, string name)
-        {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
 
         // Shows the form, lets the test set the editors, then presses OK as the user would.
         private static Control[] Edit(PrinterParamSettingsForm form, System.Action<Control[]> edit)
