@@ -18,10 +18,7 @@ namespace TalbeVex.SelvoMex.Tools
         /// </summary>
         public static void Resize(ref Bitmap bitmap, int width, int height)
         {
-            Bitmap result = new Bitmap(width, height, PixelFormat.Format32bppArgb);
-            // Mono gives 0 dpi for a bitmap made in memory or a BMP/JPEG file without a density.
-            if (bitmap.HorizontalResolution > 0 && bitmap.VerticalResolution > 0)
-                result.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
+            Bitmap result = CreateLike(bitmap, width, height);
             using (Graphics g = Graphics.FromImage(result))
             {
                 g.InterpolationMode = InterpolationMode.HighQualityBicubic;
@@ -41,10 +38,7 @@ namespace TalbeVex.SelvoMex.Tools
         {
             int width = bitmap.Width;
             int height = bitmap.Height;
-            Bitmap result = new Bitmap(width, height, PixelFormat.Format32bppArgb);
-            // Mono gives 0 dpi for a bitmap made in memory or a BMP/JPEG file without a density.
-            if (bitmap.HorizontalResolution > 0 && bitmap.VerticalResolution > 0)
-                result.SetResolution(bitmap.HorizontalResolution, bitmap.VerticalResolution);
+            Bitmap result = CreateLike(bitmap, width, height);
             using (Graphics g = Graphics.FromImage(result))
             {
                 g.Clear(Color.White);
@@ -86,6 +80,18 @@ namespace TalbeVex.SelvoMex.Tools
             result.UnlockBits(data);
             bitmap.Dispose();
             bitmap = result;
+        }
+
+        /// <summary>
+        /// A new 32-bit bitmap of the given size with the source's resolution.
+        /// </summary>
+        private static Bitmap CreateLike(Bitmap source, int width, int height)
+        {
+            Bitmap result = new Bitmap(width, height, PixelFormat.Format32bppArgb);
+            // Mono gives 0 dpi for a bitmap made in memory or a BMP/JPEG file without a density.
+            if (source.HorizontalResolution > 0 && source.VerticalResolution > 0)
+                result.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+            return result;
         }
 
         /// <summary>

@@ -117,8 +117,7 @@ namespace TalbeVex.SelvoMex.Tests
         internal static List<string> Click(Form form, string button, string fileName)
         {
             var shown = new List<string>();
-            // Mono's file dialogs open on the desktop folder and stop on a warning when it is missing.
-            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+            EnsureDesktopFolder();
             var answered = new HashSet<Form>();
             using (var timer = new Timer { Interval = 100 })
             {

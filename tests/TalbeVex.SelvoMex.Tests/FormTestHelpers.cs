@@ -20,6 +20,14 @@ namespace TalbeVex.SelvoMex.Tests
             return (T)form.Controls.Find(name, true)[0];
         }
 
+        /// <summary>
+        /// Mono's file dialogs open on the desktop folder and stop on a warning when it is missing.
+        /// </summary>
+        internal static void EnsureDesktopFolder()
+        {
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+        }
+
         internal static string TempDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());

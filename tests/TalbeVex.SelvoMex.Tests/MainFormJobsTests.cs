@@ -220,9 +220,7 @@ namespace TalbeVex.SelvoMex.Tests
         /// </summary>
         private static MainForm Start()
         {
-            // Mono's file dialogs open on the desktop folder and refuse an OK there when it is
-            // missing.
-            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.GetTempPath());
+            EnsureDesktopFolder();
             string cwd = Environment.CurrentDirectory;
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
             var form = new MainForm();
