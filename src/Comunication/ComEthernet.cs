@@ -321,11 +321,14 @@ namespace TalbeVex.SelvoMex.Comunication
         {
             AppLog.LogMessageOnFile("ComEthernet.ReadReportData Begin");
 
-            // Every read reconnects when it is not connected. If that fails, reading netStream
-            // throws instead of waiting for the timeout.
+            // Every read reconnects when it is not connected. If that fails, a timeout is thrown
+            // at once.
             if(!Connected)
             {
-                Connect();
+                if (!Connect())
+                {
+                    throw new TimeoutException(Multilang.Re6Cache.Current.GetTextElement("TimeoutHeaderEth"));
+                }
             }
 
             List<byte> data = new List<byte>();
@@ -407,7 +410,10 @@ namespace TalbeVex.SelvoMex.Comunication
 
             if(!Connected)
             {
-                Connect();
+                if (!Connect())
+                {
+                    throw new TimeoutException(Multilang.Re6Cache.Current.GetTextElement("TimeoutHeaderEth"));
+                }
             }
 
             List<byte> data = new List<byte>();
@@ -495,7 +501,10 @@ namespace TalbeVex.SelvoMex.Comunication
 
             if(!Connected)
             {
-                Connect();
+                if (!Connect())
+                {
+                    throw new TimeoutException(Multilang.Re6Cache.Current.GetTextElement("TimeoutHeaderRS232"));
+                }
             }
 
             List<byte> data = new List<byte>();
