@@ -25,6 +25,7 @@ namespace TalbeVex.SelvoMex.Comunication
         private string _brokerUrl = string.Empty;
         private List<byte[]> _readedData;
         private byte[] _lastSent;
+        private readonly object _readedDataLock = new object();
         private readonly object portStatusChangedEventLock = new object();
         private PortStatusEventHandler portStatusChangedEvent;
 
@@ -155,7 +156,7 @@ namespace TalbeVex.SelvoMex.Comunication
 
             if (Encoding.UTF8.GetString(message).Equals(_clientId))
             {
-                _readedData.Add(id);
+                lock (_readedDataLock) { _readedData.Add(id); }
                 String receivedMessage = Encoding.UTF8.GetString(e.Message);
             }
         }
@@ -222,7 +223,7 @@ namespace TalbeVex.SelvoMex.Comunication
             try
             {
 
-                _readedData = new List<byte[]>();
+                lock (_readedDataLock) { _readedData = new List<byte[]>(); }
                 byte[] idClient = Encoding.UTF8.GetBytes(this._clientId);
                 var index = this.Search(msg, idClient);
                 byte[] msgId = msg;
@@ -303,7 +304,9 @@ namespace TalbeVex.SelvoMex.Comunication
         internal byte[] MergeListArrived()
         {
             byte[] ret = new byte[0];
-            foreach (var data in _readedData)
+            byte[][] chunks;
+            lock (_readedDataLock) { chunks = _readedData.ToArray(); }
+            foreach (var data in chunks)
             {
                 var combinedBytes = new byte[ret.Length + data.Length];
                 System.Buffer.BlockCopy(ret, 0, combinedBytes, 0, ret.Length);
