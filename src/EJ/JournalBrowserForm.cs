@@ -226,7 +226,7 @@ namespace TalbeVex.SelvoMex.EJ
 
         /// <summary>
         /// Returns a result rather than throwing, and the message carries a localized prefix. Rows
-        /// are appended to xDocRowsCollection, which is not cleared here.
+        /// replace the previous contents of xDocRowsCollection.
         /// </summary>
         private OperationResult LoadEJFile(string filePath)
         {
@@ -268,6 +268,7 @@ namespace TalbeVex.SelvoMex.EJ
                             }
                         }
 
+                        this.xDocRowsCollection.Clear();
                         for (int t = 0; t < lines.Count; t++)
                         {
                             var lineString = CustomEncoding.GetUnicodeStringFromBytes(lines[t]);

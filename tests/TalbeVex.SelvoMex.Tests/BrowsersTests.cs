@@ -121,6 +121,11 @@ namespace TalbeVex.SelvoMex.Tests
                 var refused = (OperationResult)Call(form, "LoadEJFile", WriteFile("journal.txt", Ejs("ITEM A   10.00")));
                 Assert.False(refused.OperationIsOK);
                 Assert.Equal(Msg("Error_EJ_9") + Msg("Error_EJ_5"), refused.Message);
+
+                // A second journal opened in the same window replaces the first one's lines.
+                Assert.True(((OperationResult)Call(form, "LoadEJFile", WriteFile("journal2.ejs", Ejs("ITEM B   10.00")))).OperationIsOK);
+                Assert.Equal(new[] { "1", "2", "3", "4", "5", "6" }, Column(form, "dataGridViewEJ", "ColumnEJID"));
+                Assert.Equal("ITEM B   10.00", Column(form, "dataGridViewEJ", "ColumnEJText")[1]);
             }
         }
 
