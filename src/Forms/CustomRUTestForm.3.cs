@@ -127,7 +127,7 @@ namespace TalbeVex.SelvoMex.Forms
                         inS = textBoxParam1.Text;
 
                         // Time 3 and 4 digit ok from 00 to 59 for minutes and second
-                        if (Regex.Match(inS, "[0-2][0-9][0-5][0-9][0-5][0-9]").Success)
+                        if (Regex.Match(inS, "^[0-2][0-9][0-5][0-9][0-5][0-9]$").Success)
                         {
                             // The pattern already needs six characters, so this padding changes
                             // nothing for text that matched.
@@ -149,9 +149,9 @@ namespace TalbeVex.SelvoMex.Forms
                     case 0x23:
                                 // GG
                         inS = textBoxParam1.Text;
-                        // Date as DDMMYY, unanchored: "311224" gives the bytes 31, 12 and 24. The
+                        // Date as DDMMYY, anchored: "311224" gives the bytes 31, 12 and 24. The
                         // pattern allows values such as day 39 or month 19.
-                        if (Regex.Match(inS, "[0-3][0-9][0-1][0-9][0-9][0-9]").Success)
+                        if (Regex.Match(inS, "^[0-3][0-9][0-1][0-9][0-9][0-9]$").Success)
                         {
                             inS = inS.PadLeft(6, '0');
                             paramData.Add(Convert.ToByte(inS.Substring(0, 2)));
@@ -166,13 +166,12 @@ namespace TalbeVex.SelvoMex.Forms
                     case 0x25:
                                 // N. repetition
                         inS = textBoxParam1.Text.PadLeft(textBoxParam1.MaxLength, '0');
-                        // Unanchored: any text holding a 0 or 1 passes, and Convert.ToInt16 then
-                        // throws if the padded text is not a number or is past the Int16 range.
-                        if (Regex.Match(inS, "[0-1]").Success)
+                        // Unanchored: the text must hold a 0 or 1 and also parse as a number
+                        // from 0 to 255.
+                        if (Regex.Match(inS, "[0-1]").Success && Int64.TryParse(inS, out parIn) && parIn >= 0 && parIn <= 255)
                         {
-                            // A value from 256 to 32767 passes Convert.ToInt16 and makes
-                            // Convert.ToByte throw, so MaxLength above 2 allows inputs that crash
-                            // here.
+                            // Only values from 0 to 255 reach this point, so both conversions
+                            // succeed.
                             paramData.Add(Convert.ToByte(Convert.ToInt16(inS)));
 
                             isOk = true;
@@ -183,7 +182,7 @@ namespace TalbeVex.SelvoMex.Forms
                     case 0x28:
                         // flag
                         inS = textBoxParam1.Text.PadLeft(textBoxParam1.MaxLength, '0');
-                        if (Regex.Match(inS, "[0-1]").Success)
+                        if (Regex.Match(inS, "[0-1]").Success && Int64.TryParse(inS, out parIn) && parIn >= 0 && parIn <= 255)
                         {
                             paramData.Add(Convert.ToByte(Convert.ToInt16(inS)));
 
@@ -197,7 +196,7 @@ namespace TalbeVex.SelvoMex.Forms
                         inS = textBoxParam1.Text.PadLeft(textBoxParam1.MaxLength, '0');
                         // The first field must hold a 0, 1 or 2 somewhere in the text. A failure
                         // stops the case before the second field is read.
-                        if (Regex.Match(inS, "[0-2]").Success)
+                        if (Regex.Match(inS, "[0-2]").Success && Int64.TryParse(inS, out parIn) && parIn >= 0 && parIn <= 255)
                         {
                             paramData.Add(Convert.ToByte(Convert.ToInt16(inS)));
                         }
@@ -266,9 +265,9 @@ namespace TalbeVex.SelvoMex.Forms
                         }
                         inS = textBoxParam10.Text.PadLeft(textBoxParam10.MaxLength, '0');
                         // "[0-16]" is a character class of the digits 0 to 6 and 1, not the
-                        // numbers 0 to 16. It is unanchored, so any text holding one of those
-                        // digits passes.
-                        if (Regex.Match(inS, "[0-16]").Success)
+                        // numbers 0 to 16. It is unanchored, so the text must also parse as a
+                        // number from 0 to 255.
+                        if (Regex.Match(inS, "[0-16]").Success && Int64.TryParse(inS, out parIn) && parIn >= 0 && parIn <= 255)
                         {
                             paramData.Add(Convert.ToByte(Convert.ToInt16(inS)));
                         }
@@ -484,9 +483,8 @@ namespace TalbeVex.SelvoMex.Forms
                         // cClerkProg
                         inS = textBoxRegistrationParam3.Text;
                         // The text fields of this command have a fixed width and are padded with
-                        // zero bytes up to it. A field that is too long is marked but leaves
-                        // nothing in its slot, and the case still ends with isOk set, so the data
-                        // sent is shorter and the fields after it move up.
+                        // zero bytes up to it. A field that is too long is marked and ends the
+                        // case without setting isOk, so nothing is sent.
                         if (inS.Length <= 250)
                         {
                             paramData.AddRange(CustomEncoding.GetBytesFromString(inS));
@@ -498,6 +496,7 @@ namespace TalbeVex.SelvoMex.Forms
                         else
                         {
                             errorProvider.SetError(textBoxRegistrationParam3, Re6Cache.Current.GetTextElement("E_VALUE_NOT_VAILD"));
+                            break;
                         }
 
                         // cClerkName
@@ -513,6 +512,7 @@ namespace TalbeVex.SelvoMex.Forms
                         else
                         {
                             errorProvider.SetError(textBoxRegistrationParam4, Re6Cache.Current.GetTextElement("E_VALUE_NOT_VAILD"));
+                            break;
                         }
 
                         // cCityName
@@ -528,6 +528,7 @@ namespace TalbeVex.SelvoMex.Forms
                         else
                         {
                             errorProvider.SetError(textBoxRegistrationParam5, Re6Cache.Current.GetTextElement("E_VALUE_NOT_VAILD"));
+                            break;
                         }
 
                         // cRegDate
@@ -543,6 +544,7 @@ namespace TalbeVex.SelvoMex.Forms
                         else
                         {
                             errorProvider.SetError(textBoxRegistrationParam6, Re6Cache.Current.GetTextElement("E_VALUE_NOT_VAILD"));
+                            break;
                         }
 
                         // cRegNumber
@@ -558,6 +560,7 @@ namespace TalbeVex.SelvoMex.Forms
                         else
                         {
                             errorProvider.SetError(textBoxRegistrationParam7, Re6Cache.Current.GetTextElement("E_VALUE_NOT_VAILD"));
+                            break;
                         }
 
                         // cRegNameOrg
@@ -573,6 +576,7 @@ namespace TalbeVex.SelvoMex.Forms
                         else
                         {
                             errorProvider.SetError(textBoxRegistrationParam8, Re6Cache.Current.GetTextElement("E_VALUE_NOT_VAILD"));
+                            break;
                         }
 
                         // URL FNS
@@ -588,6 +592,7 @@ namespace TalbeVex.SelvoMex.Forms
                         else
                         {
                             errorProvider.SetError(textBoxRegistrationParam9, Re6Cache.Current.GetTextElement("E_VALUE_NOT_VAILD"));
+                            break;
                         }
 
                         // flag1
@@ -615,6 +620,7 @@ namespace TalbeVex.SelvoMex.Forms
                         else
                         {
                             errorProvider.SetError(textBoxRegistrationParam16, Re6Cache.Current.GetTextElement("E_VALUE_NOT_VAILD"));
+                            break;
                         }
 
                         // cRegStreet

@@ -172,7 +172,16 @@ namespace TalbeVex.SelvoMex.Tests
                 Assert.Empty(ClickAndPump(form, "buttonSendCommand", () => response.Text.Contains("99AB123456")));
                 Assert.Contains(" 01 05 00 FF 00 00 00 00 05", log.Text);
                 Assert.Contains("SIM1", response.Text);
+
+                // A count past one byte is marked on its box and not sent.
+                form.SelectedCommand = new CustomRUCommand { Command = CustomRUConst.SCMD_CUT_A_CHECK, Description = "Cut" };
+                Field<TextBox>(form, "textBoxParam1").Text = "256";
+                log.Clear();
+                Field<Button>(form, "buttonSendCommand").PerformClick();
+                Assert.Equal(Re6Cache.Current.GetTextElement("E_VALUE_NOT_VAILD"), Field<ErrorProvider>(form, "errorProvider").GetError(Field<TextBox>(form, "textBoxParam1")));
+                Assert.Empty(log.Text);
             }
         }
+
     }
 }
