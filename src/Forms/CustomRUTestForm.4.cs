@@ -417,7 +417,7 @@ namespace TalbeVex.SelvoMex.Forms
             {
                 vWaitOperation.CloseDialog();
                 vWaitOperation.DisposeDialog();
-                if (ea.Result != null)
+                if (ea.Error == null && ea.Result != null)
                 {
                     CustomRUResponseMessage bRespResult = ea.Result as CustomRUResponseMessage;
                     OperationResult bOpRes = ea.Result as OperationResult;
