@@ -163,9 +163,13 @@ namespace TalbeVex.SelvoMex.Forms
                                 string zDirName = new DirectoryInfo(zDir).Name;
                                 // The folder name must be one leading character followed by digits
                                 // only. A folder named "X12" gives report number 12. Any other
-                                // subfolder in a month directory makes int.Parse throw, and that
-                                // ends the whole run.
-                                int zNumber = int.Parse(zDirName.Substring(1));
+                                // subfolder in a month directory is logged and skipped.
+                                int zNumber;
+                                if (!int.TryParse(zDirName.Substring(1), out zNumber))
+                                {
+                                    AppLog.LogMessageOnFile(zDir + " skipped");
+                                    continue;
+                                }
                                 // The report-number bounds are checked only against the first and
                                 // last month of the interval, so every report folder of the months
                                 // in between is taken. With a single month, both bounds apply,

@@ -76,6 +76,8 @@ namespace TalbeVex.SelvoMex.Tests
             write(@"IN/2024/11/Z2/Z2_VAT.csv", new[] { "VAT;AMOUNT", "A;1.00" });
             write(@"IN/2024/12/Z3/Z3_DAILY.csv", new[] { "Z;TOTAL", "3;7.00" });
             write(@"IN/2024/12/Z4/Z4_DAILY.csv", new[] { "Z;TOTAL", "4;99.00" });
+            // A folder that is not a Z folder is passed over.
+            Directory.CreateDirectory(Path.Combine(dir, @"IN/2024/11/notes"));
             Directory.CreateDirectory(Path.Combine(dir, "OUT"));
             var form = new FiscalReportCSVForm();
             form.Show();
