@@ -152,9 +152,10 @@ namespace TalbeVex.SelvoMex.Forms
                 }
                 catch (Exception ex)
                 {
-                    progressBar.Value = 0;
+                    ea.Result = ex;
                     this.Invoke(new MethodInvoker(() =>
                         {
+                            progressBar.Value = 0;
                             MessageBox.Show(this, ex.Message, Re6Cache.Current.GetTextElement("TitleError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }));
                     return;
@@ -187,7 +188,7 @@ namespace TalbeVex.SelvoMex.Forms
                         MessageBox.Show(this, opRes == null ? "Generic Error" : opRes.Message, Re6Cache.Current.GetTextElement("TitleError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
-                else
+                else if (!(ea.Result is Exception))
                 {
                     MessageBox.Show(this, "Generic Error", Re6Cache.Current.GetTextElement("TitleError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
