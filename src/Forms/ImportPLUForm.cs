@@ -251,7 +251,7 @@ namespace TalbeVex.SelvoMex.Forms
 
         private void ConvertExcelToCSV(string sourceFile, string worksheetName, string targetFile)
         {
-            string excelConnectionString2003 = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + sourceFile + ";Extended Properties=" + '"' + " Excel.0;HDR=Yes;IMEX=1" + '"';
+            string excelConnectionString2003 = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + sourceFile + ";Extended Properties=" + '"' + "Excel 8.0;HDR=Yes;IMEX=1" + '"';
             string excelConnectionString2010 = @"Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + sourceFile + ";Extended Properties=" + '"' + "Excel 12.0;" + '"';
 
             OleDbConnection excelConnection = null;
@@ -279,7 +279,7 @@ namespace TalbeVex.SelvoMex.Forms
                     {
                         // Every field is quoted and followed by a comma, so each line ends with a
                         // comma.
-                        validExcelRow = validExcelRow + '"' + dataFromExcel.Rows[excelRows][excelCols].ToString() + "\"" + ",";
+                        validExcelRow = validExcelRow + '"' + dataFromExcel.Rows[excelRows][excelCols].ToString().Replace("\"", "\"\"") + "\"" + ",";
                     }
                     csvFile.WriteLine(validExcelRow);
                 }
@@ -289,8 +289,14 @@ namespace TalbeVex.SelvoMex.Forms
             }
             catch (Exception excelException)
             {
-                Console.WriteLine(excelException.ToString());
-                Console.ReadLine();
+                AppLog.LogMessageOnFile(excelException);
+                if (csvFile != null)
+                {
+                    csvFile.Dispose();
+                    csvFile = null;
+                    File.Delete(targetFile);
+                }
+                throw;
             }
             finally
             {
