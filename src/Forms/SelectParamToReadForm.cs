@@ -122,12 +122,13 @@ namespace TalbeVex.SelvoMex.Forms
                 List<PrinterParamBase> parameters = new List<PrinterParamBase>();
                 List<RxTable> tables = new List<RxTable>();
 
-                for (int i = 0; i < ItemSelected.Length; i++)
+                int[] selectedCodes = ItemSelected.Distinct().ToArray();
+                for (int i = 0; i < selectedCodes.Length; i++)
                 {
                     // One selected code pulls in both the parameters and the tables of that
                     // family.
-                    parameters.AddRange(DB.SingleParams.Where(p => int.Parse(p.FamilyCode) == ItemSelected[i]).ToList());
-                    tables.AddRange(DB.Tables.Where(t => int.Parse(t.FamilyCode) == ItemSelected[i]).ToList());
+                    parameters.AddRange(DB.SingleParams.Where(p => int.Parse(p.FamilyCode) == selectedCodes[i]).ToList());
+                    tables.AddRange(DB.Tables.Where(t => int.Parse(t.FamilyCode) == selectedCodes[i]).ToList());
                 }
 
                 if (loadKeyboardConfiguration)
@@ -137,7 +138,9 @@ namespace TalbeVex.SelvoMex.Forms
                 }
 
                 // DB's lists are replaced in place with only the selected items, so the read below
-                // fetches just those and the caller's database is narrowed even if the read fails.
+                // fetches just those; the full lists are put back if the read fails.
+                List<PrinterParamBase> allParams = new List<PrinterParamBase>(DB.SingleParams);
+                List<RxTable> allTables = new List<RxTable>(DB.Tables);
                 DB.SingleParams.Clear();
                 DB.Tables.Clear();
 
@@ -206,6 +209,10 @@ namespace TalbeVex.SelvoMex.Forms
                     else
                     {
                         wo.DisposeDialog();
+                        DB.SingleParams.Clear();
+                        DB.SingleParams.AddRange(allParams);
+                        DB.Tables.Clear();
+                        DB.Tables.AddRange(allTables);
                         MessageBox.Show(this, res == null ? "Generic Error" : res.Message, Re6Cache.Current.GetTextElement("TitleError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     this.Focus();

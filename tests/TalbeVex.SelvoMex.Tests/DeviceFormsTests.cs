@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using PrinterStandIn;
+using TalbeVex.SelvoMex.Comunication;
 using TalbeVex.SelvoMex.CustomRU;
 using TalbeVex.SelvoMex.Enums;
 using TalbeVex.SelvoMex.Forms;
@@ -183,5 +184,26 @@ namespace TalbeVex.SelvoMex.Tests
             }
         }
 
+        [Fact]
+        public void DetailLoadThatFailsLeavesEveryFamilyForTheNextChoice()
+        {
+            RxDatabase db;
+            Assert.True(XMLToRxDatabaseParser.LoadRxDatabaseFromFile(out db, FoundationTests.DefaultDb).OperationIsOK);
+            int parameters = db.SingleParams.Count, tables = db.Tables.Count;
+            var closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            closed.Start();
+            int port = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            using (var form = new SelectParamToReadForm { DB = db, AllowedParMgr = new AllowedParamsMgr(), CurrentComunicationType = Eth, EthParams = new EthernetPortParams { Address = "127.0.0.1", Port = port } })
+            {
+                form.Show();
+                Field<DataGridView>(form, "dataGridViewParamList").Rows[0].Cells["ColumnParamToSave"].Value = true;
+
+                Assert.Equal(new[] { Re6Cache.Current.GetTextElement("TitleError") + ": " + Re6Cache.Current.GetTextElement("ErrorMsg12") },
+                    ClickAndPump(form, "buttonOk", () => false));
+                Assert.Equal(parameters, db.SingleParams.Count);
+                Assert.Equal(tables, db.Tables.Count);
+            }
+        }
     }
 }
