@@ -97,6 +97,8 @@ namespace TalbeVex.SelvoMex.Forms
 
             //remove diagnostyc parameters
             parameters = parameters.Where(p => p.GroupType == ParamTypeEnum.Normal).ToList();
+            shownParams = parameters;
+            shownTables = tables;
 
             var paramNames = parameters
                 .GroupBy(p => p.FamilyCode)
@@ -148,6 +150,9 @@ namespace TalbeVex.SelvoMex.Forms
 
         public RxDatabase DB { get; set; }
 
+        private List<PrinterParamBase> shownParams = new List<PrinterParamBase>();
+        private List<RxTable> shownTables = new List<RxTable>();
+
         /// <summary>
         /// Configurator's allowed parameters and table
         /// </summary>
@@ -164,16 +169,16 @@ namespace TalbeVex.SelvoMex.Forms
                 // Rows are always added with a bool value, so this cast does not meet a null.
                 if ((bool)dataGridViewParamList[ColumnParamToSave.Index, i].Value == true)
                 {
-                    // Grid rows map back to the model by description text only. Every family with
-                    // the same description is selected together, including ones filtered out of
-                    // the list.
-                    var params1 = DB.SingleParams.Where(p => p.FamilyDescription == (string)dataGridViewParamList[ColumnParamDescription.Index, i].Value);
+                    // Grid rows map back to the model by description text only. Every shown family
+                    // with the same description is selected together; ones filtered out of the
+                    // list are not.
+                    var params1 = shownParams.Where(p => p.FamilyDescription == (string)dataGridViewParamList[ColumnParamDescription.Index, i].Value);
                     if (params1 != null && params1.Count() > 0)
                     {
                         params1.ToList().ForEach(par => par.SelectedForWrite = true);
                     }
 
-                    var tables1 = DB.Tables.Where(t => t.FamilyDescription == (string)dataGridViewParamList[ColumnParamDescription.Index, i].Value);
+                    var tables1 = shownTables.Where(t => t.FamilyDescription == (string)dataGridViewParamList[ColumnParamDescription.Index, i].Value);
                     if (tables1 != null && tables1.Count() > 0)
                     {
                         tables1.ToList().ForEach(tab => tab.SelectedForWrite = true);
@@ -197,7 +202,7 @@ namespace TalbeVex.SelvoMex.Forms
             {
                 dataGridViewParamList[ColumnParamToSave.Index, i].Value = !((bool)dataGridViewParamList[ColumnParamToSave.Index, i].Value);
             }
-            if (KeybPresent)
+            if (KeybPresent && checkBoxKeyboardTable.Enabled)
             {
                 checkBoxKeyboardTable.Checked = !checkBoxKeyboardTable.Checked;
             }
@@ -214,7 +219,7 @@ namespace TalbeVex.SelvoMex.Forms
                 dataGridViewParamList[ColumnParamToSave.Index, i].Value = true;
             }
 
-            if (KeybPresent)
+            if (KeybPresent && checkBoxKeyboardTable.Enabled)
             {
                 checkBoxKeyboardTable.Checked = true;
             }

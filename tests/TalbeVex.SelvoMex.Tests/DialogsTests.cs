@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using TalbeVex.SelvoMex.Forms;
 using TalbeVex.SelvoMex.Model;
+using TalbeVex.SelvoMex.Parser;
 using Xunit;
 using static TalbeVex.SelvoMex.Tests.FormTestHelpers;
 
@@ -68,6 +70,25 @@ namespace TalbeVex.SelvoMex.Tests
 
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 Assert.Equal("broker.local|shop1|pw|EP-7|True", string.Join("|", form.Params.BrokerURL, form.Params.UserMqtt, form.Params.PassMqtt, form.Params.DeviceID, form.Params.IsTest));
+            }
+        }
+
+        [Fact]
+        public void SaveChoiceNeverTakesAKeyboardTheUserMayNotSave()
+        {
+            RxDatabase db;
+            Assert.True(XMLToRxDatabaseParser.LoadRxDatabaseFromFile(out db, FoundationTests.DefaultDb).OperationIsOK);
+            db.KeyboardTable.Flags = "8";
+            using (var form = new SelectParamToSaveForm { DB = db, AllowedParMgr = new AllowedParamsMgr() })
+            {
+                form.Show();
+                Find<Button>(form, "baseButtonInvertSelectionParams").PerformClick();
+                Assert.False(Find<CheckBox>(form, "checkBoxKeyboardTable").Checked);
+                Find<Button>(form, "baseButtonSelectAllParams").PerformClick();
+                Find<Button>(form, "buttonOk").PerformClick();
+
+                Assert.True(db.Tables.All(t => t.SelectedForWrite));
+                Assert.False(db.KeyboardTable.SelectedForWrite);
             }
         }
 
