@@ -41,7 +41,22 @@ namespace TalbeVex.SelvoMex.Forms
 
         private void buttonOk_Click(object sender, EventArgs e)
         {
-            SaveParams();
+            try
+            {
+                SaveParams();
+            }
+            catch (FormatException)
+            {
+                return;
+            }
+            catch (OverflowException)
+            {
+                return;
+            }
+            catch (ArgumentException)
+            {
+                return;
+            }
             DialogResult = DialogResult.OK;
             Close();
         }
@@ -93,14 +108,19 @@ namespace TalbeVex.SelvoMex.Forms
             {
                 _portParams = new SerialPortParams();
             }
-            _portParams.PortName = comboBoxPortNumber.Text;
             // An empty selection makes Convert.ToInt32 or Enum.Parse throw here, before
             // DialogResult is set, so the dialog stays open.
-            _portParams.BaudRate = Convert.ToInt32(comboBoxBaudRate.Text);
-            _portParams.Parity = (Parity)Enum.Parse(typeof(Parity), comboBoxParity.Text);
-            _portParams.StopBits = (StopBits)Enum.Parse(typeof(StopBits), comboBoxStopBit.Text);
-            _portParams.DataBits = Convert.ToInt32(comboBoxDataBit.Text);
-            _portParams.HandshakeProp = (Handshake)Enum.Parse(typeof(Handshake), comboBoxHandshake.Text);
+            int baudRate = Convert.ToInt32(comboBoxBaudRate.Text);
+            Parity parity = (Parity)Enum.Parse(typeof(Parity), comboBoxParity.Text);
+            StopBits stopBits = (StopBits)Enum.Parse(typeof(StopBits), comboBoxStopBit.Text);
+            int dataBits = Convert.ToInt32(comboBoxDataBit.Text);
+            Handshake handshake = (Handshake)Enum.Parse(typeof(Handshake), comboBoxHandshake.Text);
+            _portParams.PortName = comboBoxPortNumber.Text;
+            _portParams.BaudRate = baudRate;
+            _portParams.Parity = parity;
+            _portParams.StopBits = stopBits;
+            _portParams.DataBits = dataBits;
+            _portParams.HandshakeProp = handshake;
             _portParams.Dtr = checkBoxDtrEnable.Checked;
             _portParams.Rts = checkBoxRtsEnable.Checked;
         }
