@@ -96,9 +96,9 @@ namespace TalbeVex.SelvoMex
             if (selectedTable != null && selectedTable.Columns.Count > 0)
             {
                 // Column 0 acts as the row key for the list box and column 1 as its display text.
-                // A table with only one column would fail when Columns[1] is accessed.
+                // A table with only one column uses column 0 as its display text too.
                 listBoxTablesDetail.ValueMember = selectedTable.Columns[0].ColumnName;
-                listBoxTablesDetail.DisplayMember = selectedTable.Columns[1].ColumnName;
+                listBoxTablesDetail.DisplayMember = selectedTable.Columns[selectedTable.Columns.Count > 1 ? 1 : 0].ColumnName;
 
                 if (selectedTable.ReadOnly)
                 {
