@@ -222,7 +222,7 @@ namespace TalbeVex.SelvoMex
                             wo.DisposeDialog();
                             // A null result, such as when DoWork threw, is reported as "Generic
                             // Error".
-                            OperationResult result = ea.Result as OperationResult;
+                            OperationResult result = ea.Error == null ? ea.Result as OperationResult : null;
                             if (result != null && result.OperationIsOK)
                             {
                                 MessageBox.Show(this, Re6Cache.Current.GetTextElement("InfoMsg1"), Re6Cache.Current.GetTextElement("TitleInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
