@@ -117,7 +117,7 @@ namespace TalbeVex.SelvoMex
 
                     // A null result covers a missing MQTT configuration, an exception raised in
                     // DoWork and a parser that returned nothing; all three take the error branch.
-                    OperationResult result = ea.Result as OperationResult;
+                    OperationResult result = (ea.Error == null) ? ea.Result as OperationResult : null;
                     if (result != null && result.OperationIsOK)
                     {
                         MessageBox.Show(this, Re6Cache.Current.GetTextElement("InfoMsg1"),
