@@ -458,13 +458,13 @@ namespace TalbeVex.SelvoMex
                 case ComunicationTypeEnum.MQTT:
                     ComunicationParams = new object[] {
                                     this.mqttParams.BrokerURL,
+                                    this.mqttParams.UserMqtt,
+                                    this.mqttParams.PassMqtt,
                                     this.mqttParams.DeviceID,
                                     this.mqttParams.IsTest,
-                                    this.mqttParams.PassMqtt,
-                                    this.mqttParams.Password,
-                                    this.mqttParams.UserMqtt
+                                    this.mqttParams.Password
                                 };
-                    return;
+                    break;
                 case ComunicationTypeEnum.USB:
                     throw new NotImplementedException("USB Comunication NOT Implemented");
 
