@@ -66,10 +66,9 @@ namespace TalbeVex.SelvoMex.Model.Protocol
 
         public override string ToString()
         {
-            // The placeholder order differs from the parse order. MaxRowNum appears twice, Flags
-            // sits where ColumnCount was parsed, FamilyDescription is omitted, and the text cannot
-            // be fed back to the constructor.
-            return string.Format("{1}{0}{2}{0}{3}{0}{4}{0}{5}{0}{5}{0}{6}{0}{7}", separatorChar, Id, Description, MinRowNum, MaxRowNum, ColumnCount, Flags, RowCount, FamilyCode);
+            // The placeholder order matches the parse order, so the text can be fed back to the
+            // constructor.
+            return string.Format("{1}{0}{2}{0}{3}{0}{4}{0}{5}{0}{6}{0}{7}{0}{8}{0}{9}", separatorChar, Id, Description, FamilyCode, FamilyDescription, MinRowNum, MaxRowNum, ColumnCount, Flags, RowCount);
         }
     }
 }
