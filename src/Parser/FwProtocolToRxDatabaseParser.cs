@@ -401,12 +401,13 @@ namespace TalbeVex.SelvoMex.Parser
             RequestBase printerInfoRequest = new RequestBase();
             ResponseBase chosenResponse = null;
             OperationResult wResult = null;
+            bool portWasOpen = _port.PortIsOpened;
 
             try
             {
-                // This method opens the port itself and closes it in its finally block. After it
-                // returns, the shared port is closed.
-                if (_port.Open(comunicationType, openParams))
+                // This method reuses a session that is already open. Otherwise it opens the port
+                // itself and closes it in its finally block.
+                if (portWasOpen || _port.Open(comunicationType, openParams))
                 {
                     ReportWorkerProgress(ref bckWorker);
 
@@ -522,11 +523,10 @@ namespace TalbeVex.SelvoMex.Parser
                         // Rows are numbered from 1 up to the firmware RowCount.
                         for (int y = 1; y <= tableData.RowCount; y++)
                         {
-                            // In this method the request key is the firmware table index j, not
-                            // tableData.Id as in the other loaders. For example, table 2, row 5
-                            // gives "2" + U+001E + "5".
+                            // The request key is tableData.Id, as in the other loaders. For
+                            // example, table Id 2, row 5 gives "2" + U+001E + "5".
                             string content = string.Empty;
-                            content += j.ToString();
+                            content += tableData.Id;
                             // The single byte 0x1E decodes to the one character U+001E, the
                             // separator the printer expects between table and row.
                             content += Encoding.UTF8.GetString(new byte[] { 0x1E });
@@ -595,7 +595,10 @@ namespace TalbeVex.SelvoMex.Parser
             }
             finally
             {
-                _port.Close();
+                if (!portWasOpen)
+                {
+                    _port.Close();
+                }
             }
 
             return wResult;
