@@ -148,6 +148,17 @@ namespace TalbeVex.SelvoMex.Parser
                     else
                         continue;
                 }
+                finally
+                {
+                    if (userConfirmForm != null)
+                    {
+                        Program.MainFormInstance.Invoke(new Action(() =>
+                        {
+                            userConfirmForm.Close();
+                        }));
+                        userConfirmForm = null;
+                    }
+                }
             }
         }
 
@@ -654,7 +665,7 @@ namespace TalbeVex.SelvoMex.Parser
                 int numberOfChar = numberOfDecimals - defaultValue.Length;
                 if (numberOfChar >= 0)
                 {
-                    defaultValue = defaultValue.PadLeft(numberOfChar + 1, '0');
+                    defaultValue = defaultValue.PadLeft(Math.Max(numberOfDecimals, numberOfChar + 1), '0');
                 }
                 result = defaultValue.Insert(defaultValue.Length - numberOfDecimals, CultureInfo.InvariantCulture.NumberFormat.NumberDecimalSeparator);
             }

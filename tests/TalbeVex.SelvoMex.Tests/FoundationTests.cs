@@ -115,6 +115,11 @@ namespace TalbeVex.SelvoMex.Tests
             Assert.Equal(350, GlobalConst.GetDouble("350", false, 1, 2));
             Assert.Equal(0, GlobalConst.GetDouble("1.2.3", true, 0, 2));
             Assert.Throws<FormatException>(() => GlobalConst.GetDouble("x", false, 1, 2));
+
+            // A bound given in fewer digits than its decimals: "10" with 3 decimals is 0.010.
+            var grams = (PrinterParamFloat)ParserUtility.PrinterParamFromData("501", "", "310", "Taxes", "Tare", (int)enumParamType.ParamFloatDecPoint, "3|10|99999|1", "12", "0", "4");
+            Assert.Equal(0.01, grams.MinValue);
+            Assert.Equal(0.012, grams.DefaultValue);
         }
     }
 }
