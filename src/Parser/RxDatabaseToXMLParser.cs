@@ -109,9 +109,8 @@ namespace TalbeVex.SelvoMex.Parser
                 WriteSingleNode(ref xmlString, "flags", db.KeyboardTable.Flags);
                 WriteSingleNode(ref xmlString, "fwIndex", db.KeyboardTable.FWIndex.ToString());
 
-                // Columns and rows are written only when column types exist. The loader adds a
-                // table only when it has a rows element, so a table saved without columns is
-                // dropped on load.
+                // Columns and rows are written only when column types exist, so a table saved
+                // without columns is loaded with no columns and no rows.
                 if (db.KeyboardTable.ColumnTypes != null && db.KeyboardTable.ColumnTypes.Count > 0)
                 {
                     xmlString.Append("<columns>");

@@ -195,13 +195,12 @@ namespace TalbeVex.SelvoMex.Parser
                                     t.AddRow(r.Blob.Split('|'));
 
                                 t.RowCount = xmlRows == null ? 0 : xmlRows.Count();
-
-                                // Only tables that have a rows element are ever added. Read-only
-                                // tables are kept only on a full load.
-                                if (fullLoad || !t.ReadOnly)
-                                    tables.Add(t);
                             }
                         }
+
+                        // Read-only tables are kept only on a full load.
+                        if (fullLoad || !t.ReadOnly)
+                            tables.Add(t);
                     }
                 }
             }
