@@ -1,499 +1,1658 @@
-using System.Windows.Forms;
-using System.Linq;
-using System.Drawing.Drawing2D;
-
-using System;
-using System.ComponentModel;
-using System.Data;
-
-using System.Security.Cryptography;
-
-using TalbeVex.SelvoMex.Comunication;
-using TalbeVex.SelvoMex.Forms;
-using TalbeVex.SelvoMex.Model;
-using TalbeVex.SelvoMex.Parser;
-using TalbeVex.SelvoMex.Multilang;
-using TalbeVex.SelvoMex.Enums;
-
 namespace TalbeVex.SelvoMex
 {
-	public partial class MainForm : TalbeVex.SelvoMex.Multilang.BaseForm
-	{
-        #region Button Shortcut Function
-        void buttonFuncionShortcut_Click(object sender, EventArgs e)
-        {
-            Button b = sender as Button;
-
-            if (sender != null)
-            {
-                switch (b.Name)
-                {
-                    case "buttonFuncionShortcut1":
-                        ManageShortcutFunctionsButton(1);
-                        break;
-                    case "buttonFuncionShortcut2":
-                        ManageShortcutFunctionsButton(2);
-                        break;
-                    case "buttonFuncionShortcut3":
-                        ManageShortcutFunctionsButton(3);
-                        break;
-                    case "buttonFuncionShortcut4":
-                        ManageShortcutFunctionsButton(4);
-                        break;
-                    case "buttonFuncionShortcut5":
-                        ManageShortcutFunctionsButton(5);
-                        break;
-                    case "buttonFuncionShortcut6":
-                        ManageShortcutFunctionsButton(6);
-                        break;
-                    case "buttonFuncionShortcut7":
-                        ManageShortcutFunctionsButton(7);
-                        break;
-                    case "buttonFuncionShortcut8":
-                        ManageShortcutFunctionsButton(8);
-                        break;
-                    case "buttonFuncionShortcut11":
-                        PrinterSyncronize();
-                        break;
-
-                }
-            }
-        }
-        void PerformShortcutFunctionsButton(object value)
-        {
-            if (value != null)
-            {
-                ShortcutTypeEnum shortcutType = (ShortcutTypeEnum)value;
-
-                switch (shortcutType)
-                {
-                    case ShortcutTypeEnum.AdvancedCommands:
-                        advancedCommandToolStripMenuItem.PerformClick();
-                        break;
-
-                    case ShortcutTypeEnum.AdvancedReport:
-                        advancedReportToolStripMenuItem.PerformClick();
-                        break;
-
-                    case ShortcutTypeEnum.AdvancedZeroing:
-                        advancedZeroingToolStripMenuItem.PerformClick();
-                        break;
-
-                    case ShortcutTypeEnum.CustomRUTest:
-                        customRUTestToolStripMenuItem.PerformClick();
-                        break;
-
-                    case ShortcutTypeEnum.EthernetPortSettings:
-                        ethernetPortSettingsToolStripMenuItem.PerformClick();
-                        break;
-
-                    case ShortcutTypeEnum.SerialPortSettings:
-                        serialPortSettingsToolStripMenuItem.PerformClick();
-                        break;
-                    case ShortcutTypeEnum.MqttSettings:
-                        mqttPortSettingsToolStripMenuItem.PerformClick();
-                        break;
-                }
-            }
-        }
-        void ManageShortcutFunctionsButton(int index)
-        {
-            String key = "";
-
-            switch (index)
-            {
-                case 1:
-                    key = "DefaultCommandF1";
-                    break;
-
-                case 2:
-                    key = "DefaultCommandF2";
-                    break;
-
-                case 3:
-                    key = "DefaultCommandF3";
-                    break;
-
-                case 4:
-                    key = "DefaultCommandF4";
-                    break;
-
-                case 5:
-                    key = "DefaultCommandF5";
-                    break;
-
-                case 6:
-                    key = "DefaultCommandF6";
-                    break;
-
-                case 7:
-                    key = "DefaultCommandF7";
-                    break;
-
-                case 8:
-                    key = "DefaultCommandF8";
-                    break;
-
-            }
-
-            #region Read and Manage From Configuration
-            ShortcutTypeEnum val = (ShortcutTypeEnum)Convert.ToInt32(GlobalConst.ReadCustomAppSettings(key));
-
-            //Read
-            ShorcutListForm f = new ShorcutListForm() { SelectedValue = val };
-
-            f.ShowDialog();
-
-            //Update
-            GlobalConst.UpdateCustomAppSettings(key, ((int)f.SelectedValue).ToString());
-            #endregion
-            #region Perform Associated Action
-            val = f.SelectedValue;
-
-            switch (index)
-            {
-                case 1:
-                    buttonFuncionShortcut1.Tag = val;
-                    break;
-
-                case 2:
-                    buttonFuncionShortcut2.Tag = val;
-                    break;
-
-                case 3:
-                    buttonFuncionShortcut3.Tag = val;
-                    break;
-
-                case 4:
-                    buttonFuncionShortcut4.Tag = val;
-                    break;
-
-                case 5:
-                    buttonFuncionShortcut5.Tag = val;
-                    break;
-
-                case 6:
-                    buttonFuncionShortcut6.Tag = val;
-                    break;
-
-                case 7:
-                    buttonFuncionShortcut7.Tag = val;
-                    break;
-
-                case 8:
-                    buttonFuncionShortcut8.Tag = val;
-                    break;
-            }
-            #endregion
-        }
-
-        #endregion
-        #region Syncronize Printer
-        void PrinterSyncronize()
-        {
-            WaitOperation wo = new WaitOperation();
-
-            RxDatabase tempDb = new RxDatabase();
-
-            BackgroundWorker bw = new BackgroundWorker();
-
-            bw.WorkerReportsProgress = true;
-            bw.WorkerSupportsCancellation = true;
-
-            bw.ProgressChanged += (object snd, ProgressChangedEventArgs ea) =>
-            {
-                this.toolStripProgressBar.Value = ea.ProgressPercentage;
-            };
-
-            bw.DoWork += (object snd, DoWorkEventArgs ea) =>
-            {
-
-                try
-                {
-                    switch (this.CurrentComunicationType)
-                    {
-                        case ComunicationTypeEnum.RS232:
-                            ea.Result = FwProtocolToRxDatabaseParser.SyncronizePrinter(ref tempDb,
-                                ComunicationTypeEnum.RS232,
-                                ref bw,
-                                new object[] {
-                                    this.rs232Params.BaudRate, 
-                                    this.rs232Params.DataBits,  
-                                    this.rs232Params.HandshakeProp,
-                                    this.rs232Params.Parity,
-                                    this.rs232Params.PortName, 
-                                    this.rs232Params.StopBits,
-                                    this.rs232Params.Dtr,
-                                    this.rs232Params.Rts
-                                });
-
-                            break;
-
-                        case ComunicationTypeEnum.Ethernet:
-                            ea.Result = FwProtocolToRxDatabaseParser.SyncronizePrinter(ref tempDb,
-                                ComunicationTypeEnum.Ethernet,
-                                ref bw,
-                                new object[] {
-                                    this.ethParams.Address, 
-                                    this.ethParams.Port
-                                });
-
-                            break;
-                        case ComunicationTypeEnum.MQTT:
-                            MessageBox.Show(Re6Cache.Current.GetTextElement("ErrorMsg61"),
-                                                           this.Text,
-                                                           MessageBoxButtons.OK, MessageBoxIcon.Information);
-                            return;
-                        case ComunicationTypeEnum.USB:
-                            throw new NotImplementedException("USB Comunication NOT Implemented");
-
-                        default:
-                            throw new NotImplementedException("Comunication Type NOT Selected");
-                    }
-                }
-                catch (Exception ex)
-                {
-                    ClearProgress();
-                    this.Invoke(new MethodInvoker(() =>
-                    {
-                        MessageBox.Show(this,
-                                        ex.Message,
-                                        Re6Cache.Current.GetTextElement("TitleError"),
-                                        MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    }));
-                }
-            };
-
-            bw.RunWorkerCompleted += (object snd, RunWorkerCompletedEventArgs ea) =>
-            {
-                OperationResult result = ea.Result as OperationResult;
-
-                //Chiude la finestra di attesa
-                wo.CloseDialog();
-                ClearProgress();
-
-                if (result != null && result.OperationIsOK)
-                {
-                    this.CurrentRxDb = tempDb;
-
-                    FillAttributesPanel(this.CurrentRxDb);
-
-                    FillParamButtonList(this.CurrentRxDb.SingleParams);
-
-                    FillTableListView(this.CurrentRxDb.Tables);
-
-                    toolStripStatusLabelSourceFile.Text = String.Format(Re6Cache.Current.GetTextElement("SourceType"), this.CurrentRxDb.PrinterModelName);
-                    wo.DisposeDialog();
-                }
-                else
-                {
-                    wo.DisposeDialog();
-                    MessageBox.Show(this, result == null ? "Generic Error" : result.Message, Re6Cache.Current.GetTextElement("TitleError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
-
-                this.Focus();
-
-                return;
-            };
-
-            bw.RunWorkerAsync();
-            wo.Show(this);
-        }
-        #endregion
-
-        #region Menu
+    public partial class MainForm : TalbeVex.SelvoMex.Multilang.BaseForm
+    {
         /// <summary>
-        /// Show or Hide the funcion button
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
         /// </summary>
-        private void hideShowFuncionBarToolStripMenuItem_Click(object sender, EventArgs e)
+        private void InitializeComponent()
         {
-            ShowHideFuncionButton();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
+            this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.logSettingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importPLUToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.importImagesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.hideShowFuncionBarToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+            this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.comunicationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripComboBoxChannel = new System.Windows.Forms.ToolStripComboBox();
+            this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.serialPortSettingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.ethernetPortSettingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.mqttPortSettingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.qmToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.adminLoginToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tableLayoutPanelMain = new System.Windows.Forms.TableLayoutPanel();
+            this.buttonLoadDefaultData = new Multilang.BaseButton();
+            this.tableLayoutPanelParamAction = new System.Windows.Forms.TableLayoutPanel();
+            this.buttonActionModify = new TalbeVex.SelvoMex.Multilang.BaseButton();
+            this.buttonActionInsert = new TalbeVex.SelvoMex.Multilang.BaseButton();
+            this.buttonActionDelete = new TalbeVex.SelvoMex.Multilang.BaseButton();
+            this.buttonActionClone = new TalbeVex.SelvoMex.Multilang.BaseButton();
+            this.buttonActionDeleteAll = new TalbeVex.SelvoMex.Multilang.BaseButton();
+            this.buttonLoadDataFromFile = new Multilang.BaseButton();
+            this.buttonLoadDataFromPrinter = new Multilang.BaseButton();
+            this.buttonSaveDataOnFile = new Multilang.BaseButton();
+            this.tableLayoutPanelInfo = new System.Windows.Forms.TableLayoutPanel();
+            this.labelConfigVersion = new Multilang.BaseLabel();
+            this.textBoxConfigVersion = new System.Windows.Forms.TextBox();
+            this.labelPrinterModel = new Multilang.BaseLabel();
+            this.textBoxPrinterModel = new System.Windows.Forms.TextBox();
+            this.labelFirmwareVersion = new Multilang.BaseLabel();
+            this.labelFirmwareReleaseDate = new Multilang.BaseLabel();
+            this.textBoxFirmwareVersion = new System.Windows.Forms.TextBox();
+            this.textBoxFirmwareReleaseDate = new System.Windows.Forms.TextBox();
+            this.textBoxSerialNumber = new System.Windows.Forms.TextBox();
+            this.labelSerialNumber = new Multilang.BaseLabel();
+            this.buttonSaveDataOnPrinter = new Multilang.BaseButton();
+            this.tableLayoutPanelPrinterData = new System.Windows.Forms.TableLayoutPanel();
+            this.listBoxTables = new System.Windows.Forms.ListBox();
+            this.listBoxTablesDetail = new System.Windows.Forms.ListBox();
+            this.panelParamList = new System.Windows.Forms.Panel();
+            this.tableLayoutPanelParamList = new System.Windows.Forms.TableLayoutPanel();
+            this.buttonParam_0 = new System.Windows.Forms.Button();
+            this.buttonParam_1 = new System.Windows.Forms.Button();
+            this.buttonParam_2 = new System.Windows.Forms.Button();
+            this.buttonParam_3 = new System.Windows.Forms.Button();
+            this.buttonParam_4 = new System.Windows.Forms.Button();
+            this.buttonParam_5 = new System.Windows.Forms.Button();
+            this.buttonParam_6 = new System.Windows.Forms.Button();
+            this.buttonParam_7 = new System.Windows.Forms.Button();
+            this.buttonParam_8 = new System.Windows.Forms.Button();
+            this.buttonParam_9 = new System.Windows.Forms.Button();
+            this.buttonParam_10 = new System.Windows.Forms.Button();
+            this.buttonParam_11 = new System.Windows.Forms.Button();
+            this.buttonParam_12 = new System.Windows.Forms.Button();
+            this.buttonParam_13 = new System.Windows.Forms.Button();
+            this.buttonParam_14 = new System.Windows.Forms.Button();
+            this.buttonParam_15 = new System.Windows.Forms.Button();
+            this.buttonParam_16 = new System.Windows.Forms.Button();
+            this.buttonParam_17 = new System.Windows.Forms.Button();
+            this.buttonParam_18 = new System.Windows.Forms.Button();
+            this.buttonParam_19 = new System.Windows.Forms.Button();
+            this.buttonParam_20 = new System.Windows.Forms.Button();
+            this.buttonParam_21 = new System.Windows.Forms.Button();
+            this.buttonParam_22 = new System.Windows.Forms.Button();
+            this.buttonParam_23 = new System.Windows.Forms.Button();
+            this.buttonParam_24 = new System.Windows.Forms.Button();
+            this.buttonParam_25 = new System.Windows.Forms.Button();
+            this.buttonParam_26 = new System.Windows.Forms.Button();
+            this.buttonParam_27 = new System.Windows.Forms.Button();
+            this.buttonParam_28 = new System.Windows.Forms.Button();
+            this.buttonParam_29 = new System.Windows.Forms.Button();
+            this.buttonParam_30 = new System.Windows.Forms.Button();
+            this.buttonParam_31 = new System.Windows.Forms.Button();
+            this.buttonParam_32 = new System.Windows.Forms.Button();
+            this.buttonParam_33 = new System.Windows.Forms.Button();
+            this.buttonParam_34 = new System.Windows.Forms.Button();
+            this.buttonParam_35 = new System.Windows.Forms.Button();
+            this.buttonParam_36 = new System.Windows.Forms.Button();
+            this.buttonParam_37 = new System.Windows.Forms.Button();
+            this.buttonParam_38 = new System.Windows.Forms.Button();
+            this.buttonParam_39 = new System.Windows.Forms.Button();
+            this.buttonParam_40 = new System.Windows.Forms.Button();
+            this.buttonParam_41 = new System.Windows.Forms.Button();
+            this.buttonParam_42 = new System.Windows.Forms.Button();
+            this.buttonParam_43 = new System.Windows.Forms.Button();
+            this.buttonParam_44 = new System.Windows.Forms.Button();
+            this.buttonParam_45 = new System.Windows.Forms.Button();
+            this.buttonParam_46 = new System.Windows.Forms.Button();
+            this.buttonParam_47 = new System.Windows.Forms.Button();
+            this.buttonParam_48 = new System.Windows.Forms.Button();
+            this.buttonParam_49 = new System.Windows.Forms.Button();
+            this.dataGridViewTablesDetail = new System.Windows.Forms.DataGridView();
+            this.buttonKeyboardConfig = new Multilang.BaseButton();
+            this.statusStrip = new System.Windows.Forms.StatusStrip();
+            this.toolStripProgressBar = new System.Windows.Forms.ToolStripProgressBar();
+            this.toolStripStatusLabelSeparator1 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusLabelUser = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusLabelSeparator2 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusLabelEncodingType = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusLabelSeparator3 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusLabelCommType = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusLabelSourceFile = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusLabelSeparator4 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusLabelProgressInfo = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tableLayoutPanelFuncionShortcut = new System.Windows.Forms.TableLayoutPanel();
+            this.buttonFuncionShortcut1 = new Multilang.BaseButton();
+            this.buttonFuncionShortcut2 = new Multilang.BaseButton();
+            this.buttonFuncionShortcut3 = new Multilang.BaseButton();
+            this.buttonFuncionShortcut4 = new Multilang.BaseButton();
+            this.buttonFuncionShortcut5 = new Multilang.BaseButton();
+            this.buttonFuncionShortcut6 = new Multilang.BaseButton();
+            this.buttonFuncionShortcut7 = new Multilang.BaseButton();
+            this.buttonFuncionShortcut8 = new Multilang.BaseButton();
+            this.buttonFuncionShortcut11 = new Multilang.BaseButton();
+            this.menuStrip = new TalbeVex.SelvoMex.Multilang.BaseMenuStrip();
+            this.databaseToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.eJBrowserToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.fiscalMemoryBrowserToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.databaseToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.eJBrowserToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.fiscalMemoryBrowserToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.customerTableConversionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.reportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.fiscalReportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.advancedConfigurationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.advancedCommandToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.advancedReportToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.advancedZeroingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemProtocolTools = new System.Windows.Forms.ToolStripMenuItem();
+            this.customRUTestToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cUSTOMRUDebugToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItemFiscalReport = new System.Windows.Forms.ToolStripMenuItem();
+            this.createCSVSummaryToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.adminCommandToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.adminToolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.jkjkToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tableLayoutPanelMain.SuspendLayout();
+            this.tableLayoutPanelParamAction.SuspendLayout();
+            this.tableLayoutPanelInfo.SuspendLayout();
+            this.tableLayoutPanelPrinterData.SuspendLayout();
+            this.panelParamList.SuspendLayout();
+            this.tableLayoutPanelParamList.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewTablesDetail)).BeginInit();
+            this.statusStrip.SuspendLayout();
+            this.tableLayoutPanelFuncionShortcut.SuspendLayout();
+            this.menuStrip.SuspendLayout();
+            this.SuspendLayout();
+            fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            logSettingsToolStripMenuItem,
+            this.importPLUToolStripMenuItem,
+            this.importImagesToolStripMenuItem,
+            this.hideShowFuncionBarToolStripMenuItem,
+            this.toolStripSeparator1,
+            this.exitToolStripMenuItem});
+            fileToolStripMenuItem.Name = "fileToolStripMenuItem";
+            fileToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
+            fileToolStripMenuItem.Text = "&File";
+            logSettingsToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.file_extension_log_icon;
+            logSettingsToolStripMenuItem.Name = "logSettingsToolStripMenuItem";
+            logSettingsToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
+            logSettingsToolStripMenuItem.Text = "Log Settings";
+            logSettingsToolStripMenuItem.Click += new System.EventHandler(this.logSettingsToolStripMenuItem_Click);
+            this.importPLUToolStripMenuItem.Enabled = false;
+            this.importPLUToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.Packet_icon;
+            this.importPLUToolStripMenuItem.Name = "importPLUToolStripMenuItem";
+            this.importPLUToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
+            this.importPLUToolStripMenuItem.Text = "Import / Export PLU";
+            this.importPLUToolStripMenuItem.Click += new System.EventHandler(this.importPLUToolStripMenuItem_Click);
+            this.importImagesToolStripMenuItem.Enabled = false;
+            this.importImagesToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.photo_icon;
+            this.importImagesToolStripMenuItem.Name = "importImagesToolStripMenuItem";
+            this.importImagesToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
+            this.importImagesToolStripMenuItem.Text = "Import Images";
+            this.importImagesToolStripMenuItem.Click += new System.EventHandler(this.importImagesToolStripMenuItem_Click);
+            this.hideShowFuncionBarToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.pinion_settings_icon;
+            this.hideShowFuncionBarToolStripMenuItem.Name = "hideShowFuncionBarToolStripMenuItem";
+            this.hideShowFuncionBarToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
+            this.hideShowFuncionBarToolStripMenuItem.Text = "Hide\\Show Funcion Bar";
+            this.hideShowFuncionBarToolStripMenuItem.Click += new System.EventHandler(this.hideShowFuncionBarToolStripMenuItem_Click);
+            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.toolStripSeparator1.Size = new System.Drawing.Size(196, 6);
+            this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
+            this.exitToolStripMenuItem.Size = new System.Drawing.Size(199, 22);
+            this.exitToolStripMenuItem.Text = "Exit";
+            this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
+            this.comunicationToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripComboBoxChannel,
+            this.toolStripSeparator2,
+            this.serialPortSettingsToolStripMenuItem,
+            this.ethernetPortSettingsToolStripMenuItem,
+            this.mqttPortSettingsToolStripMenuItem});
+            this.comunicationToolStripMenuItem.Name = "comunicationToolStripMenuItem";
+            this.comunicationToolStripMenuItem.Size = new System.Drawing.Size(95, 20);
+            this.comunicationToolStripMenuItem.Text = "&Comunication";
+            this.toolStripComboBoxChannel.BackColor = System.Drawing.SystemColors.InactiveBorder;
+            this.toolStripComboBoxChannel.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.toolStripComboBoxChannel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.toolStripComboBoxChannel.Name = "toolStripComboBoxChannel";
+            this.toolStripComboBoxChannel.Size = new System.Drawing.Size(121, 23);
+            this.toolStripComboBoxChannel.Click += new System.EventHandler(this.toolStripComboBoxChannel_Click);
+            this.toolStripSeparator2.Name = "toolStripSeparator2";
+            this.toolStripSeparator2.Size = new System.Drawing.Size(204, 6);
+            this.serialPortSettingsToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.Port_Icon;
+            this.serialPortSettingsToolStripMenuItem.Name = "serialPortSettingsToolStripMenuItem";
+            this.serialPortSettingsToolStripMenuItem.Size = new System.Drawing.Size(207, 30);
+            this.serialPortSettingsToolStripMenuItem.Text = "Serial Port Settings";
+            this.serialPortSettingsToolStripMenuItem.Click += new System.EventHandler(this.serialPortSettingsToolStripMenuItem_Click);
+            this.ethernetPortSettingsToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.port_eth_icon;
+            this.ethernetPortSettingsToolStripMenuItem.Name = "ethernetPortSettingsToolStripMenuItem";
+            this.ethernetPortSettingsToolStripMenuItem.Size = new System.Drawing.Size(207, 30);
+            this.ethernetPortSettingsToolStripMenuItem.Text = "Ethernet Port Settings";
+            this.ethernetPortSettingsToolStripMenuItem.Click += new System.EventHandler(this.ethernetPortSettingsToolStripMenuItem_Click);
+            this.mqttPortSettingsToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.mqtt_icon;
+            this.mqttPortSettingsToolStripMenuItem.Name = "mqttPortSettingsToolStripMenuItem";
+            this.mqttPortSettingsToolStripMenuItem.Size = new System.Drawing.Size(207, 30);
+            this.mqttPortSettingsToolStripMenuItem.Text = "Remote Config Settings";
+            this.mqttPortSettingsToolStripMenuItem.Click += new System.EventHandler(this.mqttPortSettingsToolStripMenuItem_Click);
+            this.qmToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.aboutToolStripMenuItem,
+            this.adminLoginToolStripMenuItem});
+            this.qmToolStripMenuItem.Name = "qmToolStripMenuItem";
+            this.qmToolStripMenuItem.Size = new System.Drawing.Size(24, 20);
+            this.qmToolStripMenuItem.Text = "&?";
+            this.aboutToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.About_Icon;
+            this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
+            this.aboutToolStripMenuItem.Size = new System.Drawing.Size(143, 22);
+            this.aboutToolStripMenuItem.Text = "About";
+            this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
+            this.adminLoginToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.key_icon;
+            this.adminLoginToolStripMenuItem.Name = "adminLoginToolStripMenuItem";
+            this.adminLoginToolStripMenuItem.Size = new System.Drawing.Size(143, 22);
+            this.adminLoginToolStripMenuItem.Text = "Admin Login";
+            this.adminLoginToolStripMenuItem.Click += new System.EventHandler(this.adminLoginToolStripMenuItem_Click);
+            this.tableLayoutPanelMain.BackColor = System.Drawing.Color.White;
+            this.tableLayoutPanelMain.ColumnCount = 5;
+            this.tableLayoutPanelMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tableLayoutPanelMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tableLayoutPanelMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tableLayoutPanelMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tableLayoutPanelMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tableLayoutPanelMain.Controls.Add(this.buttonLoadDefaultData, 0, 0);
+            this.tableLayoutPanelMain.Controls.Add(this.tableLayoutPanelParamAction, 4, 3);
+            this.tableLayoutPanelMain.Controls.Add(this.buttonLoadDataFromFile, 1, 0);
+            this.tableLayoutPanelMain.Controls.Add(this.buttonLoadDataFromPrinter, 2, 0);
+            this.tableLayoutPanelMain.Controls.Add(this.buttonSaveDataOnFile, 3, 0);
+            this.tableLayoutPanelMain.Controls.Add(this.tableLayoutPanelInfo, 4, 5);
+            this.tableLayoutPanelMain.Controls.Add(this.buttonSaveDataOnPrinter, 4, 0);
+            this.tableLayoutPanelMain.Controls.Add(this.tableLayoutPanelPrinterData, 0, 3);
+            this.tableLayoutPanelMain.Controls.Add(this.statusStrip, 0, 6);
+            this.tableLayoutPanelMain.Controls.Add(this.tableLayoutPanelFuncionShortcut, 0, 1);
+            this.tableLayoutPanelMain.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanelMain.Location = new System.Drawing.Point(0, 24);
+            this.tableLayoutPanelMain.Name = "tableLayoutPanelMain";
+            this.tableLayoutPanelMain.RowCount = 7;
+            this.tableLayoutPanelMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 70F));
+            this.tableLayoutPanelMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 1F));
+            this.tableLayoutPanelMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25F));
+            this.tableLayoutPanelMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 25F));
+            this.tableLayoutPanelMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanelMain.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            this.tableLayoutPanelMain.Size = new System.Drawing.Size(784, 638);
+            this.tableLayoutPanelMain.TabIndex = 1;
+            this.buttonLoadDefaultData.BackColor = System.Drawing.SystemColors.InactiveBorder;
+            this.buttonLoadDefaultData.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonLoadDefaultData.Enabled = false;
+            this.buttonLoadDefaultData.Image = global::TalbeVex.SelvoMex.Properties.Resources.Actions_Star;
+            this.buttonLoadDefaultData.Location = new System.Drawing.Point(3, 3);
+            this.buttonLoadDefaultData.Margin = new System.Windows.Forms.Padding(3, 3, 3, 0);
+            this.buttonLoadDefaultData.Name = "buttonLoadDefaultData";
+            this.buttonLoadDefaultData.Size = new System.Drawing.Size(150, 67);
+            this.buttonLoadDefaultData.TabIndex = 0;
+            this.buttonLoadDefaultData.Text = "Load Default Configuration";
+            this.buttonLoadDefaultData.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+            this.buttonLoadDefaultData.Translatable = true;
+            this.buttonLoadDefaultData.UseVisualStyleBackColor = false;
+            this.buttonLoadDefaultData.Click += new System.EventHandler(this.buttonLoadDefaultData_Click);
+            this.tableLayoutPanelParamAction.ColumnCount = 1;
+            this.tableLayoutPanelParamAction.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelParamAction.Controls.Add(this.buttonActionModify, 0, 0);
+            this.tableLayoutPanelParamAction.Controls.Add(this.buttonActionInsert, 0, 1);
+            this.tableLayoutPanelParamAction.Controls.Add(this.buttonActionDelete, 0, 2);
+            this.tableLayoutPanelParamAction.Controls.Add(this.buttonActionClone, 0, 3);
+            this.tableLayoutPanelParamAction.Controls.Add(this.buttonActionDeleteAll, 0, 4);
+            this.tableLayoutPanelParamAction.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanelParamAction.Location = new System.Drawing.Point(627, 114);
+            this.tableLayoutPanelParamAction.Name = "tableLayoutPanelParamAction";
+            this.tableLayoutPanelParamAction.RowCount = 7;
+            this.tableLayoutPanelMain.SetRowSpan(this.tableLayoutPanelParamAction, 2);
+            this.tableLayoutPanelParamAction.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamAction.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamAction.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamAction.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamAction.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamAction.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 10F));
+            this.tableLayoutPanelParamAction.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelParamAction.Size = new System.Drawing.Size(154, 246);
+            this.tableLayoutPanelParamAction.TabIndex = 7;
+            this.tableLayoutPanelParamAction.Visible = false;
+            this.buttonActionModify.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonActionModify.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonActionModify.FlatAppearance.BorderSize = 2;
+            this.buttonActionModify.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonActionModify.Image = (System.Drawing.Image)resources.GetObject("buttonActionModify.Image");
+            this.buttonActionModify.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.buttonActionModify.Location = new System.Drawing.Point(3, 3);
+            this.buttonActionModify.Name = "buttonActionModify";
+            this.buttonActionModify.Size = new System.Drawing.Size(148, 34);
+            this.buttonActionModify.TabIndex = 0;
+            this.buttonActionModify.Text = "Modify";
+            this.buttonActionModify.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.buttonActionModify.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+            this.buttonActionModify.Translatable = true;
+            this.buttonActionModify.UseVisualStyleBackColor = true;
+            this.buttonActionModify.Click += new System.EventHandler(this.buttonActionModify_Click);
+            this.buttonActionInsert.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonActionInsert.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonActionInsert.FlatAppearance.BorderSize = 2;
+            this.buttonActionInsert.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonActionInsert.Image = global::TalbeVex.SelvoMex.Properties.Resources.Actions_Add;
+            this.buttonActionInsert.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.buttonActionInsert.Location = new System.Drawing.Point(3, 43);
+            this.buttonActionInsert.Name = "buttonActionInsert";
+            this.buttonActionInsert.Size = new System.Drawing.Size(148, 34);
+            this.buttonActionInsert.TabIndex = 1;
+            this.buttonActionInsert.Text = "Insert New";
+            this.buttonActionInsert.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.buttonActionInsert.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+            this.buttonActionInsert.Translatable = true;
+            this.buttonActionInsert.UseVisualStyleBackColor = true;
+            this.buttonActionInsert.Click += new System.EventHandler(this.buttonActionInsert_Click);
+            this.buttonActionDelete.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonActionDelete.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonActionDelete.FlatAppearance.BorderSize = 2;
+            this.buttonActionDelete.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonActionDelete.Image = global::TalbeVex.SelvoMex.Properties.Resources.Actions_Delete;
+            this.buttonActionDelete.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.buttonActionDelete.Location = new System.Drawing.Point(3, 83);
+            this.buttonActionDelete.Name = "buttonActionDelete";
+            this.buttonActionDelete.Size = new System.Drawing.Size(148, 34);
+            this.buttonActionDelete.TabIndex = 2;
+            this.buttonActionDelete.Text = "Delete";
+            this.buttonActionDelete.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.buttonActionDelete.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+            this.buttonActionDelete.Translatable = true;
+            this.buttonActionDelete.UseVisualStyleBackColor = true;
+            this.buttonActionDelete.Click += new System.EventHandler(this.buttonActionDelete_Click);
+            this.buttonActionClone.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonActionClone.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonActionClone.FlatAppearance.BorderSize = 2;
+            this.buttonActionClone.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonActionClone.Image = global::TalbeVex.SelvoMex.Properties.Resources.Actions_Clone;
+            this.buttonActionClone.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.buttonActionClone.Location = new System.Drawing.Point(3, 123);
+            this.buttonActionClone.Name = "buttonActionClone";
+            this.buttonActionClone.Size = new System.Drawing.Size(148, 34);
+            this.buttonActionClone.TabIndex = 12;
+            this.buttonActionClone.Text = "Clone";
+            this.buttonActionClone.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.buttonActionClone.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+            this.buttonActionClone.Translatable = true;
+            this.buttonActionClone.UseVisualStyleBackColor = true;
+            this.buttonActionClone.Click += new System.EventHandler(this.buttonActionClone_Click);
+            this.buttonActionDeleteAll.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonActionDeleteAll.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonActionDeleteAll.FlatAppearance.BorderSize = 2;
+            this.buttonActionDeleteAll.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonActionDeleteAll.Image = global::TalbeVex.SelvoMex.Properties.Resources.Actions_DeleteAll;
+            this.buttonActionDeleteAll.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.buttonActionDeleteAll.Location = new System.Drawing.Point(3, 163);
+            this.buttonActionDeleteAll.Name = "buttonActionDeleteAll";
+            this.buttonActionDeleteAll.Size = new System.Drawing.Size(148, 34);
+            this.buttonActionDeleteAll.TabIndex = 13;
+            this.buttonActionDeleteAll.Text = "Delete All";
+            this.buttonActionDeleteAll.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.buttonActionDeleteAll.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+            this.buttonActionDeleteAll.Translatable = true;
+            this.buttonActionDeleteAll.UseVisualStyleBackColor = true;
+            this.buttonActionDeleteAll.Click += new System.EventHandler(this.buttonActionDeleteAll_Click);
+            this.buttonLoadDataFromFile.BackColor = System.Drawing.SystemColors.InactiveBorder;
+            this.buttonLoadDataFromFile.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonLoadDataFromFile.Image = global::TalbeVex.SelvoMex.Properties.Resources.Actions_LoadFromFile;
+            this.buttonLoadDataFromFile.Location = new System.Drawing.Point(159, 3);
+            this.buttonLoadDataFromFile.Margin = new System.Windows.Forms.Padding(3, 3, 3, 0);
+            this.buttonLoadDataFromFile.Name = "buttonLoadDataFromFile";
+            this.buttonLoadDataFromFile.Size = new System.Drawing.Size(150, 67);
+            this.buttonLoadDataFromFile.TabIndex = 1;
+            this.buttonLoadDataFromFile.Text = "Load Data from File";
+            this.buttonLoadDataFromFile.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+            this.buttonLoadDataFromFile.Translatable = true;
+            this.buttonLoadDataFromFile.UseVisualStyleBackColor = false;
+            this.buttonLoadDataFromFile.Click += new System.EventHandler(this.buttonLoadDataFromFile_Click);
+            this.buttonLoadDataFromPrinter.BackColor = System.Drawing.SystemColors.InactiveBorder;
+            this.buttonLoadDataFromPrinter.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonLoadDataFromPrinter.Image = global::TalbeVex.SelvoMex.Properties.Resources.Actions_LoadFromPrinter;
+            this.buttonLoadDataFromPrinter.Location = new System.Drawing.Point(315, 3);
+            this.buttonLoadDataFromPrinter.Margin = new System.Windows.Forms.Padding(3, 3, 3, 0);
+            this.buttonLoadDataFromPrinter.Name = "buttonLoadDataFromPrinter";
+            this.buttonLoadDataFromPrinter.Size = new System.Drawing.Size(150, 67);
+            this.buttonLoadDataFromPrinter.TabIndex = 2;
+            this.buttonLoadDataFromPrinter.Text = "Load Data from Printer";
+            this.buttonLoadDataFromPrinter.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+            this.buttonLoadDataFromPrinter.Translatable = true;
+            this.buttonLoadDataFromPrinter.UseVisualStyleBackColor = false;
+            this.buttonLoadDataFromPrinter.Click += new System.EventHandler(this.buttonLoadDataFromPrinter_Click);
+            this.buttonSaveDataOnFile.BackColor = System.Drawing.SystemColors.InactiveBorder;
+            this.buttonSaveDataOnFile.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonSaveDataOnFile.Image = global::TalbeVex.SelvoMex.Properties.Resources.Actions_SaveToFile;
+            this.buttonSaveDataOnFile.Location = new System.Drawing.Point(471, 3);
+            this.buttonSaveDataOnFile.Margin = new System.Windows.Forms.Padding(3, 3, 3, 0);
+            this.buttonSaveDataOnFile.Name = "buttonSaveDataOnFile";
+            this.buttonSaveDataOnFile.Size = new System.Drawing.Size(150, 67);
+            this.buttonSaveDataOnFile.TabIndex = 3;
+            this.buttonSaveDataOnFile.Text = "Save Data on File";
+            this.buttonSaveDataOnFile.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+            this.buttonSaveDataOnFile.Translatable = true;
+            this.buttonSaveDataOnFile.UseVisualStyleBackColor = false;
+            this.buttonSaveDataOnFile.Click += new System.EventHandler(this.buttonSaveDataOnFile_Click);
+            this.tableLayoutPanelInfo.ColumnCount = 1;
+            this.tableLayoutPanelInfo.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelInfo.Controls.Add(this.labelConfigVersion, 0, 1);
+            this.tableLayoutPanelInfo.Controls.Add(this.textBoxConfigVersion, 0, 2);
+            this.tableLayoutPanelInfo.Controls.Add(this.labelPrinterModel, 0, 3);
+            this.tableLayoutPanelInfo.Controls.Add(this.textBoxPrinterModel, 0, 4);
+            this.tableLayoutPanelInfo.Controls.Add(this.labelFirmwareVersion, 0, 5);
+            this.tableLayoutPanelInfo.Controls.Add(this.labelFirmwareReleaseDate, 0, 7);
+            this.tableLayoutPanelInfo.Controls.Add(this.textBoxFirmwareVersion, 0, 6);
+            this.tableLayoutPanelInfo.Controls.Add(this.textBoxFirmwareReleaseDate, 0, 8);
+            this.tableLayoutPanelInfo.Controls.Add(this.textBoxSerialNumber, 0, 10);
+            this.tableLayoutPanelInfo.Controls.Add(this.labelSerialNumber, 0, 9);
+            this.tableLayoutPanelInfo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanelInfo.Location = new System.Drawing.Point(627, 366);
+            this.tableLayoutPanelInfo.Name = "tableLayoutPanelInfo";
+            this.tableLayoutPanelInfo.RowCount = 11;
+            this.tableLayoutPanelInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelInfo.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanelInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
+            this.tableLayoutPanelInfo.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanelInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
+            this.tableLayoutPanelInfo.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanelInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
+            this.tableLayoutPanelInfo.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanelInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
+            this.tableLayoutPanelInfo.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanelInfo.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 30F));
+            this.tableLayoutPanelInfo.Size = new System.Drawing.Size(154, 247);
+            this.tableLayoutPanelInfo.TabIndex = 11;
+            this.tableLayoutPanelInfo.Visible = false;
+            this.labelConfigVersion.AutoSize = true;
+            this.labelConfigVersion.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.labelConfigVersion.Location = new System.Drawing.Point(3, 32);
+            this.labelConfigVersion.Name = "labelConfigVersion";
+            this.labelConfigVersion.Size = new System.Drawing.Size(148, 13);
+            this.labelConfigVersion.TabIndex = 0;
+            this.labelConfigVersion.Text = "Protocol Config Version";
+            this.labelConfigVersion.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.labelConfigVersion.Translatable = true;
+            this.textBoxConfigVersion.BackColor = System.Drawing.Color.White;
+            this.textBoxConfigVersion.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.textBoxConfigVersion.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.textBoxConfigVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.textBoxConfigVersion.Location = new System.Drawing.Point(3, 48);
+            this.textBoxConfigVersion.Name = "textBoxConfigVersion";
+            this.textBoxConfigVersion.ReadOnly = true;
+            this.textBoxConfigVersion.Size = new System.Drawing.Size(148, 20);
+            this.textBoxConfigVersion.TabIndex = 1;
+            this.textBoxConfigVersion.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.labelPrinterModel.AutoSize = true;
+            this.labelPrinterModel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.labelPrinterModel.Location = new System.Drawing.Point(3, 75);
+            this.labelPrinterModel.Name = "labelPrinterModel";
+            this.labelPrinterModel.Size = new System.Drawing.Size(148, 13);
+            this.labelPrinterModel.TabIndex = 4;
+            this.labelPrinterModel.Text = "Printer Model";
+            this.labelPrinterModel.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.labelPrinterModel.Translatable = true;
+            this.textBoxPrinterModel.BackColor = System.Drawing.Color.White;
+            this.textBoxPrinterModel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.textBoxPrinterModel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.textBoxPrinterModel.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.textBoxPrinterModel.Location = new System.Drawing.Point(3, 91);
+            this.textBoxPrinterModel.Name = "textBoxPrinterModel";
+            this.textBoxPrinterModel.ReadOnly = true;
+            this.textBoxPrinterModel.Size = new System.Drawing.Size(148, 20);
+            this.textBoxPrinterModel.TabIndex = 5;
+            this.textBoxPrinterModel.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.labelFirmwareVersion.AutoSize = true;
+            this.labelFirmwareVersion.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.labelFirmwareVersion.Location = new System.Drawing.Point(3, 118);
+            this.labelFirmwareVersion.Name = "labelFirmwareVersion";
+            this.labelFirmwareVersion.Size = new System.Drawing.Size(148, 13);
+            this.labelFirmwareVersion.TabIndex = 6;
+            this.labelFirmwareVersion.Text = "Firmware Version";
+            this.labelFirmwareVersion.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.labelFirmwareVersion.Translatable = true;
+            this.labelFirmwareReleaseDate.AutoSize = true;
+            this.labelFirmwareReleaseDate.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.labelFirmwareReleaseDate.Location = new System.Drawing.Point(3, 161);
+            this.labelFirmwareReleaseDate.Name = "labelFirmwareReleaseDate";
+            this.labelFirmwareReleaseDate.Size = new System.Drawing.Size(148, 13);
+            this.labelFirmwareReleaseDate.TabIndex = 2;
+            this.labelFirmwareReleaseDate.Text = "Firmware Release Date";
+            this.labelFirmwareReleaseDate.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.labelFirmwareReleaseDate.Translatable = true;
+            this.textBoxFirmwareVersion.BackColor = System.Drawing.Color.White;
+            this.textBoxFirmwareVersion.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.textBoxFirmwareVersion.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.textBoxFirmwareVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.textBoxFirmwareVersion.Location = new System.Drawing.Point(3, 134);
+            this.textBoxFirmwareVersion.Name = "textBoxFirmwareVersion";
+            this.textBoxFirmwareVersion.ReadOnly = true;
+            this.textBoxFirmwareVersion.Size = new System.Drawing.Size(148, 20);
+            this.textBoxFirmwareVersion.TabIndex = 7;
+            this.textBoxFirmwareVersion.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.textBoxFirmwareReleaseDate.BackColor = System.Drawing.Color.White;
+            this.textBoxFirmwareReleaseDate.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.textBoxFirmwareReleaseDate.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.textBoxFirmwareReleaseDate.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.textBoxFirmwareReleaseDate.Location = new System.Drawing.Point(3, 177);
+            this.textBoxFirmwareReleaseDate.Name = "textBoxFirmwareReleaseDate";
+            this.textBoxFirmwareReleaseDate.ReadOnly = true;
+            this.textBoxFirmwareReleaseDate.Size = new System.Drawing.Size(148, 20);
+            this.textBoxFirmwareReleaseDate.TabIndex = 3;
+            this.textBoxFirmwareReleaseDate.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.textBoxSerialNumber.BackColor = System.Drawing.Color.White;
+            this.textBoxSerialNumber.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.textBoxSerialNumber.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.textBoxSerialNumber.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.textBoxSerialNumber.Location = new System.Drawing.Point(3, 220);
+            this.textBoxSerialNumber.Name = "textBoxSerialNumber";
+            this.textBoxSerialNumber.ReadOnly = true;
+            this.textBoxSerialNumber.Size = new System.Drawing.Size(148, 20);
+            this.textBoxSerialNumber.TabIndex = 8;
+            this.textBoxSerialNumber.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.labelSerialNumber.AutoSize = true;
+            this.labelSerialNumber.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.labelSerialNumber.Location = new System.Drawing.Point(3, 204);
+            this.labelSerialNumber.Name = "labelSerialNumber";
+            this.labelSerialNumber.Size = new System.Drawing.Size(148, 13);
+            this.labelSerialNumber.TabIndex = 9;
+            this.labelSerialNumber.Text = "Serial Number";
+            this.labelSerialNumber.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+            this.labelSerialNumber.Translatable = true;
+            this.buttonSaveDataOnPrinter.BackColor = System.Drawing.SystemColors.InactiveBorder;
+            this.buttonSaveDataOnPrinter.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonSaveDataOnPrinter.Image = (System.Drawing.Image)resources.GetObject("buttonSaveDataOnPrinter.Image");
+            this.buttonSaveDataOnPrinter.Location = new System.Drawing.Point(627, 3);
+            this.buttonSaveDataOnPrinter.Margin = new System.Windows.Forms.Padding(3, 3, 3, 0);
+            this.buttonSaveDataOnPrinter.Name = "buttonSaveDataOnPrinter";
+            this.buttonSaveDataOnPrinter.Size = new System.Drawing.Size(154, 67);
+            this.buttonSaveDataOnPrinter.TabIndex = 5;
+            this.buttonSaveDataOnPrinter.Text = "Save Data on Printer";
+            this.buttonSaveDataOnPrinter.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+            this.buttonSaveDataOnPrinter.Translatable = true;
+            this.buttonSaveDataOnPrinter.UseVisualStyleBackColor = false;
+            this.buttonSaveDataOnPrinter.Click += new System.EventHandler(this.buttonSaveDataOnPrinter_Click);
+            this.tableLayoutPanelPrinterData.ColumnCount = 2;
+            this.tableLayoutPanelMain.SetColumnSpan(this.tableLayoutPanelPrinterData, 4);
+            this.tableLayoutPanelPrinterData.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 35F));
+            this.tableLayoutPanelPrinterData.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 65F));
+            this.tableLayoutPanelPrinterData.Controls.Add(this.listBoxTables, 0, 0);
+            this.tableLayoutPanelPrinterData.Controls.Add(this.listBoxTablesDetail, 0, 2);
+            this.tableLayoutPanelPrinterData.Controls.Add(this.panelParamList, 0, 3);
+            this.tableLayoutPanelPrinterData.Controls.Add(this.dataGridViewTablesDetail, 1, 0);
+            this.tableLayoutPanelPrinterData.Controls.Add(this.buttonKeyboardConfig, 0, 1);
+            this.tableLayoutPanelPrinterData.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanelPrinterData.Location = new System.Drawing.Point(3, 114);
+            this.tableLayoutPanelPrinterData.Name = "tableLayoutPanelPrinterData";
+            this.tableLayoutPanelPrinterData.RowCount = 4;
+            this.tableLayoutPanelMain.SetRowSpan(this.tableLayoutPanelPrinterData, 3);
+            this.tableLayoutPanelPrinterData.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 40F));
+            this.tableLayoutPanelPrinterData.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 45F));
+            this.tableLayoutPanelPrinterData.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 5F));
+            this.tableLayoutPanelPrinterData.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 60F));
+            this.tableLayoutPanelPrinterData.Size = new System.Drawing.Size(618, 499);
+            this.tableLayoutPanelPrinterData.TabIndex = 11;
+            this.listBoxTables.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.listBoxTables.FormattingEnabled = true;
+            this.listBoxTables.Location = new System.Drawing.Point(3, 3);
+            this.listBoxTables.Name = "listBoxTables";
+            this.listBoxTables.Size = new System.Drawing.Size(210, 173);
+            this.listBoxTables.TabIndex = 8;
+            this.listBoxTables.Visible = false;
+            this.listBoxTables.SelectedIndexChanged += new System.EventHandler(this.listBoxTables_SelectedIndexChanged);
+            this.listBoxTablesDetail.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.listBoxTablesDetail.FormattingEnabled = true;
+            this.listBoxTablesDetail.Location = new System.Drawing.Point(3, 227);
+            this.listBoxTablesDetail.Name = "listBoxTablesDetail";
+            this.listBoxTablesDetail.Size = new System.Drawing.Size(210, 1);
+            this.listBoxTablesDetail.TabIndex = 9;
+            this.listBoxTablesDetail.Visible = false;
+            this.panelParamList.AutoScroll = true;
+            this.panelParamList.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.panelParamList.Controls.Add(this.tableLayoutPanelParamList);
+            this.panelParamList.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panelParamList.Location = new System.Drawing.Point(3, 232);
+            this.panelParamList.Name = "panelParamList";
+            this.panelParamList.Size = new System.Drawing.Size(210, 264);
+            this.panelParamList.TabIndex = 4;
+            this.panelParamList.Visible = false;
+            this.tableLayoutPanelParamList.ColumnCount = 1;
+            this.tableLayoutPanelParamList.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_0, 0, 0);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_1, 0, 1);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_2, 0, 2);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_3, 0, 3);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_4, 0, 4);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_5, 0, 5);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_6, 0, 6);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_7, 0, 7);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_8, 0, 8);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_9, 0, 9);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_10, 0, 10);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_11, 0, 11);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_12, 0, 12);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_13, 0, 13);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_14, 0, 14);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_15, 0, 15);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_16, 0, 16);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_17, 0, 17);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_18, 0, 18);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_19, 0, 19);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_20, 0, 20);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_21, 0, 21);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_22, 0, 22);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_23, 0, 23);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_24, 0, 24);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_25, 0, 25);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_26, 0, 26);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_27, 0, 27);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_28, 0, 28);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_29, 0, 29);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_30, 0, 30);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_31, 0, 31);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_32, 0, 32);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_33, 0, 33);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_34, 0, 34);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_35, 0, 35);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_36, 0, 36);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_37, 0, 37);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_38, 0, 38);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_39, 0, 39);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_40, 0, 40);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_41, 0, 41);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_42, 0, 42);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_43, 0, 43);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_44, 0, 44);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_45, 0, 45);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_46, 0, 46);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_47, 0, 47);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_48, 0, 48);
+            this.tableLayoutPanelParamList.Controls.Add(this.buttonParam_49, 0, 49);
+            this.tableLayoutPanelParamList.Dock = System.Windows.Forms.DockStyle.Top;
+            this.tableLayoutPanelParamList.Location = new System.Drawing.Point(0, 0);
+            this.tableLayoutPanelParamList.Name = "tableLayoutPanelParamList";
+            this.tableLayoutPanelParamList.RowCount = 51;
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 40F));
+            this.tableLayoutPanelParamList.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelParamList.Size = new System.Drawing.Size(191, 2005);
+            this.tableLayoutPanelParamList.TabIndex = 0;
+            this.buttonParam_0.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_0.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_0.FlatAppearance.BorderSize = 2;
+            this.buttonParam_0.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_0.Location = new System.Drawing.Point(3, 3);
+            this.buttonParam_0.Name = "buttonParam_0";
+            this.buttonParam_0.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_0.TabIndex = 0;
+            this.buttonParam_0.Text = "Param_0";
+            this.buttonParam_0.UseVisualStyleBackColor = true;
+            this.buttonParam_0.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_1.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_1.FlatAppearance.BorderSize = 2;
+            this.buttonParam_1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_1.Location = new System.Drawing.Point(3, 43);
+            this.buttonParam_1.Name = "buttonParam_1";
+            this.buttonParam_1.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_1.TabIndex = 1;
+            this.buttonParam_1.Text = "Param_1";
+            this.buttonParam_1.UseVisualStyleBackColor = true;
+            this.buttonParam_1.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_2.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_2.FlatAppearance.BorderSize = 2;
+            this.buttonParam_2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_2.Location = new System.Drawing.Point(3, 83);
+            this.buttonParam_2.Name = "buttonParam_2";
+            this.buttonParam_2.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_2.TabIndex = 2;
+            this.buttonParam_2.Text = "Param_2";
+            this.buttonParam_2.UseVisualStyleBackColor = true;
+            this.buttonParam_2.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_3.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_3.FlatAppearance.BorderSize = 2;
+            this.buttonParam_3.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_3.Location = new System.Drawing.Point(3, 123);
+            this.buttonParam_3.Name = "buttonParam_3";
+            this.buttonParam_3.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_3.TabIndex = 3;
+            this.buttonParam_3.Text = "Param_3";
+            this.buttonParam_3.UseVisualStyleBackColor = true;
+            this.buttonParam_3.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_4.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_4.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_4.FlatAppearance.BorderSize = 2;
+            this.buttonParam_4.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_4.Location = new System.Drawing.Point(3, 163);
+            this.buttonParam_4.Name = "buttonParam_4";
+            this.buttonParam_4.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_4.TabIndex = 4;
+            this.buttonParam_4.Text = "Param_4";
+            this.buttonParam_4.UseVisualStyleBackColor = true;
+            this.buttonParam_4.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_5.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_5.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_5.FlatAppearance.BorderSize = 2;
+            this.buttonParam_5.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_5.Location = new System.Drawing.Point(3, 203);
+            this.buttonParam_5.Name = "buttonParam_5";
+            this.buttonParam_5.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_5.TabIndex = 5;
+            this.buttonParam_5.Text = "Param_5";
+            this.buttonParam_5.UseVisualStyleBackColor = true;
+            this.buttonParam_5.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_6.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_6.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_6.FlatAppearance.BorderSize = 2;
+            this.buttonParam_6.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_6.Location = new System.Drawing.Point(3, 243);
+            this.buttonParam_6.Name = "buttonParam_6";
+            this.buttonParam_6.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_6.TabIndex = 6;
+            this.buttonParam_6.Text = "Param_6";
+            this.buttonParam_6.UseVisualStyleBackColor = true;
+            this.buttonParam_6.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_7.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_7.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_7.FlatAppearance.BorderSize = 2;
+            this.buttonParam_7.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_7.Location = new System.Drawing.Point(3, 283);
+            this.buttonParam_7.Name = "buttonParam_7";
+            this.buttonParam_7.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_7.TabIndex = 7;
+            this.buttonParam_7.Text = "Param_7";
+            this.buttonParam_7.UseVisualStyleBackColor = true;
+            this.buttonParam_7.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_8.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_8.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_8.FlatAppearance.BorderSize = 2;
+            this.buttonParam_8.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_8.Location = new System.Drawing.Point(3, 323);
+            this.buttonParam_8.Name = "buttonParam_8";
+            this.buttonParam_8.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_8.TabIndex = 8;
+            this.buttonParam_8.Text = "Param_8";
+            this.buttonParam_8.UseVisualStyleBackColor = true;
+            this.buttonParam_8.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_9.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_9.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_9.FlatAppearance.BorderSize = 2;
+            this.buttonParam_9.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_9.Location = new System.Drawing.Point(3, 363);
+            this.buttonParam_9.Name = "buttonParam_9";
+            this.buttonParam_9.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_9.TabIndex = 9;
+            this.buttonParam_9.Text = "Param_9";
+            this.buttonParam_9.UseVisualStyleBackColor = true;
+            this.buttonParam_9.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_10.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_10.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_10.FlatAppearance.BorderSize = 2;
+            this.buttonParam_10.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_10.Location = new System.Drawing.Point(3, 403);
+            this.buttonParam_10.Name = "buttonParam_10";
+            this.buttonParam_10.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_10.TabIndex = 10;
+            this.buttonParam_10.Text = "Param_10";
+            this.buttonParam_10.UseVisualStyleBackColor = true;
+            this.buttonParam_10.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_11.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_11.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_11.FlatAppearance.BorderSize = 2;
+            this.buttonParam_11.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_11.Location = new System.Drawing.Point(3, 443);
+            this.buttonParam_11.Name = "buttonParam_11";
+            this.buttonParam_11.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_11.TabIndex = 11;
+            this.buttonParam_11.Text = "Param_11";
+            this.buttonParam_11.UseVisualStyleBackColor = true;
+            this.buttonParam_11.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_12.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_12.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_12.FlatAppearance.BorderSize = 2;
+            this.buttonParam_12.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_12.Location = new System.Drawing.Point(3, 483);
+            this.buttonParam_12.Name = "buttonParam_12";
+            this.buttonParam_12.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_12.TabIndex = 12;
+            this.buttonParam_12.Text = "Param_12";
+            this.buttonParam_12.UseVisualStyleBackColor = true;
+            this.buttonParam_12.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_13.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_13.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_13.FlatAppearance.BorderSize = 2;
+            this.buttonParam_13.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_13.Location = new System.Drawing.Point(3, 523);
+            this.buttonParam_13.Name = "buttonParam_13";
+            this.buttonParam_13.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_13.TabIndex = 13;
+            this.buttonParam_13.Text = "Param_13";
+            this.buttonParam_13.UseVisualStyleBackColor = true;
+            this.buttonParam_13.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_14.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_14.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_14.FlatAppearance.BorderSize = 2;
+            this.buttonParam_14.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_14.Location = new System.Drawing.Point(3, 563);
+            this.buttonParam_14.Name = "buttonParam_14";
+            this.buttonParam_14.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_14.TabIndex = 14;
+            this.buttonParam_14.Text = "Param_14";
+            this.buttonParam_14.UseVisualStyleBackColor = true;
+            this.buttonParam_14.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_15.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_15.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_15.FlatAppearance.BorderSize = 2;
+            this.buttonParam_15.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_15.Location = new System.Drawing.Point(3, 603);
+            this.buttonParam_15.Name = "buttonParam_15";
+            this.buttonParam_15.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_15.TabIndex = 15;
+            this.buttonParam_15.Text = "Param_15";
+            this.buttonParam_15.UseVisualStyleBackColor = true;
+            this.buttonParam_15.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_16.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_16.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_16.FlatAppearance.BorderSize = 2;
+            this.buttonParam_16.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_16.Location = new System.Drawing.Point(3, 643);
+            this.buttonParam_16.Name = "buttonParam_16";
+            this.buttonParam_16.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_16.TabIndex = 16;
+            this.buttonParam_16.Text = "Param_16";
+            this.buttonParam_16.UseVisualStyleBackColor = true;
+            this.buttonParam_16.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_17.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_17.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_17.FlatAppearance.BorderSize = 2;
+            this.buttonParam_17.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_17.Location = new System.Drawing.Point(3, 683);
+            this.buttonParam_17.Name = "buttonParam_17";
+            this.buttonParam_17.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_17.TabIndex = 17;
+            this.buttonParam_17.Text = "Param_17";
+            this.buttonParam_17.UseVisualStyleBackColor = true;
+            this.buttonParam_17.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_18.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_18.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_18.FlatAppearance.BorderSize = 2;
+            this.buttonParam_18.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_18.Location = new System.Drawing.Point(3, 723);
+            this.buttonParam_18.Name = "buttonParam_18";
+            this.buttonParam_18.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_18.TabIndex = 18;
+            this.buttonParam_18.Text = "Param_18";
+            this.buttonParam_18.UseVisualStyleBackColor = true;
+            this.buttonParam_18.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_19.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_19.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_19.FlatAppearance.BorderSize = 2;
+            this.buttonParam_19.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_19.Location = new System.Drawing.Point(3, 763);
+            this.buttonParam_19.Name = "buttonParam_19";
+            this.buttonParam_19.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_19.TabIndex = 19;
+            this.buttonParam_19.Text = "Param_19";
+            this.buttonParam_19.UseVisualStyleBackColor = true;
+            this.buttonParam_19.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_20.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_20.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_20.FlatAppearance.BorderSize = 2;
+            this.buttonParam_20.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_20.Location = new System.Drawing.Point(3, 803);
+            this.buttonParam_20.Name = "buttonParam_20";
+            this.buttonParam_20.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_20.TabIndex = 20;
+            this.buttonParam_20.Text = "Param_20";
+            this.buttonParam_20.UseVisualStyleBackColor = true;
+            this.buttonParam_20.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_21.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_21.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_21.FlatAppearance.BorderSize = 2;
+            this.buttonParam_21.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_21.Location = new System.Drawing.Point(3, 843);
+            this.buttonParam_21.Name = "buttonParam_21";
+            this.buttonParam_21.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_21.TabIndex = 21;
+            this.buttonParam_21.Text = "Param_21";
+            this.buttonParam_21.UseVisualStyleBackColor = true;
+            this.buttonParam_21.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_22.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_22.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_22.FlatAppearance.BorderSize = 2;
+            this.buttonParam_22.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_22.Location = new System.Drawing.Point(3, 883);
+            this.buttonParam_22.Name = "buttonParam_22";
+            this.buttonParam_22.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_22.TabIndex = 22;
+            this.buttonParam_22.Text = "Param_22";
+            this.buttonParam_22.UseVisualStyleBackColor = true;
+            this.buttonParam_22.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_23.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_23.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_23.FlatAppearance.BorderSize = 2;
+            this.buttonParam_23.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_23.Location = new System.Drawing.Point(3, 923);
+            this.buttonParam_23.Name = "buttonParam_23";
+            this.buttonParam_23.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_23.TabIndex = 23;
+            this.buttonParam_23.Text = "Param_23";
+            this.buttonParam_23.UseVisualStyleBackColor = true;
+            this.buttonParam_23.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_24.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_24.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_24.FlatAppearance.BorderSize = 2;
+            this.buttonParam_24.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_24.Location = new System.Drawing.Point(3, 963);
+            this.buttonParam_24.Name = "buttonParam_24";
+            this.buttonParam_24.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_24.TabIndex = 24;
+            this.buttonParam_24.Text = "Param_24";
+            this.buttonParam_24.UseVisualStyleBackColor = true;
+            this.buttonParam_24.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_25.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_25.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_25.FlatAppearance.BorderSize = 2;
+            this.buttonParam_25.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_25.Location = new System.Drawing.Point(3, 1003);
+            this.buttonParam_25.Name = "buttonParam_25";
+            this.buttonParam_25.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_25.TabIndex = 25;
+            this.buttonParam_25.Text = "Param_25";
+            this.buttonParam_25.UseVisualStyleBackColor = true;
+            this.buttonParam_25.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_26.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_26.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_26.FlatAppearance.BorderSize = 2;
+            this.buttonParam_26.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_26.Location = new System.Drawing.Point(3, 1043);
+            this.buttonParam_26.Name = "buttonParam_26";
+            this.buttonParam_26.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_26.TabIndex = 26;
+            this.buttonParam_26.Text = "Param_26";
+            this.buttonParam_26.UseVisualStyleBackColor = true;
+            this.buttonParam_26.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_27.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_27.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_27.FlatAppearance.BorderSize = 2;
+            this.buttonParam_27.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_27.Location = new System.Drawing.Point(3, 1083);
+            this.buttonParam_27.Name = "buttonParam_27";
+            this.buttonParam_27.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_27.TabIndex = 27;
+            this.buttonParam_27.Text = "Param_27";
+            this.buttonParam_27.UseVisualStyleBackColor = true;
+            this.buttonParam_27.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_28.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_28.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_28.FlatAppearance.BorderSize = 2;
+            this.buttonParam_28.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_28.Location = new System.Drawing.Point(3, 1123);
+            this.buttonParam_28.Name = "buttonParam_28";
+            this.buttonParam_28.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_28.TabIndex = 28;
+            this.buttonParam_28.Text = "Param_28";
+            this.buttonParam_28.UseVisualStyleBackColor = true;
+            this.buttonParam_28.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_29.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_29.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_29.FlatAppearance.BorderSize = 2;
+            this.buttonParam_29.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_29.Location = new System.Drawing.Point(3, 1163);
+            this.buttonParam_29.Name = "buttonParam_29";
+            this.buttonParam_29.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_29.TabIndex = 29;
+            this.buttonParam_29.Text = "Param_29";
+            this.buttonParam_29.UseVisualStyleBackColor = true;
+            this.buttonParam_29.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_30.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_30.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_30.FlatAppearance.BorderSize = 2;
+            this.buttonParam_30.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_30.Location = new System.Drawing.Point(3, 1203);
+            this.buttonParam_30.Name = "buttonParam_30";
+            this.buttonParam_30.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_30.TabIndex = 30;
+            this.buttonParam_30.Text = "Param_30";
+            this.buttonParam_30.UseVisualStyleBackColor = true;
+            this.buttonParam_30.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_31.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_31.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_31.FlatAppearance.BorderSize = 2;
+            this.buttonParam_31.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_31.Location = new System.Drawing.Point(3, 1243);
+            this.buttonParam_31.Name = "buttonParam_31";
+            this.buttonParam_31.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_31.TabIndex = 31;
+            this.buttonParam_31.Text = "Param_31";
+            this.buttonParam_31.UseVisualStyleBackColor = true;
+            this.buttonParam_31.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_32.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_32.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_32.FlatAppearance.BorderSize = 2;
+            this.buttonParam_32.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_32.Location = new System.Drawing.Point(3, 1283);
+            this.buttonParam_32.Name = "buttonParam_32";
+            this.buttonParam_32.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_32.TabIndex = 32;
+            this.buttonParam_32.Text = "Param_32";
+            this.buttonParam_32.UseVisualStyleBackColor = true;
+            this.buttonParam_32.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_33.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_33.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_33.FlatAppearance.BorderSize = 2;
+            this.buttonParam_33.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_33.Location = new System.Drawing.Point(3, 1323);
+            this.buttonParam_33.Name = "buttonParam_33";
+            this.buttonParam_33.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_33.TabIndex = 33;
+            this.buttonParam_33.Text = "Param_33";
+            this.buttonParam_33.UseVisualStyleBackColor = true;
+            this.buttonParam_33.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_34.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_34.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_34.FlatAppearance.BorderSize = 2;
+            this.buttonParam_34.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_34.Location = new System.Drawing.Point(3, 1363);
+            this.buttonParam_34.Name = "buttonParam_34";
+            this.buttonParam_34.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_34.TabIndex = 34;
+            this.buttonParam_34.Text = "Param_34";
+            this.buttonParam_34.UseVisualStyleBackColor = true;
+            this.buttonParam_34.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_35.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_35.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_35.FlatAppearance.BorderSize = 2;
+            this.buttonParam_35.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_35.Location = new System.Drawing.Point(3, 1403);
+            this.buttonParam_35.Name = "buttonParam_35";
+            this.buttonParam_35.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_35.TabIndex = 35;
+            this.buttonParam_35.Text = "Param_35";
+            this.buttonParam_35.UseVisualStyleBackColor = true;
+            this.buttonParam_35.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_36.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_36.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_36.FlatAppearance.BorderSize = 2;
+            this.buttonParam_36.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_36.Location = new System.Drawing.Point(3, 1443);
+            this.buttonParam_36.Name = "buttonParam_36";
+            this.buttonParam_36.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_36.TabIndex = 36;
+            this.buttonParam_36.Text = "Param_36";
+            this.buttonParam_36.UseVisualStyleBackColor = true;
+            this.buttonParam_36.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_37.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_37.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_37.FlatAppearance.BorderSize = 2;
+            this.buttonParam_37.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_37.Location = new System.Drawing.Point(3, 1483);
+            this.buttonParam_37.Name = "buttonParam_37";
+            this.buttonParam_37.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_37.TabIndex = 37;
+            this.buttonParam_37.Text = "Param_37";
+            this.buttonParam_37.UseVisualStyleBackColor = true;
+            this.buttonParam_37.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_38.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_38.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_38.FlatAppearance.BorderSize = 2;
+            this.buttonParam_38.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_38.Location = new System.Drawing.Point(3, 1523);
+            this.buttonParam_38.Name = "buttonParam_38";
+            this.buttonParam_38.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_38.TabIndex = 38;
+            this.buttonParam_38.Text = "Param_38";
+            this.buttonParam_38.UseVisualStyleBackColor = true;
+            this.buttonParam_38.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_39.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_39.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_39.FlatAppearance.BorderSize = 2;
+            this.buttonParam_39.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_39.Location = new System.Drawing.Point(3, 1563);
+            this.buttonParam_39.Name = "buttonParam_39";
+            this.buttonParam_39.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_39.TabIndex = 39;
+            this.buttonParam_39.Text = "Param_39";
+            this.buttonParam_39.UseVisualStyleBackColor = true;
+            this.buttonParam_39.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_40.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_40.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_40.FlatAppearance.BorderSize = 2;
+            this.buttonParam_40.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_40.Location = new System.Drawing.Point(3, 1603);
+            this.buttonParam_40.Name = "buttonParam_40";
+            this.buttonParam_40.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_40.TabIndex = 40;
+            this.buttonParam_40.Text = "Param_40";
+            this.buttonParam_40.UseVisualStyleBackColor = true;
+            this.buttonParam_40.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_41.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_41.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_41.FlatAppearance.BorderSize = 2;
+            this.buttonParam_41.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_41.Location = new System.Drawing.Point(3, 1643);
+            this.buttonParam_41.Name = "buttonParam_41";
+            this.buttonParam_41.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_41.TabIndex = 41;
+            this.buttonParam_41.Text = "Param_41";
+            this.buttonParam_41.UseVisualStyleBackColor = true;
+            this.buttonParam_41.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_42.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_42.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_42.FlatAppearance.BorderSize = 2;
+            this.buttonParam_42.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_42.Location = new System.Drawing.Point(3, 1683);
+            this.buttonParam_42.Name = "buttonParam_42";
+            this.buttonParam_42.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_42.TabIndex = 42;
+            this.buttonParam_42.Text = "Param_42";
+            this.buttonParam_42.UseVisualStyleBackColor = true;
+            this.buttonParam_42.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_43.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_43.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_43.FlatAppearance.BorderSize = 2;
+            this.buttonParam_43.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_43.Location = new System.Drawing.Point(3, 1723);
+            this.buttonParam_43.Name = "buttonParam_43";
+            this.buttonParam_43.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_43.TabIndex = 43;
+            this.buttonParam_43.Text = "Param_43";
+            this.buttonParam_43.UseVisualStyleBackColor = true;
+            this.buttonParam_43.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_44.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_44.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_44.FlatAppearance.BorderSize = 2;
+            this.buttonParam_44.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_44.Location = new System.Drawing.Point(3, 1763);
+            this.buttonParam_44.Name = "buttonParam_44";
+            this.buttonParam_44.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_44.TabIndex = 44;
+            this.buttonParam_44.Text = "Param_44";
+            this.buttonParam_44.UseVisualStyleBackColor = true;
+            this.buttonParam_44.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_45.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_45.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_45.FlatAppearance.BorderSize = 2;
+            this.buttonParam_45.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_45.Location = new System.Drawing.Point(3, 1803);
+            this.buttonParam_45.Name = "buttonParam_45";
+            this.buttonParam_45.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_45.TabIndex = 45;
+            this.buttonParam_45.Text = "Param_45";
+            this.buttonParam_45.UseVisualStyleBackColor = true;
+            this.buttonParam_45.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_46.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_46.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_46.FlatAppearance.BorderSize = 2;
+            this.buttonParam_46.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_46.Location = new System.Drawing.Point(3, 1843);
+            this.buttonParam_46.Name = "buttonParam_46";
+            this.buttonParam_46.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_46.TabIndex = 46;
+            this.buttonParam_46.Text = "Param_46";
+            this.buttonParam_46.UseVisualStyleBackColor = true;
+            this.buttonParam_46.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_47.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_47.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_47.FlatAppearance.BorderSize = 2;
+            this.buttonParam_47.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_47.Location = new System.Drawing.Point(3, 1883);
+            this.buttonParam_47.Name = "buttonParam_47";
+            this.buttonParam_47.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_47.TabIndex = 47;
+            this.buttonParam_47.Text = "Param_47";
+            this.buttonParam_47.UseVisualStyleBackColor = true;
+            this.buttonParam_47.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_48.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_48.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_48.FlatAppearance.BorderSize = 2;
+            this.buttonParam_48.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_48.Location = new System.Drawing.Point(3, 1923);
+            this.buttonParam_48.Name = "buttonParam_48";
+            this.buttonParam_48.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_48.TabIndex = 48;
+            this.buttonParam_48.Text = "Param_48";
+            this.buttonParam_48.UseVisualStyleBackColor = true;
+            this.buttonParam_48.Click += new System.EventHandler(this.buttonParam_Click);
+            this.buttonParam_49.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonParam_49.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonParam_49.FlatAppearance.BorderSize = 2;
+            this.buttonParam_49.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonParam_49.Location = new System.Drawing.Point(3, 1963);
+            this.buttonParam_49.Name = "buttonParam_49";
+            this.buttonParam_49.Size = new System.Drawing.Size(185, 34);
+            this.buttonParam_49.TabIndex = 49;
+            this.buttonParam_49.Text = "Param_49";
+            this.buttonParam_49.UseVisualStyleBackColor = true;
+            this.buttonParam_49.Click += new System.EventHandler(this.buttonParam_Click);
+            this.dataGridViewTablesDetail.AllowUserToAddRows = false;
+            this.dataGridViewTablesDetail.AllowUserToDeleteRows = false;
+            this.dataGridViewTablesDetail.AllowUserToResizeRows = false;
+            this.dataGridViewTablesDetail.BackgroundColor = System.Drawing.Color.White;
+            this.dataGridViewTablesDetail.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dataGridViewTablesDetail.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dataGridViewTablesDetail.Location = new System.Drawing.Point(219, 3);
+            this.dataGridViewTablesDetail.MultiSelect = false;
+            this.dataGridViewTablesDetail.Name = "dataGridViewTablesDetail";
+            this.dataGridViewTablesDetail.RowHeadersVisible = false;
+            this.tableLayoutPanelPrinterData.SetRowSpan(this.dataGridViewTablesDetail, 4);
+            this.dataGridViewTablesDetail.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            this.dataGridViewTablesDetail.Size = new System.Drawing.Size(396, 493);
+            this.dataGridViewTablesDetail.TabIndex = 10;
+            this.dataGridViewTablesDetail.Visible = false;
+            this.dataGridViewTablesDetail.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewTablesDetail_CellDoubleClick);
+            this.buttonKeyboardConfig.BackColor = System.Drawing.Color.White;
+            this.buttonKeyboardConfig.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonKeyboardConfig.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonKeyboardConfig.FlatAppearance.BorderSize = 2;
+            this.buttonKeyboardConfig.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonKeyboardConfig.Image = global::TalbeVex.SelvoMex.Properties.Resources.Actions_Keyboard;
+            this.buttonKeyboardConfig.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.buttonKeyboardConfig.Location = new System.Drawing.Point(3, 179);
+            this.buttonKeyboardConfig.Margin = new System.Windows.Forms.Padding(3, 0, 3, 0);
+            this.buttonKeyboardConfig.Name = "buttonKeyboardConfig";
+            this.buttonKeyboardConfig.Size = new System.Drawing.Size(210, 45);
+            this.buttonKeyboardConfig.TabIndex = 13;
+            this.buttonKeyboardConfig.Text = "Keyboard Settings";
+            this.buttonKeyboardConfig.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.buttonKeyboardConfig.TextImageRelation = System.Windows.Forms.TextImageRelation.TextBeforeImage;
+            this.buttonKeyboardConfig.Translatable = true;
+            this.buttonKeyboardConfig.UseVisualStyleBackColor = false;
+            this.buttonKeyboardConfig.Visible = false;
+            this.buttonKeyboardConfig.Click += new System.EventHandler(this.buttonKeyboardConfig_Click);
+            this.tableLayoutPanelMain.SetColumnSpan(this.statusStrip, 5);
+            this.statusStrip.ImageScalingSize = new System.Drawing.Size(24, 24);
+            this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.toolStripProgressBar,
+            this.toolStripStatusLabelSeparator1,
+            this.toolStripStatusLabelUser,
+            this.toolStripStatusLabelSeparator2,
+            this.toolStripStatusLabelEncodingType,
+            this.toolStripStatusLabelSeparator3,
+            this.toolStripStatusLabelCommType,
+            this.toolStripStatusLabelSourceFile,
+            this.toolStripStatusLabelSeparator4,
+            this.toolStripStatusLabelProgressInfo});
+            this.statusStrip.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.HorizontalStackWithOverflow;
+            this.statusStrip.Location = new System.Drawing.Point(0, 616);
+            this.statusStrip.Name = "statusStrip";
+            this.statusStrip.Size = new System.Drawing.Size(784, 22);
+            this.statusStrip.TabIndex = 12;
+            this.statusStrip.Text = "statusStrip";
+            this.toolStripProgressBar.Maximum = 200;
+            this.toolStripProgressBar.Name = "toolStripProgressBar";
+            this.toolStripProgressBar.Size = new System.Drawing.Size(200, 16);
+            this.toolStripProgressBar.Step = 1;
+            this.toolStripStatusLabelSeparator1.Name = "toolStripStatusLabelSeparator1";
+            this.toolStripStatusLabelSeparator1.Size = new System.Drawing.Size(10, 17);
+            this.toolStripStatusLabelSeparator1.Text = "|";
+            this.toolStripStatusLabelUser.Name = "toolStripStatusLabelUser";
+            this.toolStripStatusLabelUser.Size = new System.Drawing.Size(21, 17);
+            this.toolStripStatusLabelUser.Text = "{0}";
+            this.toolStripStatusLabelSeparator2.Name = "toolStripStatusLabelSeparator2";
+            this.toolStripStatusLabelSeparator2.Size = new System.Drawing.Size(10, 17);
+            this.toolStripStatusLabelSeparator2.Text = "|";
+            this.toolStripStatusLabelEncodingType.Name = "toolStripStatusLabelEncodingType";
+            this.toolStripStatusLabelEncodingType.Size = new System.Drawing.Size(77, 17);
+            this.toolStripStatusLabelEncodingType.Text = "Encoding: {0}";
+            this.toolStripStatusLabelSeparator3.Name = "toolStripStatusLabelSeparator3";
+            this.toolStripStatusLabelSeparator3.Size = new System.Drawing.Size(10, 17);
+            this.toolStripStatusLabelSeparator3.Text = "|";
+            this.toolStripStatusLabelCommType.Name = "toolStripStatusLabelCommType";
+            this.toolStripStatusLabelCommType.Size = new System.Drawing.Size(51, 17);
+            this.toolStripStatusLabelCommType.Text = "Type: {0}";
+            this.toolStripStatusLabelSourceFile.Name = "toolStripStatusLabelSourceFile";
+            this.toolStripStatusLabelSourceFile.Size = new System.Drawing.Size(0, 17);
+            this.toolStripStatusLabelSeparator4.Name = "toolStripStatusLabelSeparator4";
+            this.toolStripStatusLabelSeparator4.Size = new System.Drawing.Size(10, 17);
+            this.toolStripStatusLabelSeparator4.Text = "|";
+            this.toolStripStatusLabelProgressInfo.Name = "toolStripStatusLabelProgressInfo";
+            this.toolStripStatusLabelProgressInfo.Size = new System.Drawing.Size(0, 17);
+            this.tableLayoutPanelFuncionShortcut.ColumnCount = 9;
+            this.tableLayoutPanelMain.SetColumnSpan(this.tableLayoutPanelFuncionShortcut, 5);
+            this.tableLayoutPanelFuncionShortcut.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
+            this.tableLayoutPanelFuncionShortcut.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
+            this.tableLayoutPanelFuncionShortcut.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
+            this.tableLayoutPanelFuncionShortcut.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
+            this.tableLayoutPanelFuncionShortcut.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
+            this.tableLayoutPanelFuncionShortcut.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
+            this.tableLayoutPanelFuncionShortcut.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
+            this.tableLayoutPanelFuncionShortcut.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
+            this.tableLayoutPanelFuncionShortcut.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelFuncionShortcut.Controls.Add(this.buttonFuncionShortcut1, 0, 0);
+            this.tableLayoutPanelFuncionShortcut.Controls.Add(this.buttonFuncionShortcut2, 1, 0);
+            this.tableLayoutPanelFuncionShortcut.Controls.Add(this.buttonFuncionShortcut3, 2, 0);
+            this.tableLayoutPanelFuncionShortcut.Controls.Add(this.buttonFuncionShortcut4, 3, 0);
+            this.tableLayoutPanelFuncionShortcut.Controls.Add(this.buttonFuncionShortcut5, 4, 0);
+            this.tableLayoutPanelFuncionShortcut.Controls.Add(this.buttonFuncionShortcut6, 5, 0);
+            this.tableLayoutPanelFuncionShortcut.Controls.Add(this.buttonFuncionShortcut7, 6, 0);
+            this.tableLayoutPanelFuncionShortcut.Controls.Add(this.buttonFuncionShortcut8, 7, 0);
+            this.tableLayoutPanelFuncionShortcut.Controls.Add(this.buttonFuncionShortcut11, 8, 0);
+            this.tableLayoutPanelFuncionShortcut.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanelFuncionShortcut.Location = new System.Drawing.Point(0, 70);
+            this.tableLayoutPanelFuncionShortcut.Margin = new System.Windows.Forms.Padding(0);
+            this.tableLayoutPanelFuncionShortcut.Name = "tableLayoutPanelFuncionShortcut";
+            this.tableLayoutPanelFuncionShortcut.RowCount = 1;
+            this.tableLayoutPanelFuncionShortcut.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            this.tableLayoutPanelFuncionShortcut.Size = new System.Drawing.Size(784, 40);
+            this.tableLayoutPanelFuncionShortcut.TabIndex = 13;
+            this.tableLayoutPanelFuncionShortcut.Visible = false;
+            this.buttonFuncionShortcut1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonFuncionShortcut1.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonFuncionShortcut1.FlatAppearance.BorderSize = 2;
+            this.buttonFuncionShortcut1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonFuncionShortcut1.Location = new System.Drawing.Point(3, 3);
+            this.buttonFuncionShortcut1.Name = "buttonFuncionShortcut1";
+            this.buttonFuncionShortcut1.Size = new System.Drawing.Size(74, 34);
+            this.buttonFuncionShortcut1.TabIndex = 0;
+            this.buttonFuncionShortcut1.Text = "F1";
+            this.buttonFuncionShortcut1.Translatable = true;
+            this.buttonFuncionShortcut1.UseVisualStyleBackColor = true;
+            this.buttonFuncionShortcut1.Click += new System.EventHandler(this.buttonFuncionShortcut_Click);
+            this.buttonFuncionShortcut2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonFuncionShortcut2.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonFuncionShortcut2.FlatAppearance.BorderSize = 2;
+            this.buttonFuncionShortcut2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonFuncionShortcut2.Location = new System.Drawing.Point(83, 3);
+            this.buttonFuncionShortcut2.Name = "buttonFuncionShortcut2";
+            this.buttonFuncionShortcut2.Size = new System.Drawing.Size(74, 34);
+            this.buttonFuncionShortcut2.TabIndex = 1;
+            this.buttonFuncionShortcut2.Text = "F2";
+            this.buttonFuncionShortcut2.Translatable = true;
+            this.buttonFuncionShortcut2.UseVisualStyleBackColor = true;
+            this.buttonFuncionShortcut2.Click += new System.EventHandler(this.buttonFuncionShortcut_Click);
+            this.buttonFuncionShortcut3.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonFuncionShortcut3.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonFuncionShortcut3.FlatAppearance.BorderSize = 2;
+            this.buttonFuncionShortcut3.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonFuncionShortcut3.Location = new System.Drawing.Point(163, 3);
+            this.buttonFuncionShortcut3.Name = "buttonFuncionShortcut3";
+            this.buttonFuncionShortcut3.Size = new System.Drawing.Size(74, 34);
+            this.buttonFuncionShortcut3.TabIndex = 2;
+            this.buttonFuncionShortcut3.Text = "F3";
+            this.buttonFuncionShortcut3.Translatable = true;
+            this.buttonFuncionShortcut3.UseVisualStyleBackColor = true;
+            this.buttonFuncionShortcut3.Click += new System.EventHandler(this.buttonFuncionShortcut_Click);
+            this.buttonFuncionShortcut4.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonFuncionShortcut4.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonFuncionShortcut4.FlatAppearance.BorderSize = 2;
+            this.buttonFuncionShortcut4.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonFuncionShortcut4.Location = new System.Drawing.Point(243, 3);
+            this.buttonFuncionShortcut4.Name = "buttonFuncionShortcut4";
+            this.buttonFuncionShortcut4.Size = new System.Drawing.Size(74, 34);
+            this.buttonFuncionShortcut4.TabIndex = 3;
+            this.buttonFuncionShortcut4.Text = "F4";
+            this.buttonFuncionShortcut4.Translatable = true;
+            this.buttonFuncionShortcut4.UseVisualStyleBackColor = true;
+            this.buttonFuncionShortcut4.Click += new System.EventHandler(this.buttonFuncionShortcut_Click);
+            this.buttonFuncionShortcut5.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonFuncionShortcut5.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonFuncionShortcut5.FlatAppearance.BorderSize = 2;
+            this.buttonFuncionShortcut5.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonFuncionShortcut5.Location = new System.Drawing.Point(323, 3);
+            this.buttonFuncionShortcut5.Name = "buttonFuncionShortcut5";
+            this.buttonFuncionShortcut5.Size = new System.Drawing.Size(74, 34);
+            this.buttonFuncionShortcut5.TabIndex = 4;
+            this.buttonFuncionShortcut5.Text = "F5";
+            this.buttonFuncionShortcut5.Translatable = true;
+            this.buttonFuncionShortcut5.UseVisualStyleBackColor = true;
+            this.buttonFuncionShortcut5.Click += new System.EventHandler(this.buttonFuncionShortcut_Click);
+            this.buttonFuncionShortcut6.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonFuncionShortcut6.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonFuncionShortcut6.FlatAppearance.BorderSize = 2;
+            this.buttonFuncionShortcut6.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonFuncionShortcut6.Location = new System.Drawing.Point(403, 3);
+            this.buttonFuncionShortcut6.Name = "buttonFuncionShortcut6";
+            this.buttonFuncionShortcut6.Size = new System.Drawing.Size(74, 34);
+            this.buttonFuncionShortcut6.TabIndex = 5;
+            this.buttonFuncionShortcut6.Text = "F6";
+            this.buttonFuncionShortcut6.Translatable = true;
+            this.buttonFuncionShortcut6.UseVisualStyleBackColor = true;
+            this.buttonFuncionShortcut6.Click += new System.EventHandler(this.buttonFuncionShortcut_Click);
+            this.buttonFuncionShortcut7.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonFuncionShortcut7.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonFuncionShortcut7.FlatAppearance.BorderSize = 2;
+            this.buttonFuncionShortcut7.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonFuncionShortcut7.Location = new System.Drawing.Point(483, 3);
+            this.buttonFuncionShortcut7.Name = "buttonFuncionShortcut7";
+            this.buttonFuncionShortcut7.Size = new System.Drawing.Size(74, 34);
+            this.buttonFuncionShortcut7.TabIndex = 6;
+            this.buttonFuncionShortcut7.Text = "F7";
+            this.buttonFuncionShortcut7.Translatable = true;
+            this.buttonFuncionShortcut7.UseVisualStyleBackColor = true;
+            this.buttonFuncionShortcut7.Click += new System.EventHandler(this.buttonFuncionShortcut_Click);
+            this.buttonFuncionShortcut8.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonFuncionShortcut8.FlatAppearance.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.buttonFuncionShortcut8.FlatAppearance.BorderSize = 2;
+            this.buttonFuncionShortcut8.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonFuncionShortcut8.Location = new System.Drawing.Point(563, 3);
+            this.buttonFuncionShortcut8.Name = "buttonFuncionShortcut8";
+            this.buttonFuncionShortcut8.Size = new System.Drawing.Size(74, 34);
+            this.buttonFuncionShortcut8.TabIndex = 7;
+            this.buttonFuncionShortcut8.Text = "F8";
+            this.buttonFuncionShortcut8.Translatable = true;
+            this.buttonFuncionShortcut8.UseVisualStyleBackColor = true;
+            this.buttonFuncionShortcut8.Click += new System.EventHandler(this.buttonFuncionShortcut_Click);
+            this.buttonFuncionShortcut11.BackColor = System.Drawing.SystemColors.InactiveBorder;
+            this.buttonFuncionShortcut11.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonFuncionShortcut11.FlatAppearance.BorderColor = System.Drawing.SystemColors.ActiveCaption;
+            this.buttonFuncionShortcut11.FlatAppearance.BorderSize = 2;
+            this.buttonFuncionShortcut11.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.buttonFuncionShortcut11.Location = new System.Drawing.Point(643, 3);
+            this.buttonFuncionShortcut11.Name = "buttonFuncionShortcut11";
+            this.buttonFuncionShortcut11.Size = new System.Drawing.Size(138, 34);
+            this.buttonFuncionShortcut11.TabIndex = 8;
+            this.buttonFuncionShortcut11.Text = "Syncronize Printer";
+            this.buttonFuncionShortcut11.Translatable = true;
+            this.buttonFuncionShortcut11.UseVisualStyleBackColor = false;
+            this.buttonFuncionShortcut11.Click += new System.EventHandler(this.buttonFuncionShortcut_Click);
+            this.menuStrip.BackColor = System.Drawing.SystemColors.GradientInactiveCaption;
+            this.menuStrip.ImageScalingSize = new System.Drawing.Size(24, 24);
+            this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            fileToolStripMenuItem,
+            this.comunicationToolStripMenuItem,
+            this.databaseToolStripMenuItem1,
+            this.databaseToolStripMenuItem2,
+            this.reportToolStripMenuItem,
+            this.advancedConfigurationToolStripMenuItem,
+            this.toolStripMenuItemProtocolTools,
+            this.toolStripMenuItemFiscalReport,
+            this.adminCommandToolStripMenuItem,
+            this.qmToolStripMenuItem});
+            this.menuStrip.Location = new System.Drawing.Point(0, 0);
+            this.menuStrip.Name = "menuStrip";
+            this.menuStrip.Size = new System.Drawing.Size(784, 24);
+            this.menuStrip.TabIndex = 2;
+            this.menuStrip.Translatable = true;
+            this.databaseToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.eJBrowserToolStripMenuItem1,
+            this.fiscalMemoryBrowserToolStripMenuItem1});
+            this.databaseToolStripMenuItem1.Name = "databaseToolStripMenuItem1";
+            this.databaseToolStripMenuItem1.Size = new System.Drawing.Size(67, 20);
+            this.databaseToolStripMenuItem1.Text = "&Database";
+            this.eJBrowserToolStripMenuItem1.Image = ((System.Drawing.Image)(resources.GetObject("eJBrowserToolStripMenuItem1.Image")));
+            this.eJBrowserToolStripMenuItem1.Name = "eJBrowserToolStripMenuItem1";
+            this.eJBrowserToolStripMenuItem1.Size = new System.Drawing.Size(212, 22);
+            this.eJBrowserToolStripMenuItem1.Text = "Electronic Journal Browser";
+            this.eJBrowserToolStripMenuItem1.Click += new System.EventHandler(this.eJBrowserToolStripMenuItem_Click);
+            this.fiscalMemoryBrowserToolStripMenuItem1.Image = global::TalbeVex.SelvoMex.Properties.Resources.EJ_memory_icon;
+            this.fiscalMemoryBrowserToolStripMenuItem1.Name = "fiscalMemoryBrowserToolStripMenuItem1";
+            this.fiscalMemoryBrowserToolStripMenuItem1.Size = new System.Drawing.Size(212, 22);
+            this.fiscalMemoryBrowserToolStripMenuItem1.Text = "Fiscal Memory Browser";
+            this.fiscalMemoryBrowserToolStripMenuItem1.Click += new System.EventHandler(this.fiscalMemoryBrowserToolStripMenuItem_Click);
+            this.databaseToolStripMenuItem2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.eJBrowserToolStripMenuItem2,
+            this.fiscalMemoryBrowserToolStripMenuItem2,
+            this.toolStripSeparator3,
+            this.customerTableConversionToolStripMenuItem});
+            this.databaseToolStripMenuItem2.Name = "databaseToolStripMenuItem2";
+            this.databaseToolStripMenuItem2.Size = new System.Drawing.Size(67, 20);
+            this.databaseToolStripMenuItem2.Text = "Database";
+            this.eJBrowserToolStripMenuItem2.Image = global::TalbeVex.SelvoMex.Properties.Resources.EJ_document_icon;
+            this.eJBrowserToolStripMenuItem2.Name = "eJBrowserToolStripMenuItem2";
+            this.eJBrowserToolStripMenuItem2.Size = new System.Drawing.Size(219, 22);
+            this.eJBrowserToolStripMenuItem2.Text = "Electronic Journal Browser";
+            this.eJBrowserToolStripMenuItem2.Click += new System.EventHandler(this.electronicJournalBrowserToolStripMenuItem_Click);
+            this.fiscalMemoryBrowserToolStripMenuItem2.Image = global::TalbeVex.SelvoMex.Properties.Resources.EJ_memory_icon;
+            this.fiscalMemoryBrowserToolStripMenuItem2.Name = "fiscalMemoryBrowserToolStripMenuItem2";
+            this.fiscalMemoryBrowserToolStripMenuItem2.Size = new System.Drawing.Size(219, 22);
+            this.fiscalMemoryBrowserToolStripMenuItem2.Text = "Fiscal Memory Browser";
+            this.fiscalMemoryBrowserToolStripMenuItem2.Click += new System.EventHandler(this.fiscalMemoryBrowserToolStripMenuItem2_Click);
+            this.toolStripSeparator3.Name = "toolStripSeparator3";
+            this.toolStripSeparator3.Size = new System.Drawing.Size(216, 6);
+            this.customerTableConversionToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.Actions_Clone;
+            this.customerTableConversionToolStripMenuItem.Name = "customerTableConversionToolStripMenuItem";
+            this.customerTableConversionToolStripMenuItem.Size = new System.Drawing.Size(219, 22);
+            this.customerTableConversionToolStripMenuItem.Text = "Customer Table Conversion";
+            this.customerTableConversionToolStripMenuItem.Click += new System.EventHandler(this.customerTableConversionToolStripMenuItem_Click);
+            this.reportToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fiscalReportToolStripMenuItem});
+            this.reportToolStripMenuItem.Name = "reportToolStripMenuItem";
+            this.reportToolStripMenuItem.Size = new System.Drawing.Size(54, 20);
+            this.reportToolStripMenuItem.Text = "Report";
+            this.reportToolStripMenuItem.Visible = false;
+            this.fiscalReportToolStripMenuItem.Enabled = false;
+            this.fiscalReportToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.licence_icon;
+            this.fiscalReportToolStripMenuItem.Name = "fiscalReportToolStripMenuItem";
+            this.fiscalReportToolStripMenuItem.Size = new System.Drawing.Size(141, 22);
+            this.fiscalReportToolStripMenuItem.Text = "Fiscal Report";
+            this.fiscalReportToolStripMenuItem.Click += new System.EventHandler(this.fiscalReportToolStripMenuItem_Click);
+            this.advancedConfigurationToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.advancedCommandToolStripMenuItem,
+            this.advancedReportToolStripMenuItem,
+            this.advancedZeroingToolStripMenuItem});
+            this.advancedConfigurationToolStripMenuItem.Name = "advancedConfigurationToolStripMenuItem";
+            this.advancedConfigurationToolStripMenuItem.Size = new System.Drawing.Size(114, 20);
+            this.advancedConfigurationToolStripMenuItem.Text = "Advanced Config.";
+            this.advancedConfigurationToolStripMenuItem.Visible = false;
+            this.advancedCommandToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.pinion_settings_icon;
+            this.advancedCommandToolStripMenuItem.Name = "advancedCommandToolStripMenuItem";
+            this.advancedCommandToolStripMenuItem.Size = new System.Drawing.Size(192, 22);
+            this.advancedCommandToolStripMenuItem.Text = "Advanced Commands";
+            this.advancedCommandToolStripMenuItem.Click += new System.EventHandler(this.groupToolStripMenuItem_Click);
+            this.advancedReportToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.document_checkbox;
+            this.advancedReportToolStripMenuItem.Name = "advancedReportToolStripMenuItem";
+            this.advancedReportToolStripMenuItem.Size = new System.Drawing.Size(192, 22);
+            this.advancedReportToolStripMenuItem.Text = "Advanced Report";
+            this.advancedReportToolStripMenuItem.Click += new System.EventHandler(this.advancedReportToolStripMenuItem_Click);
+            this.advancedZeroingToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.document_settings;
+            this.advancedZeroingToolStripMenuItem.Name = "advancedZeroingToolStripMenuItem";
+            this.advancedZeroingToolStripMenuItem.Size = new System.Drawing.Size(192, 22);
+            this.advancedZeroingToolStripMenuItem.Text = "Advanced Zeroing";
+            this.advancedZeroingToolStripMenuItem.Click += new System.EventHandler(this.advancedZeroingToolStripMenuItem_Click);
+            this.toolStripMenuItemProtocolTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.customRUTestToolStripMenuItem,
+            this.cUSTOMRUDebugToolStripMenuItem});
+            this.toolStripMenuItemProtocolTools.Name = "toolStripMenuItemProtocolTools";
+            this.toolStripMenuItemProtocolTools.Size = new System.Drawing.Size(94, 20);
+            this.toolStripMenuItemProtocolTools.Text = "Protocol Tools";
+            this.customRUTestToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.document_blue_icon;
+            this.customRUTestToolStripMenuItem.Name = "customRUTestToolStripMenuItem";
+            this.customRUTestToolStripMenuItem.Size = new System.Drawing.Size(179, 22);
+            this.customRUTestToolStripMenuItem.Text = "CUSTOM-RU Test";
+            this.customRUTestToolStripMenuItem.Click += new System.EventHandler(this.customRUTestToolStripMenuItem_Click);
+            this.cUSTOMRUDebugToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.Bug_Fixing;
+            this.cUSTOMRUDebugToolStripMenuItem.Name = "cUSTOMRUDebugToolStripMenuItem";
+            this.cUSTOMRUDebugToolStripMenuItem.Size = new System.Drawing.Size(179, 22);
+            this.cUSTOMRUDebugToolStripMenuItem.Text = "CUSTOM-RU Debug";
+            this.cUSTOMRUDebugToolStripMenuItem.Click += new System.EventHandler(this.cUSTOMRUDebugToolStripMenuItem_Click);
+            this.toolStripMenuItemFiscalReport.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.createCSVSummaryToolStripMenuItem});
+            this.toolStripMenuItemFiscalReport.Name = "toolStripMenuItemFiscalReport";
+            this.toolStripMenuItemFiscalReport.Size = new System.Drawing.Size(86, 20);
+            this.toolStripMenuItemFiscalReport.Text = "Fiscal Report";
+            this.createCSVSummaryToolStripMenuItem.Name = "createCSVSummaryToolStripMenuItem";
+            this.createCSVSummaryToolStripMenuItem.Size = new System.Drawing.Size(186, 22);
+            this.createCSVSummaryToolStripMenuItem.Text = "Create CSV Summary";
+            this.createCSVSummaryToolStripMenuItem.Click += new System.EventHandler(this.createCSVSummaryToolStripMenuItem_Click);
+            this.adminCommandToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.adminToolsToolStripMenuItem});
+            this.adminCommandToolStripMenuItem.Name = "adminCommandToolStripMenuItem";
+            this.adminCommandToolStripMenuItem.Size = new System.Drawing.Size(115, 20);
+            this.adminCommandToolStripMenuItem.Text = "Admin Command";
+            this.adminToolsToolStripMenuItem.Image = global::TalbeVex.SelvoMex.Properties.Resources.document_settings;
+            this.adminToolsToolStripMenuItem.Name = "adminToolsToolStripMenuItem";
+            this.adminToolsToolStripMenuItem.Size = new System.Drawing.Size(160, 30);
+            this.adminToolsToolStripMenuItem.Text = "Admin Tools";
+            this.adminToolsToolStripMenuItem.Click += new System.EventHandler(this.adminToolsToolStripMenuItem_Click);
+            this.jkjkToolStripMenuItem.Name = "jkjkToolStripMenuItem";
+            this.jkjkToolStripMenuItem.Size = new System.Drawing.Size(37, 20);
+            this.jkjkToolStripMenuItem.Text = "jkjk";
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(784, 662);
+            this.Controls.Add(this.tableLayoutPanelMain);
+            this.Controls.Add(this.menuStrip);
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.KeyPreview = true;
+            this.MainMenuStrip = this.menuStrip;
+            this.Name = "MainForm";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Fiscal RX Configurator";
+            this.tableLayoutPanelMain.ResumeLayout(false);
+            this.tableLayoutPanelMain.PerformLayout();
+            this.tableLayoutPanelParamAction.ResumeLayout(false);
+            this.tableLayoutPanelInfo.ResumeLayout(false);
+            this.tableLayoutPanelInfo.PerformLayout();
+            this.tableLayoutPanelPrinterData.ResumeLayout(false);
+            this.panelParamList.ResumeLayout(false);
+            this.tableLayoutPanelParamList.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.dataGridViewTablesDetail)).EndInit();
+            this.statusStrip.ResumeLayout(false);
+            this.statusStrip.PerformLayout();
+            this.tableLayoutPanelFuncionShortcut.ResumeLayout(false);
+            this.menuStrip.ResumeLayout(false);
+            this.menuStrip.PerformLayout();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
         }
-
-        private void cUSTOMRUDebugToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            object[] ComunicationParams = null;
-
-            switch (this.CurrentComunicationType)
-            {
-                case ComunicationTypeEnum.RS232:
-                    ComunicationParams = new object[] {
-                                    this.rs232Params.BaudRate, 
-                                    this.rs232Params.DataBits,  
-                                    this.rs232Params.HandshakeProp,
-                                    this.rs232Params.Parity,
-                                    this.rs232Params.PortName, 
-                                    this.rs232Params.StopBits,
-                                    this.rs232Params.Dtr,
-                                    this.rs232Params.Rts
-                                };
-                    break;
-
-                case ComunicationTypeEnum.Ethernet:
-                    ComunicationParams = new object[] {
-                                    this.ethParams.Address,
-                                    this.ethParams.Port
-                                };
-
-                    break;
-
-                case ComunicationTypeEnum.USB:
-                    throw new NotImplementedException("USB Comunication NOT Implemented");
-
-                case ComunicationTypeEnum.MQTT:
-                    MessageBox.Show(Re6Cache.Current.GetTextElement("ErrorMsg61"),
-                                                           this.Text,
-                                                           MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    return;
-                default:
-                    throw new NotImplementedException("Comunication Type NOT Selected");
-            }
-
-            CustomRUTestForm f = new CustomRUTestForm() { ComunicationType = this.CurrentComunicationType, ComunicationParams = ComunicationParams };
-
-            f.ShowDialog();
-        }
-
-        private void electronicJournalBrowserToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            EJ.RomaniaJournalBrowserForm f = new EJ.RomaniaJournalBrowserForm();
-            f.ShowDialog();
-        }
-
-        private void fiscalMemoryBrowserToolStripMenuItem2_Click(object sender, EventArgs e)
-        {
-            FiscalMem.RomaniaFiscalMemBrowserForm f = new FiscalMem.RomaniaFiscalMemBrowserForm();
-            f.ShowDialog();
-        }
-
-        private void customerTableConversionToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            if (MessageBox.Show(Re6Cache.Current.GetTextElement("ConfirmConvertMsg"),
-                               Re6Cache.Current.GetTextElement("ConfirmConvertTitle"),
-                               MessageBoxButtons.YesNo,
-                               MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
-            {
-                bool convertOk = false;
-
-                if (currentRxDb != null)
-                {
-                    if (currentRxDb.Tables != null)
-                    {
-                        var tables = currentRxDb.Tables.Where(t => t.FamilyCode.Contains("340"));
-
-                        if (tables != null)
-                        {
-                            foreach (var t in tables)
-                            {
-                                if (String.Compare(t.Id, "13", true) == 0)
-                                {
-                                    t.Id = "19";
-                                    convertOk = true;
-                                }
-                            }
-                        }
-                    }
-                }
-
-                if (convertOk)
-                {
-                    MessageBox.Show(this,
-                                               Re6Cache.Current.GetTextElement("ConversionOKMsg"),
-                                               Re6Cache.Current.GetTextElement("TitleInfo"),
-                                               MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-                else
-                {
-                    MessageBox.Show(this, Re6Cache.Current.GetTextElement("ConversionKOMsg"), Re6Cache.Current.GetTextElement("TitleError"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                }
-
-            }
-        }
-
-        private void toolStripComboBoxChannel_Click(object sender, EventArgs e)
-        {
-
-        }
-
-        private void createCSVSummaryToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            FiscalReportCSVForm f = new FiscalReportCSVForm();
-            f.ShowDialog();
-        }
-        #endregion
-
-        private void adminToolsToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            if (this.CurrentRxDb == null)
-            {
-                MessageBox.Show(this, Re6Cache.Current.GetTextElement("ErrorMsg1"), Re6Cache.Current.GetTextElement("TitleInfo"), MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return;
-            }
-
-            var adminToolsParams = CurrentRxDb.SingleParams.Where(p => p.GroupType == ParamTypeEnum.Advanced).ToList();
-
-            object[] ComunicationParams = null;
-
-            switch (this.CurrentComunicationType)
-            {
-                case ComunicationTypeEnum.RS232:
-                    ComunicationParams = new object[] {
-                                    this.rs232Params.BaudRate, 
-                                    this.rs232Params.DataBits,  
-                                    this.rs232Params.HandshakeProp,
-                                    this.rs232Params.Parity,
-                                    this.rs232Params.PortName, 
-                                    this.rs232Params.StopBits,
-                                    this.rs232Params.Dtr,
-                                    this.rs232Params.Rts
-                                };
-                    break;
-
-                case ComunicationTypeEnum.Ethernet:
-                    ComunicationParams = new object[] {
-                                    this.ethParams.Address,
-                                    this.ethParams.Port
-                                };
-                    break;
-                case ComunicationTypeEnum.MQTT:
-                    ComunicationParams = new object[] {
-                                    this.mqttParams.BrokerURL,
-                                    this.mqttParams.UserMqtt,
-                                    this.mqttParams.PassMqtt,
-                                    this.mqttParams.DeviceID,
-                                    this.mqttParams.IsTest,
-                                    this.mqttParams.Password
-                                };
-                    break;
-                case ComunicationTypeEnum.USB:
-                    throw new NotImplementedException("USB Comunication NOT Implemented");
-
-                default:
-                    throw new NotImplementedException("Comunication Type NOT Selected");
-            }
-
-            AdminToolsReportForm f = new AdminToolsReportForm()
-            {
-                ParentMap = this,
-
-                ComunicationType = this.CurrentComunicationType,
-                ComunicationParams = ComunicationParams,
-            };
-
-            f.ShowDialog();
-
-        }
-
-        #region Protected Override Methods
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-        #endregion
     }
 }

@@ -97,7 +97,7 @@ namespace TalbeVex.SelvoMex.Tests
             table.AddRow("1", "FOOD", "0");
             table.AddRow("2", "DRINKS", "1");
 
-            // Modify (MainForm.2.cs): the key is read-only and only the changed column reports it.
+            // Modify (MainForm.DatabaseView.cs): the key is read-only and only the changed column reports it.
             using (var form = new PrinterParamSettingsForm { KeyParamEnabled = false, PrinterParameters = table.ColumnTypes.ToArray() })
             {
                 form.SetParamValues(table.GetRowValues("2"));
@@ -110,7 +110,7 @@ namespace TalbeVex.SelvoMex.Tests
                 Assert.Equal(new[] { false, false, true }, form.PrinterParameters.Select(p => p.IsChanged()));
             }
 
-            // Insert and clone (MainForm.3.cs) add the form's parameters as the new row.
+            // Insert and clone (MainForm.RowsAndLoading.cs) add the form's parameters as the new row.
             using (var form = new PrinterParamSettingsForm { KeyParamEnabled = true, PrinterParameters = table.ColumnTypes.ToArray() })
             {
                 form.SetDefaultPrinterValues("3");
