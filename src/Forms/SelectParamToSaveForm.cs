@@ -39,7 +39,7 @@ namespace TalbeVex.SelvoMex.Forms
 
                     // The keyboard may be saved by a super user, or by anyone when the table is
                     // not admin level.
-                    bool blabbing = GlobalConst.SuperUserBypass || (DB.KeyboardTable != null && !DB.KeyboardTable.AdminLevel);
+                    bool canSaveKeyboard = GlobalConst.SuperUserBypass || (DB.KeyboardTable != null && !DB.KeyboardTable.AdminLevel);
                     // The allowed-parameter check wins over rights: if the keyboard is not
                     // allowed, the row is hidden even for a super user.
                     if (!AllowedParMgr.KeyboardAllowed())
@@ -51,7 +51,7 @@ namespace TalbeVex.SelvoMex.Forms
                         // collapses it and 45 shows it.
                         tableLayoutPanelMain.RowStyles[4].Height = 0; //keyb param
                     }
-                    else if (blabbing && KeybPresent)               //salva blabbing e se ho la keyboard salvala
+                    else if (canSaveKeyboard && KeybPresent)               //salva canSaveKeyboard e se ho la keyboard salvala
                     {
                         checkBoxKeyboardTable.Visible = true;
                         checkBoxKeyboardTable.Enabled = true;
