@@ -144,22 +144,19 @@ namespace TalbeVex.SelvoMex.EJ
                                 if (oldBytes[ii] == (byte)0xB8)
                                     oldBytes[ii] = (byte)0x3E;
                             }
-                            // Select here returns each byte unchanged, so only the ToArray copy
-                            // matters.
-                            IEnumerable<byte> normalizedOut = oldBytes.Select((byte item_t) => { return item_t; });
                             // Costruzione testo EJR così come stampato dal misuratore fiscale in uso
-                            item.TextByteValue = normalizedOut.ToArray();
+                            item.TextByteValue = oldBytes.ToArray();
                         }
                         else
                         {
                             // Determino l'indice di partenza della stringa 'TEXT'
-                            string myStrFromGuibbedJornal = CustomEncoding.GetUnicodeStringFromBytes(originalFileData);
+                            string rawLineText = CustomEncoding.GetUnicodeStringFromBytes(originalFileData);
                             // Offsets rely on the first "TEXT" in the raw line being the opening
                             // tag. For example, if "<TEXT>" starts at index 40, the content starts
                             // at 40 + 4 + 1 = 45.
-                            var fromPosition = myStrFromGuibbedJornal.IndexOf("TEXT") + "TEXT".Length + ">".Length;
+                            var fromPosition = rawLineText.IndexOf("TEXT") + "TEXT".Length + ">".Length;
                             // Determino la lunghezza del testo all'interno dei tag 'TEXT' di interesse...
-                            var lenght = myStrFromGuibbedJornal.Substring(fromPosition).IndexOf("TEXT") - "</".Length;
+                            var lenght = rawLineText.Substring(fromPosition).IndexOf("TEXT") - "</".Length;
                             // Leggo il contenuto da una posizione 'TEXT"
                             item.TextByteValue = originalFileData.Skip(fromPosition).Take(lenght).ToArray();
                         }
