@@ -183,10 +183,8 @@ namespace TalbeVex.SelvoMex.EJ
                         {
                             byte[] currTextByte = CustomEncoding.GetBytesFromString(currText);
 
-                            /* Problemi di codepage risolti come da default Italia.
-                             * FBU_CD_RM-002 - ASIC RT - Caratteri mancanti
-                             * Fix effettuato su "≮" e "≯"
-                            */
+                            // The codepage bytes 168 and 184 stand for "≮" and "≯"; they are mapped
+                            // back to '<' and '>'.
                             for (int i = 0; i < currTextByte.Length; i++)
                             {
                                 if (currTextByte[i] == 168)
@@ -199,9 +197,7 @@ namespace TalbeVex.SelvoMex.EJ
                                 }
                             }
 
-                            IEnumerable<byte> currTextV = from item in currTextByte
-                                                          select item;
-                            temp.TextByteValue = currTextV.ToArray();
+                            temp.TextByteValue = currTextByte.ToArray();
                         }
                         else
                         {
