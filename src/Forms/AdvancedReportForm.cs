@@ -16,7 +16,7 @@ namespace TalbeVex.SelvoMex.Forms
         public AdvancedReportForm()
         {
             this.InitializeComponent();
-            this.Load += AdvancedConfigurationForm_Load;
+            this.Load += AdvancedReportForm_Load;
         }
 
         public string DBVersion { get; set; }
@@ -42,7 +42,7 @@ namespace TalbeVex.SelvoMex.Forms
 
         #region METHODS
 
-        private void AdvancedConfigurationForm_Load(object sender, EventArgs e)
+        private void AdvancedReportForm_Load(object sender, EventArgs e)
         {
             // Every value reported through the worker must lie between 0 and 200, because setting
             // Value outside Minimum..Maximum throws on the UI thread.

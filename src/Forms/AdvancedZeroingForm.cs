@@ -37,14 +37,14 @@ namespace TalbeVex.SelvoMex.Forms
 
             // Buttons are filled on Load, so Params and allowedParMgr must be assigned between
             // construction and showing the form.
-            this.Load += AdvancedConfigurationForm_Load;
+            this.Load += AdvancedZeroingForm_Load;
 
         }
         #endregion Constructors
 
         #region Private Methods
 
-        private void AdvancedConfigurationForm_Load(object sender, EventArgs e)
+        private void AdvancedZeroingForm_Load(object sender, EventArgs e)
         {
             // ProgressChanged copies each ProgressPercentage straight into Value, so the worker
             // must report values from 0 to 200. Anything outside that range makes the assignment

@@ -75,10 +75,10 @@ namespace TalbeVex.SelvoMex.Forms
         public FiscalReportCSVForm()
         {
             this.InitializeComponent();
-            this.Load += SerialSettingsForm_Load;
+            this.Load += FiscalReportCSVForm_Load;
         }
 
-        private void SerialSettingsForm_Load(object sender, EventArgs e)
+        private void FiscalReportCSVForm_Load(object sender, EventArgs e)
         {
             DateTime todayDate = DateTime.Now;
             // The index is the year minus 2019 because the year lists hold 2019..2029 in order. A
