@@ -86,8 +86,8 @@ namespace TalbeVex.SelvoMex.Forms
             comboBoxStartYear.SelectedIndex = todayDate.Year - YEAR_START_INDEX;
             comboBoxEndYear.SelectedIndex = todayDate.Year - YEAR_START_INDEX;
             // The month lists hold 1..12, so the index is the month minus one.
-            comboBoxStartMonth.SelectedIndex = todayDate.Month - 1;
-            comboBoxEndMonth.SelectedIndex = todayDate.Month - 1;
+            comboBoxStartMonth.SelectedIndex = todayDate.Month - MONTH_START_INDEX;
+            comboBoxEndMonth.SelectedIndex = todayDate.Month - MONTH_START_INDEX;
             progressBar.Minimum = 0;
             // This placeholder range is replaced with the real one once the user confirms a run.
             progressBar.Maximum = 1;
@@ -124,13 +124,13 @@ namespace TalbeVex.SelvoMex.Forms
                 //-----------------------------------------
                 // Create DateTime objects
                 int startYear = comboBoxStartYear.SelectedIndex + YEAR_START_INDEX;
-                // SelectedIndex + 1 turns the list position back into a calendar month, and the
-                // year adds YEAR_START_INDEX back. Both lists are filled by InitializeComponent
+                // Adding MONTH_START_INDEX turns the list position back into a calendar month, and
+                // the year adds YEAR_START_INDEX back. Both lists are filled by InitializeComponent
                 // and set on load, so the indexes are valid here.
-                int startMonth = comboBoxStartMonth.SelectedIndex + 1;
+                int startMonth = comboBoxStartMonth.SelectedIndex + MONTH_START_INDEX;
                 DateTime startDate = new DateTime(startYear, startMonth, 1);
                 int endYear = comboBoxEndYear.SelectedIndex + YEAR_START_INDEX;
-                int endMonth = comboBoxEndMonth.SelectedIndex + 1;
+                int endMonth = comboBoxEndMonth.SelectedIndex + MONTH_START_INDEX;
                 DateTime endDate = new DateTime(endYear, endMonth, 1);
                 //-----------------------------------------
                 string[] interval = MonthsBetween(startDate, endDate);
@@ -342,10 +342,9 @@ namespace TalbeVex.SelvoMex.Forms
         /// </summary>
         private bool CheckUserData()
         {
-            bool dataIsOk = true;
-            string intervalDir = textBoxPathIN.Text;
+            string sourceDir = textBoxPathIN.Text;
             string destinationDir = textBoxPathOUT.Text;
-            if (string.IsNullOrEmpty(intervalDir))
+            if (string.IsNullOrEmpty(sourceDir))
             {
                 MessageBox.Show(this, Re6Cache.Current.GetTextElement("InfoCSVMsg3"), Re6Cache.Current.GetTextElement("TitleError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
@@ -355,7 +354,7 @@ namespace TalbeVex.SelvoMex.Forms
                 MessageBox.Show(this, Re6Cache.Current.GetTextElement("InfoCSVMsg4"), Re6Cache.Current.GetTextElement("TitleError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
-            if (!Directory.Exists(intervalDir))
+            if (!Directory.Exists(sourceDir))
             {
                 MessageBox.Show(this, Re6Cache.Current.GetTextElement("InfoCSVMsg5"), Re6Cache.Current.GetTextElement("TitleError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
@@ -365,7 +364,7 @@ namespace TalbeVex.SelvoMex.Forms
                 MessageBox.Show(this, Re6Cache.Current.GetTextElement("InfoCSVMsg6"), Re6Cache.Current.GetTextElement("TitleError"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
-            return dataIsOk;
+            return true;
         }
 
         /// <summary>
@@ -393,8 +392,6 @@ namespace TalbeVex.SelvoMex.Forms
                 iterator = new DateTime(endDate.Year, endDate.Month, 1);
                 limit = startDate;
             }
-
-            var dateTimeFormat = CultureInfo.CurrentCulture.DateTimeFormat;
 
             while (iterator <= limit)
             {
