@@ -439,7 +439,7 @@ namespace TalbeVex.SelvoMex
                     };
                     // The form is filled from the stored row whose key is the selected value. If
                     // nothing was selected, an empty key is passed.
-                    ppsfrm.SetParamValues(tables[0].GetRowValues(idRow.ToString()));
+                    ppsfrm.SetParamValues(tables[0].GetRowValues(idRow));
                     ppsfrm.SetGridTitle(listBoxTables.Text);
                     ppsfrm.Text = ((Control)sender).Text;
                     ppsfrm.ShowDialog();
@@ -483,7 +483,7 @@ namespace TalbeVex.SelvoMex
                         // The same row key is removed from every table with this Id. A failure in
                         // one table shows an error but does not stop removal from the others. Only
                         // the tables where removal succeeded are flagged as different.
-                        var opResult = printerTables[i].RemoveRow(idRow.ToString());
+                        var opResult = printerTables[i].RemoveRow(idRow);
                         if (!opResult.OperationIsOK)
                         {
                             MessageBox.Show(this,

@@ -145,7 +145,7 @@ namespace TalbeVex.SelvoMex
                     }
                     // The clone form gets the values of the row selected in the detail list, plus
                     // the next free numeric key to replace the copied one.
-                    printerParamReadSettingsForm.SetParamValues(rowTable[0].GetRowValues(idRef.ToString()), (maxIdKeyParam + 1).ToString());
+                    printerParamReadSettingsForm.SetParamValues(rowTable[0].GetRowValues(idRef), (maxIdKeyParam + 1).ToString());
                     printerParamReadSettingsForm.SetGridTitle(listBoxTables.Text);
                     printerParamReadSettingsForm.Text = ((Control)sender).Text;
                     printerParamReadSettingsForm.ShowDialog();
