@@ -25,7 +25,7 @@ namespace TalbeVex.SelvoMex
 
         public const string DecimalSeparatorChar = ".";
 
-        public static int DefaultEncodingType = ReadInt("DefaultEncodingType", 1252);
+        public static int DefaultEncodingType = ReadInt("DefaultEncodingType", (int)PrinterCodePages.EncodingTypeEnum.CP1252);
 
         public static int ReadingTimeout = ReadInt("ReadingTimeout", 5000);
         public static int ReadingReportTimeout = ReadInt("ReadingReportTimeout", 60000);

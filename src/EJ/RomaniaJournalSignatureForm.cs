@@ -134,10 +134,10 @@ namespace TalbeVex.SelvoMex.EJ
                                 var extractedData = allRows
                                                         .Where(xRows => xRows.AttribHashIncluded)
                                                         .ToList();
-                                // Rows of text type 48 hold the stored signature; their trimmed
-                                // texts are joined in Id order.
+                                // Rows of text type EJ_TEXT_SHA2_HASH hold the stored signature;
+                                // their trimmed texts are joined in Id order.
                                 var attribSigRows = allRows
-                                                        .Where(xRows => xRows.TextType == 48u)
+                                                        .Where(xRows => xRows.TextType == EJRomaniaTxtRow.EJ_TEXT_SHA2_HASH)
                                                         .AsEnumerable();
                                 if (attribSigRows.Count() > 0)
                                 {

@@ -109,7 +109,6 @@ namespace TalbeVex.SelvoMex.Forms
                     List = grp.ToList()
                 }).ToArray();
 
-            var tableNames = tables;
 
 
             //sort by key to not get crazy
@@ -124,9 +123,9 @@ namespace TalbeVex.SelvoMex.Forms
                 // and the form fails to load.
                 descriptions.Rows.Add(int.Parse(paramNames[i].Key), paramNames[i].Description);
             }
-            for (int i = 0; i < tableNames.Count; i++)
+            for (int i = 0; i < tables.Count; i++)
             {
-                descriptions.Rows.Add(int.Parse(tableNames[i].FamilyCode), tableNames[i].FamilyDescription);
+                descriptions.Rows.Add(int.Parse(tables[i].FamilyCode), tables[i].FamilyDescription);
             }
 
             DataTable sortedDescriptions = ResortDataTable(descriptions, "Key", "ASC");
