@@ -370,18 +370,18 @@ namespace TalbeVex.SelvoMex.Parser
                     // parts leave those properties unset. An empty part throws.
                     if (!string.IsNullOrEmpty(bound))
                     {
-                        string[] intMin_intMax = bound.Split('|');
-                        if (intMin_intMax.Length > 0)
+                        string[] boundParts = bound.Split('|');
+                        if (boundParts.Length > 0)
                         {
-                            paramInt.MinValue = int.Parse(intMin_intMax[0]);
+                            paramInt.MinValue = int.Parse(boundParts[0]);
                         }
-                        if (intMin_intMax.Length > 1)
+                        if (boundParts.Length > 1)
                         {
-                            paramInt.MaxValue = int.Parse(intMin_intMax[1]);
+                            paramInt.MaxValue = int.Parse(boundParts[1]);
                         }
-                        if (intMin_intMax.Length > 2)
+                        if (boundParts.Length > 2)
                         {
-                            paramInt.StepValue = int.Parse(intMin_intMax[2]);
+                            paramInt.StepValue = int.Parse(boundParts[2]);
                         }
                     }
                     return paramInt;
@@ -533,14 +533,14 @@ namespace TalbeVex.SelvoMex.Parser
                     // Empty entries are skipped. An entry without "~" gets an index but no text.
                     if (!string.IsNullOrEmpty(bound))
                     {
-                        string[] monitorlist = bound.Split('|');
+                        string[] boundEntries = bound.Split('|');
 
-                        for (int k = 0; k < monitorlist.Length; k++)
+                        for (int k = 0; k < boundEntries.Length; k++)
                         {
-                            if (!string.IsNullOrEmpty(monitorlist[k]))
+                            if (!string.IsNullOrEmpty(boundEntries[k]))
                             {
                                 ListItem item = new ListItem();
-                                string[] detail = monitorlist[k].Split('~');
+                                string[] detail = boundEntries[k].Split('~');
 
                                 if (detail.Length > 0)
                                 {
@@ -604,13 +604,13 @@ namespace TalbeVex.SelvoMex.Parser
                     // The enum bound uses the same "index~text|..." format as lists.
                     if (!string.IsNullOrEmpty(bound))
                     {
-                        string[] monitorlist = bound.Split('|');
-                        for (int k = 0; k < monitorlist.Length; k++)
+                        string[] boundEntries = bound.Split('|');
+                        for (int k = 0; k < boundEntries.Length; k++)
                         {
-                            if (!string.IsNullOrEmpty(monitorlist[k]))
+                            if (!string.IsNullOrEmpty(boundEntries[k]))
                             {
                                 ListItem item = new ListItem();
-                                string[] detail = monitorlist[k].Split('~');
+                                string[] detail = boundEntries[k].Split('~');
                                 if (detail.Length > 0)
                                 {
                                     item.Index = int.Parse(detail[0]);
