@@ -92,11 +92,11 @@ namespace TalbeVex.SelvoMex.Parser
                     // Errors are checked in two steps. If the printer sent its own message, that
                     // message is shown. Otherwise the code is translated by DecodeCodeError. Both
                     // steps use the same ErrorMsg15 format.
-                    if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                    if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg15"), chosenResponse.Error, chosenResponse.ErrorMessage));
                     }
-                    if (chosenResponse.ErrorCode != 0)
+                    if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg15"), chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse)));
                     }
@@ -133,7 +133,7 @@ namespace TalbeVex.SelvoMex.Parser
                     // Request "013" is a probe. Any non-zero code or a null reply is not an error
                     // here. It only marks images as unsupported and clears ImagesData, so sync
                     // never fails because of image support.
-                    if (chosenResponse != null && chosenResponse.ErrorCode == 0)
+                    if (chosenResponse != null && chosenResponse.ErrorCode == (int)ResponseErrorsEnum.NoError)
                     {
                         // supporta le immagini caricate
                         database.LoadImagesSupported = true;
@@ -225,11 +225,11 @@ namespace TalbeVex.SelvoMex.Parser
                     {
                         throw new NullReferenceException(Re6Cache.Current.GetTextElement("ErrorMsg14"));
                     }
-                    if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                    if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg15"), chosenResponse.Error, chosenResponse.ErrorMessage));
                     }
-                    if (chosenResponse.ErrorCode != 0)
+                    if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg15"), chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse)));
                     }
@@ -320,7 +320,7 @@ namespace TalbeVex.SelvoMex.Parser
                             // se la stampante supporta le immagini l'operazione deve andar bene
                             ParserUtility.WriteRequestAndReadResponse(ref _port, ref printerInfoRequest, "013", string.Empty, ref chosenResponse);
                             ReportWorkerProgress(ref bckWorker);
-                            if (chosenResponse != null && chosenResponse.ErrorCode == 0)
+                            if (chosenResponse != null && chosenResponse.ErrorCode == (int)ResponseErrorsEnum.NoError)
                             {
                                 // supporta le immagini caricate
                                 database.LoadImagesSupported = true;
@@ -421,14 +421,14 @@ namespace TalbeVex.SelvoMex.Parser
                         {
                             throw new NullReferenceException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg16"), printerParam.Id));
                         }
-                        if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                        if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                         {
                             // Parameter errors report the printer's own message with ErrorMsg51.
                             // Without a message they use ErrorMsg17, which adds the parameter's
                             // Id, description and family.
                             throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg51"), chosenResponse.Error, chosenResponse.ErrorMessage));
                         }
-                        if (chosenResponse.ErrorCode != 0)
+                        if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                         {
                             throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg17"), printerParam.Id, chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse), printerParam.Description, printerParam.FamilyDescription));
                         }
@@ -448,11 +448,11 @@ namespace TalbeVex.SelvoMex.Parser
                     {
                         throw new NullReferenceException(Re6Cache.Current.GetTextElement("ErrorMsg18"));
                     }
-                    if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                    if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg19"), chosenResponse.Error, chosenResponse.ErrorMessage));
                     }
-                    if (chosenResponse.ErrorCode != 0)
+                    if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg19"), chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse)));
                     }
@@ -472,11 +472,11 @@ namespace TalbeVex.SelvoMex.Parser
                         {
                             throw new NullReferenceException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg20"), j));
                         }
-                        if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                        if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                         {
                             throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg20"), chosenResponse.Error, chosenResponse.ErrorMessage));
                         }
-                        if (chosenResponse.ErrorCode != 0)
+                        if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                         {
                             throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg20"), j, chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse)));
                         }
@@ -538,11 +538,11 @@ namespace TalbeVex.SelvoMex.Parser
                             {
                                 throw new NullReferenceException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg22"), j, y));
                             }
-                            if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                            if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                             {
                                 throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg23"), chosenResponse.Error, chosenResponse.ErrorMessage));
                             }
-                            if (chosenResponse.ErrorCode != 0)
+                            if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                             {
                                 throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg23"), j, y, chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse), tableData.FamilyDescription));
                             }
@@ -651,16 +651,16 @@ namespace TalbeVex.SelvoMex.Parser
                     }
                     // Code 4 on "017" is accepted as a normal outcome. It adds no enum tables, and
                     // only code 0 fills EnumTables.
-                    if (chosenResponse.ErrorCode != 4 && chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                    if (chosenResponse.ErrorCode != 4 && chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg49"), chosenResponse.Error, chosenResponse.ErrorMessage));
                     }
-                    if (chosenResponse.ErrorCode != 4 && chosenResponse.ErrorCode != 0)
+                    if (chosenResponse.ErrorCode != 4 && chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg49"), chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse)));
                     }
 
-                    if (chosenResponse.ErrorCode == 0)
+                    if (chosenResponse.ErrorCode == (int)ResponseErrorsEnum.NoError)
                     {
                         EnumStructureData enumStructure = new EnumStructureData(chosenResponse.Data);
                         for (int i = 0; i < enumStructure.BoundList.Count; i++)
@@ -676,11 +676,11 @@ namespace TalbeVex.SelvoMex.Parser
                     {
                         throw new NullReferenceException(Re6Cache.Current.GetTextElement("ErrorMsg24"));
                     }
-                    if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                    if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg25"), chosenResponse.Error, chosenResponse.ErrorMessage));
                     }
-                    if (chosenResponse.ErrorCode != 0)
+                    if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg25"), chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse)));
                     }
@@ -699,11 +699,11 @@ namespace TalbeVex.SelvoMex.Parser
                         {
                             throw new NullReferenceException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg26"), i));
                         }
-                        if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                        if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                         {
                             throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg27"), chosenResponse.Error, chosenResponse.ErrorMessage));
                         }
-                        if (chosenResponse.ErrorCode != 0)
+                        if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                         {
                             throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg27"), i, chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse)));
                         }
@@ -711,7 +711,7 @@ namespace TalbeVex.SelvoMex.Parser
                         ParamStructureData psd = new ParamStructureData(chosenResponse.Data);
 
                         //Gestione della struttura enum
-                        if (psd.Type == 11)
+                        if (psd.Type == (int)enumParamType.ParamEnum)
                         {
                             string boundEnumValue = database.EnumTables.Where(el => el.EnumIndex == Int32.Parse(psd.Bound)).FirstOrDefault().Bound;
                             psd.Bound = boundEnumValue;
@@ -736,11 +736,11 @@ namespace TalbeVex.SelvoMex.Parser
                             {
                                 throw new NullReferenceException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg16"), printerParam.Id));
                             }
-                            if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                            if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                             {
                                 throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg51"), chosenResponse.Error, chosenResponse.ErrorMessage));
                             }
-                            if (chosenResponse.ErrorCode != 0)
+                            if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                             {
                                 throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg17"), printerParam.Id, chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse), printerParam.Description, printerParam.FamilyDescription));
                             }
@@ -761,11 +761,11 @@ namespace TalbeVex.SelvoMex.Parser
                     {
                         throw new NullReferenceException(Re6Cache.Current.GetTextElement("ErrorMsg18"));
                     }
-                    if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                    if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg19"), chosenResponse.Error, chosenResponse.ErrorMessage));
                     }
-                    if (chosenResponse.ErrorCode != 0)
+                    if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg19"), chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse)));
                     }
@@ -785,7 +785,7 @@ namespace TalbeVex.SelvoMex.Parser
                         }
                         // Unlike the other checks, a table-info error here always goes through
                         // DecodeCodeError, and any message sent by the printer is not shown.
-                        if (chosenResponse.ErrorCode != 0)
+                        if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                         {
                             throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg21"), i, chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse)));
                         }
@@ -819,11 +819,11 @@ namespace TalbeVex.SelvoMex.Parser
                             {
                                 throw new NullReferenceException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg28"), i, k));
                             }
-                            if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                            if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                             {
                                 throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg29"), chosenResponse.Error, chosenResponse.ErrorMessage));
                             }
-                            if (chosenResponse.ErrorCode != 0)
+                            if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                             {
                                 throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg29"), i, k, chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse), tableData.FamilyDescription));
                             }
@@ -832,7 +832,7 @@ namespace TalbeVex.SelvoMex.Parser
                             ParamStructureData psdColumn = new ParamStructureData(chosenResponse.Data, true);
 
                             //Gestione della struttura enum
-                            if (psdColumn.Type == 11)
+                            if (psdColumn.Type == (int)enumParamType.ParamEnum)
                             {
                                 string boundEnumValue = database.EnumTables.Where(el => el.EnumIndex == Int32.Parse(psdColumn.Bound)).FirstOrDefault().Bound;
                                 psdColumn.Bound = boundEnumValue;
@@ -866,11 +866,11 @@ namespace TalbeVex.SelvoMex.Parser
                             {
                                 throw new NullReferenceException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg22"), i, j));
                             }
-                            if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                            if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                             {
                                 throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg23"), chosenResponse.Error, chosenResponse.ErrorMessage));
                             }
-                            if (chosenResponse.ErrorCode != 0)
+                            if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                             {
                                 throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg23"), i, j, chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse), tableData.FamilyDescription));
                             }
@@ -968,11 +968,11 @@ namespace TalbeVex.SelvoMex.Parser
                             {
                                 throw new NullReferenceException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg16"), printerParam.Id));
                             }
-                            if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                            if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                             {
                                 throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg51"), chosenResponse.Error, chosenResponse.ErrorMessage));
                             }
-                            if (chosenResponse.ErrorCode != 0)
+                            if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                             {
                                 throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg17"), printerParam.Id, chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse), printerParam.Description, printerParam.FamilyDescription));
                             }
@@ -1009,11 +1009,11 @@ namespace TalbeVex.SelvoMex.Parser
                                 // i, not the firmware table number.
                                 throw new NullReferenceException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg28"), i, fwColumnIndex));
                             }
-                            if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                            if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                             {
                                 throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg29"), chosenResponse.Error, chosenResponse.ErrorMessage));
                             }
-                            if (chosenResponse.ErrorCode != 0)
+                            if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                             {
                                 throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg29"), i, fwColumnIndex, chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse), database.Tables[i].FamilyDescription));
                             }
@@ -1021,7 +1021,7 @@ namespace TalbeVex.SelvoMex.Parser
                             ParamStructureData psdColumn = new ParamStructureData(chosenResponse.Data, true);
 
                             //Gestione della struttura enum
-                            if (psdColumn.Type == 11)
+                            if (psdColumn.Type == (int)enumParamType.ParamEnum)
                             {
                                 string boundEnumValue = database.EnumTables.Where(el => el.EnumIndex == Int32.Parse(psdColumn.Bound)).FirstOrDefault().Bound;
                                 psdColumn.Bound = boundEnumValue;
@@ -1055,11 +1055,11 @@ namespace TalbeVex.SelvoMex.Parser
                             {
                                 throw new NullReferenceException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg22"), i, fwRowIndex));
                             }
-                            if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                            if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                             {
                                 throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg23"), chosenResponse.Error, chosenResponse.ErrorMessage));
                             }
-                            if (chosenResponse.ErrorCode != 0)
+                            if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                             {
                                 throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg23"), i, fwRowIndex, chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse), database.Tables[i].FamilyDescription));
                             }
@@ -1158,16 +1158,16 @@ namespace TalbeVex.SelvoMex.Parser
                     }
                     // As in the full load, code 4 on "017" means no enum tables and is not an
                     // error.
-                    if (chosenResponse.ErrorCode != 4 && chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                    if (chosenResponse.ErrorCode != 4 && chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg49"), chosenResponse.Error, chosenResponse.ErrorMessage));
                     }
-                    if (chosenResponse.ErrorCode != 4 && chosenResponse.ErrorCode != 0)
+                    if (chosenResponse.ErrorCode != 4 && chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg49"), chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse)));
                     }
 
-                    if (chosenResponse.ErrorCode == 0)
+                    if (chosenResponse.ErrorCode == (int)ResponseErrorsEnum.NoError)
                     {
                         EnumStructureData enumStructure = new EnumStructureData(chosenResponse.Data);
                         for (int i = 0; i < enumStructure.BoundList.Count; i++)
@@ -1182,11 +1182,11 @@ namespace TalbeVex.SelvoMex.Parser
                     {
                         throw new NullReferenceException(Re6Cache.Current.GetTextElement("ErrorMsg24"));
                     }
-                    if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                    if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg25"), chosenResponse.Error, chosenResponse.ErrorMessage));
                     }
-                    if (chosenResponse.ErrorCode != 0)
+                    if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg25"), chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse)));
                     }
@@ -1204,11 +1204,11 @@ namespace TalbeVex.SelvoMex.Parser
                         {
                             throw new NullReferenceException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg26"), i));
                         }
-                        if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                        if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                         {
                             throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg27"), chosenResponse.Error, chosenResponse.ErrorMessage));
                         }
-                        if (chosenResponse.ErrorCode != 0)
+                        if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                         {
                             throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg27"), i, chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse)));
                         }
@@ -1216,7 +1216,7 @@ namespace TalbeVex.SelvoMex.Parser
                         ParamStructureData psd = new ParamStructureData(chosenResponse.Data);
 
                         //Gestione della struttura enum
-                        if (psd.Type == 11)
+                        if (psd.Type == (int)enumParamType.ParamEnum)
                         {
                             string boundEnumValue = database.EnumTables.Where(el => el.EnumIndex == Int32.Parse(psd.Bound)).FirstOrDefault().Bound;
                             psd.Bound = boundEnumValue;
@@ -1234,11 +1234,11 @@ namespace TalbeVex.SelvoMex.Parser
                     {
                         throw new NullReferenceException(Re6Cache.Current.GetTextElement("ErrorMsg18"));
                     }
-                    if (chosenResponse.ErrorCode != 0 && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
+                    if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError && !string.IsNullOrEmpty(chosenResponse.ErrorMessage))
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg19"), chosenResponse.Error, chosenResponse.ErrorMessage));
                     }
-                    if (chosenResponse.ErrorCode != 0)
+                    if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                     {
                         throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg19"), chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse)));
                     }
@@ -1258,7 +1258,7 @@ namespace TalbeVex.SelvoMex.Parser
                         {
                             throw new NullReferenceException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg20"), i));
                         }
-                        if (chosenResponse.ErrorCode != 0)
+                        if (chosenResponse.ErrorCode != (int)ResponseErrorsEnum.NoError)
                         {
                             throw new ArgumentException(string.Format(Re6Cache.Current.GetTextElement("ErrorMsg21"), i, chosenResponse.Error, GlobalConst.DecodeCodeError(chosenResponse)));
                         }

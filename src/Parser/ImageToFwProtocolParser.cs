@@ -81,7 +81,7 @@ namespace TalbeVex.SelvoMex.Parser
                     {
                         throw new NullReferenceException(Multilang.Re6Cache.Current.GetTextElement("ErrorMsg14"));
                     }
-                    if (response.ErrorCode != 0)
+                    if (response.ErrorCode != (int)ResponseErrorsEnum.NoError)
                     {
                         throw new ArgumentException(string.Format(Multilang.Re6Cache.Current.GetTextElement("ErrorMsg15"), response.Error, GlobalConst.DecodeCodeError(response)));
                     }
@@ -123,7 +123,7 @@ namespace TalbeVex.SelvoMex.Parser
                     {
                         throw new NullReferenceException(Multilang.Re6Cache.Current.GetTextElement("ErrorMsg40"));
                     }
-                    if (response.ErrorCode != 0)
+                    if (response.ErrorCode != (int)ResponseErrorsEnum.NoError)
                     {
                         throw new ArgumentException(string.Format(Multilang.Re6Cache.Current.GetTextElement("ErrorMsg41"), response.Error, GlobalConst.DecodeCodeError(response)));
                     }
@@ -201,7 +201,7 @@ namespace TalbeVex.SelvoMex.Parser
                     {
                         throw new NullReferenceException(Multilang.Re6Cache.Current.GetTextElement("ErrorMsg42"));
                     }
-                    if (response.ErrorCode != 0)
+                    if (response.ErrorCode != (int)ResponseErrorsEnum.NoError)
                     {
                         throw new ArgumentException(string.Format(Multilang.Re6Cache.Current.GetTextElement("ErrorMsg43"), response.Error, GlobalConst.DecodeCodeError(response)));
                     }
@@ -253,7 +253,7 @@ namespace TalbeVex.SelvoMex.Parser
                         {
                             throw new NullReferenceException(Multilang.Re6Cache.Current.GetTextElement("ErrorMsg44"));
                         }
-                        if (response.ErrorCode != 0)
+                        if (response.ErrorCode != (int)ResponseErrorsEnum.NoError)
                         {
                             throw new ArgumentException(string.Format(Multilang.Re6Cache.Current.GetTextElement("ErrorMsg45"), response.Error, GlobalConst.DecodeCodeError(response)));
                         }
@@ -292,7 +292,7 @@ namespace TalbeVex.SelvoMex.Parser
                     {
                         throw new NullReferenceException(Multilang.Re6Cache.Current.GetTextElement("ErrorMsg46"));
                     }
-                    if (response.ErrorCode != 0)
+                    if (response.ErrorCode != (int)ResponseErrorsEnum.NoError)
                     {
                         throw new ArgumentException(string.Format(Multilang.Re6Cache.Current.GetTextElement("ErrorMsg47"), response.Error, GlobalConst.DecodeCodeError(response)));
                     }

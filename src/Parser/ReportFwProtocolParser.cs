@@ -107,7 +107,7 @@ namespace TalbeVex.SelvoMex.Parser
                     }
 
                     //'TEST OPERATION
-                    if (response.ErrorCode != 0)
+                    if (response.ErrorCode != (int)ResponseErrorsEnum.NoError)
                     {
                         // Device-side failures are thrown rather than returned so they reach the
                         // catch below, which logs them and turns the message into the failed

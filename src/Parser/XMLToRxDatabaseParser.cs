@@ -171,8 +171,8 @@ namespace TalbeVex.SelvoMex.Parser
                                 // there a non-numeric release throws.
                                 if ((data.FamilyCode == "340") &&
                                     (int.Parse(fwRelease) < 3) &&
-                                    (c.Id == "2") && (c.TypeValue == 3))    // 3 (bool) sui vecchi prodotti era 1 (int) ma il product type era maggiore di 44.. (default)
-                                    type = 1;
+                                    (c.Id == "2") && (c.TypeValue == (int)enumParamType.ParamBool))    // 3 (bool) sui vecchi prodotti era 1 (int) ma il product type era maggiore di 44.. (default)
+                                    type = (int)enumParamType.ParamInt;
 
                                 // The last argument flags columns that belong to the keyboard
                                 // table, family "014".
