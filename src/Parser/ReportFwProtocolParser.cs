@@ -79,11 +79,11 @@ namespace TalbeVex.SelvoMex.Parser
                     //<30>
                     request.Data += Encoding.UTF8.GetString(new byte[] { 0x1E });
                     //'DATASTART
-                    request.Data += dataStart.ToString();
+                    request.Data += dataStart;
                     //<30>
                     request.Data += Encoding.UTF8.GetString(new byte[] { 0x1E });
                     //'DATAEND
-                    request.Data += dataEnd.ToString();
+                    request.Data += dataEnd;
 
                     //Count usefull char on request.Data set DataLength value     
                     request.DataLength = request.Data.Count();
