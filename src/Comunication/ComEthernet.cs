@@ -196,9 +196,9 @@ namespace TalbeVex.SelvoMex.Comunication
             {
                 AppLog.LogMessageOnFile(arex);
             }
-            catch (SocketException sex)
+            catch (SocketException socketEx)
             {
-                AppLog.LogMessageOnFile(sex);
+                AppLog.LogMessageOnFile(socketEx);
             }
             catch (ObjectDisposedException odex)
             {
@@ -513,7 +513,7 @@ namespace TalbeVex.SelvoMex.Comunication
           bool ackARReceived = false;
           bool headerReceived = false;
           bool footerReceived = false;
-          bool ugly = false;
+          bool nakReceived = false;
           // One start time covers the ACK, header and frame stages. The timeout limits the whole
           // reply, not each stage.
           DateTime timeoutTime = DateTime.Now;
@@ -522,7 +522,7 @@ namespace TalbeVex.SelvoMex.Comunication
 
             // Bytes before an ACK (0x06) or NAK (0x15) are read and dropped. Only the first ACK or
             // NAK byte is kept, so data[0] tells which one arrived.
-            while (!ackARReceived && !ugly && DateTime.Now.Subtract(timeoutTime).TotalMilliseconds < timeout)
+            while (!ackARReceived && !nakReceived && DateTime.Now.Subtract(timeoutTime).TotalMilliseconds < timeout)
           {
                 if (this.netStream.DataAvailable)
             {
@@ -533,10 +533,10 @@ namespace TalbeVex.SelvoMex.Comunication
                     }
                     else if (newByte == 0x15)
                     {
-                        ugly = true;
+                        nakReceived = true;
                     }
 
-                    if (ackARReceived | ugly)
+                    if (ackARReceived | nakReceived)
                     {
                         data.Add(newByte);
                     }

@@ -432,25 +432,25 @@ namespace TalbeVex.SelvoMex.Comunication {
             }
             List<byte> buffer = new List<byte>();
             int timeout = GlobalConst.ReadingCustomRUTimeout;
-            bool idCode = false;
+            bool ackReceived = false;
             bool nack = false;
-            bool ack = false;
+            bool headerRead = false;
             bool footerRead = false;
             DateTime Tstart = DateTime.Now;
             string printableData = string.Empty;
 
             // Bytes before the first 0x06 or 0x15 are discarded. Only that marker byte is kept as
             // buffer[0], and it decides the outcome below.
-            while (!idCode && !nack &&
+            while (!ackReceived && !nack &&
                     DateTime.Now.Subtract(Tstart).TotalMilliseconds < timeout) {
                 if (comPort.BytesToRead > 0) {
                     byte readByte = Convert.ToByte(comPort.ReadByte());
                     if (readByte == 0x06) {
-                        idCode = true;
+                        ackReceived = true;
                     } else if (readByte == 0x15) {
                         nack = true;
                     }
-                    if (idCode | nack) {
+                    if (ackReceived | nack) {
                         buffer.Add(readByte);
                     }
                 }
@@ -467,12 +467,12 @@ namespace TalbeVex.SelvoMex.Comunication {
             printableData = string.Empty;
             // Every byte other than 0x01 is dropped here. This phase and the length phase share
             // one time limit that started at Tstart, so earlier waiting shortens the later phases.
-            while (!ack &&
+            while (!headerRead &&
                     DateTime.Now.Subtract(Tstart).TotalMilliseconds < timeout) {
                 if (comPort.BytesToRead > 0) {
                     byte readByte = Convert.ToByte(comPort.ReadByte());
                     if (readByte == 0x01) {
-                        ack = true;
+                        headerRead = true;
                         buffer.Add(readByte);
                     }
                 }

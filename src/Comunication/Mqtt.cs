@@ -366,26 +366,26 @@ namespace TalbeVex.SelvoMex.Comunication
             //Header
             bool headerreaded = false;
             bool headerKOreaded = false;
-            bool headerOKreaded = false;
-            bool headerOverReaded = false;
+            bool ackReceived = false;
+            bool nakReceived = false;
 
 
             DateTime t = DateTime.Now;
             string dataArrived = string.Empty;
-            while (!headerOKreaded && !headerOverReaded && DateTime.Now.Subtract(t).TotalMilliseconds < readtimeout)
+            while (!ackReceived && !nakReceived && DateTime.Now.Subtract(t).TotalMilliseconds < readtimeout)
             {
                 if (netStream.DataAvailable)
                 {
                     byte b = Convert.ToByte(netStream.ReadByte());
                     if (b == GlobalConst.ACK)
                     {
-                        headerOKreaded = true;
+                        ackReceived = true;
                     }
                     else if (b == GlobalConst.NACK)
                     {
-                        headerOverReaded = true;
+                        nakReceived = true;
                     }
-                    if (headerOKreaded | headerOverReaded)
+                    if (ackReceived | nakReceived)
                     {
                         //Header ricevuto
                         mybuf.Add(b);

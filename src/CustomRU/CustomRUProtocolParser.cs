@@ -462,17 +462,17 @@ namespace TalbeVex.SelvoMex.CustomRU
                     }
 
                     //Int32 to 4 bytes 
-                    byte[] cread = new byte[4];
+                    byte[] sumBytes = new byte[4];
                     // The sum is split big-endian and the four bytes are XORed together; a sum of
                     // 0x0102 gives 0x01 ^ 0x02 = 0x03.
-                    cread[0] = (byte)(sum >> 24);
-                    cread[1] = (byte)(sum >> 16);
-                    cread[2] = (byte)(sum >> 8);
-                    cread[3] = (byte)(sum);
+                    sumBytes[0] = (byte)(sum >> 24);
+                    sumBytes[1] = (byte)(sum >> 16);
+                    sumBytes[2] = (byte)(sum >> 8);
+                    sumBytes[3] = (byte)(sum);
 
-                    for (i = 0; i < cread.Length; i++)
+                    for (i = 0; i < sumBytes.Length; i++)
                     {
-                        checksum ^= cread[i];
+                        checksum ^= sumBytes[i];
                     }
                 }
             }

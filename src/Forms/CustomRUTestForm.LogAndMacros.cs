@@ -504,10 +504,10 @@ namespace TalbeVex.SelvoMex.Forms
                 // candidate end of record, and only those followed by 10 close one. A data byte of
                 // 13 that is followed by 10 will also split a record, so a saved macro does not
                 // always replay as it was recorded.
-                var checkSumIndexes = vFileBytes.Select((s, index) => new { s, index }).Where(x => x.s == 13).Select(x => x.index).ToList();
-                for (int i = 0; i < checkSumIndexes.Count; i++)
+                var crIndexes = vFileBytes.Select((s, index) => new { s, index }).Where(x => x.s == 13).Select(x => x.index).ToList();
+                for (int i = 0; i < crIndexes.Count; i++)
                 {
-                    int vCurrIndex = checkSumIndexes[i];
+                    int vCurrIndex = crIndexes[i];
                     // A trailing 13 with no byte after it, or a 13 followed by anything but 10, is
                     // treated as data and not as a separator. Bytes after the last CR LF are never
                     // turned into a command.
