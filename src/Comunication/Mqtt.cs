@@ -157,7 +157,6 @@ namespace TalbeVex.SelvoMex.Comunication
             if (Encoding.UTF8.GetString(message).Equals(_clientId))
             {
                 lock (_readedDataLock) { _readedData.Add(id); }
-                String receivedMessage = Encoding.UTF8.GetString(e.Message);
             }
         }
 
@@ -265,11 +264,9 @@ namespace TalbeVex.SelvoMex.Comunication
         {
             AppLog.LogMessageOnFile("Mqtt.ReadReportData Begin");
             if (!Connected) this.Connect();
-            List<byte> mybuf = new List<byte> { };
             int _reportTimeout = 20000;
             bool fineLettura = false;
             DateTime t = DateTime.Now;
-            string dataArrived = string.Empty;
 
             byte[] res = null;
             //Attendo la risposta
@@ -319,11 +316,9 @@ namespace TalbeVex.SelvoMex.Comunication
         {
             AppLog.LogMessageOnFile("Mqtt.ReadData Begin");
             if (!Connected) this.Connect();
-            List<byte> mybuf = new List<byte> { };
             int readtimeout = 20000;
             bool fineLettura = false;
             DateTime t = DateTime.Now;
-            string dataArrived = string.Empty;
 
             byte[] res = null;
             //Attendo la risposta
@@ -365,13 +360,11 @@ namespace TalbeVex.SelvoMex.Comunication
             //Attendo la risposta
             //Header
             bool headerreaded = false;
-            bool headerKOreaded = false;
             bool ackReceived = false;
             bool nakReceived = false;
 
 
             DateTime t = DateTime.Now;
-            string dataArrived = string.Empty;
             while (!ackReceived && !nakReceived && DateTime.Now.Subtract(t).TotalMilliseconds < readtimeout)
             {
                 if (netStream.DataAvailable)
@@ -407,7 +400,6 @@ namespace TalbeVex.SelvoMex.Comunication
             }
             else
             {
-                dataArrived = string.Empty;
                 //Body Prologo
                 while (!headerreaded && DateTime.Now.Subtract(t).TotalMilliseconds < readtimeout)
                 {
