@@ -464,7 +464,7 @@ namespace TalbeVex.SelvoMex.Comunication
                 byte newByte = Convert.ToByte(this.netStream.ReadByte());
                     data.Add(newByte);
 
-                    if (newByte == 0x1F)
+                    if (newByte == GlobalConst.UNIT_SEPARATOR)
                 {
                         footerReceived = true;
                 }
@@ -527,11 +527,11 @@ namespace TalbeVex.SelvoMex.Comunication
                 if (this.netStream.DataAvailable)
             {
               byte newByte = Convert.ToByte(this.netStream.ReadByte());
-                    if (newByte == 0x06)
+                    if (newByte == GlobalConst.ACK)
             {
                         ackARReceived = true;
                     }
-                    else if (newByte == 0x15)
+                    else if (newByte == GlobalConst.NACK)
                     {
                         nakReceived = true;
                     }
@@ -553,7 +553,7 @@ namespace TalbeVex.SelvoMex.Comunication
           }
           // A NAK throws a plain Exception rather than a TimeoutException, so callers can tell a
           // refusal apart from silence.
-          if (data[0] == 0x15)
+          if (data[0] == GlobalConst.NACK)
           {
             throw new Exception(Multilang.Re6Cache.Current.GetTextElement("NackReceived"));
           }

@@ -291,7 +291,7 @@ namespace TalbeVex.SelvoMex.Comunication {
                 while (!nackDetected &&
                         DateTime.Now.Subtract(Tstart).TotalMilliseconds < timeout) {
                     if (comPort.BytesToRead > 0) {
-                        if (Convert.ToByte(comPort.ReadByte()) == 0x15) {
+                        if (Convert.ToByte(comPort.ReadByte()) == GlobalConst.NACK) {
                             nackDetected = true;
                         }
                     }
@@ -347,7 +347,7 @@ namespace TalbeVex.SelvoMex.Comunication {
                 if (comPort.BytesToRead > 0) {
                     byte readByte = Convert.ToByte(comPort.ReadByte());
                     buffer.Add(readByte);
-                    if (readByte == 0x1f) {
+                    if (readByte == GlobalConst.UNIT_SEPARATOR) {
                         footerRead = true;
                     }
                 }
@@ -445,9 +445,9 @@ namespace TalbeVex.SelvoMex.Comunication {
                     DateTime.Now.Subtract(Tstart).TotalMilliseconds < timeout) {
                 if (comPort.BytesToRead > 0) {
                     byte readByte = Convert.ToByte(comPort.ReadByte());
-                    if (readByte == 0x06) {
+                    if (readByte == GlobalConst.ACK) {
                         ackReceived = true;
-                    } else if (readByte == 0x15) {
+                    } else if (readByte == GlobalConst.NACK) {
                         nack = true;
                     }
                     if (ackReceived | nack) {
@@ -461,7 +461,7 @@ namespace TalbeVex.SelvoMex.Comunication {
             if (buffer.Count < 1) {
                 throw new TimeoutException(Re6Cache.Current.GetTextElement("TimeoutHeaderRS232"));
             }
-            if (buffer[0] == 0x15) {
+            if (buffer[0] == GlobalConst.NACK) {
                 throw new Exception(Re6Cache.Current.GetTextElement("NackReceived"));
             }
             printableData = string.Empty;

@@ -246,7 +246,7 @@ namespace TalbeVex.SelvoMex.CustomRU
             if (data != null && data.Length >= 3)
             {
                 //[0]ACK [1]Resp [2÷3]N_Byte [4]CODECMD [5÷6]CODEERR [7]byte~byte [4+N_Byte]CHECKSUM
-                bool respok_1 = data[0] == 0x06;
+                bool respok_1 = data[0] == GlobalConst.ACK;
                 bool respok_2 = data[1] == 0x01;
                 // The length field counts the echo and error bytes as well as the payload, so 2 is
                 // taken off; a field of 5 gives nbyte 3, enough for the drawer byte and a two-byte
@@ -278,17 +278,17 @@ namespace TalbeVex.SelvoMex.CustomRU
                 // 0xFFFE and a checksum mismatch gives 0xFFFF, so only a well-formed reply carries
                 // the register's own error code.
                 if (!respok_1)
-                    result.ErrorCode = 0xFFFD;
+                    result.ErrorCode = CustomRUConst.SERR_65533;
                 else if (!respok_2)
-                    result.ErrorCode = 0xFFFE;
+                    result.ErrorCode = CustomRUConst.SERR_65534;
                 else if (checksum != data[data.Length - 1])
-                    result.ErrorCode = 0xFFFF;
+                    result.ErrorCode = CustomRUConst.SERR_65535;
                 else
                 {
                     result.ErrorCode = codeerr;
                     // Data is filled only when the error code is zero; any other code gets an
                     // empty array, and an unlisted command leaves Data null.
-                    if (codeerr == (short)0)
+                    if (codeerr == (short)CustomRUConst.SERR_00000)
                     {
                         switch (codecmd)
                         {

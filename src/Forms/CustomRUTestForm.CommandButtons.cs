@@ -188,7 +188,7 @@ namespace TalbeVex.SelvoMex.Forms
                             this.labelParam16.Text = Re6Cache.Current.GetTextElement("SHT_ParamDescr15");
                             this.textBoxParam16.Visible = true;
                             this.textBoxParam16.Text = Re6Cache.Current.GetTextElement("SHT_Default_2");
-                            this.textBoxParam16.MaxLength = 40;
+                            this.textBoxParam16.MaxLength = CustomRUConst.MAX_DESCRIPTION_LENGTH;
                             this.tableLayoutPanelParam.RowStyles[2].Height = ROW_HEIGHT;
                             this.tableLayoutPanelParam.RowStyles[3].Height = ROW_HEIGHT;
                             // The rows opened are 2, 3, 9 and 15, which do not follow one another,
@@ -309,7 +309,7 @@ namespace TalbeVex.SelvoMex.Forms
                             // The text is cleared and MaxLength is raised to 255, unlike the 40
                             // used by the 0x80 to 0x84 commands on the same field.
                             this.textBoxParam16.Text = string.Empty;
-                            this.textBoxParam16.MaxLength = 255;
+                            this.textBoxParam16.MaxLength = CustomRUConst.MAX_OFD_LENGTH;
                             this.tableLayoutPanelParam.RowStyles[15].Height = ROW_HEIGHT;
                             rows = 1;
                             break;

@@ -504,14 +504,14 @@ namespace TalbeVex.SelvoMex.Forms
                 // candidate end of record, and only those followed by 10 close one. A data byte of
                 // 13 that is followed by 10 will also split a record, so a saved macro does not
                 // always replay as it was recorded.
-                var crIndexes = vFileBytes.Select((s, index) => new { s, index }).Where(x => x.s == 13).Select(x => x.index).ToList();
+                var crIndexes = vFileBytes.Select((s, index) => new { s, index }).Where(x => x.s == CustomRUConst.MACRO_COMMAND_SEPARATOR_1).Select(x => x.index).ToList();
                 for (int i = 0; i < crIndexes.Count; i++)
                 {
                     int vCurrIndex = crIndexes[i];
                     // A trailing 13 with no byte after it, or a 13 followed by anything but 10, is
                     // treated as data and not as a separator. Bytes after the last CR LF are never
                     // turned into a command.
-                    if (vFileBytes.Length > vCurrIndex + 1 && vFileBytes[vCurrIndex + 1] == 0x0a)
+                    if (vFileBytes.Length > vCurrIndex + 1 && vFileBytes[vCurrIndex + 1] == CustomRUConst.MACRO_COMMAND_SEPARATOR_2)
                     {
                         // Example: for the file 10 01 02 0D 0A 11 0D 0A, the first record has
                         // length 3 (bytes 10 01 02) and the second starts at index 5 and has
@@ -562,8 +562,8 @@ namespace TalbeVex.SelvoMex.Forms
                             {
                                 fs.WriteByte(macroCommandList[i].Data[j]);
                             }
-                            fs.WriteByte((byte)13);
-                            fs.WriteByte((byte)10);
+                            fs.WriteByte(CustomRUConst.MACRO_COMMAND_SEPARATOR_1);
+                            fs.WriteByte(CustomRUConst.MACRO_COMMAND_SEPARATOR_2);
                         }
 
                         fs.Seek(0, SeekOrigin.Begin);

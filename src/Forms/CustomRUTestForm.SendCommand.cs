@@ -280,10 +280,10 @@ namespace TalbeVex.SelvoMex.Forms
                         // The text takes a fixed 40 byte slot, padded with zero bytes. The padding
                         // counts characters, not the bytes CustomEncoding returns, so the slot
                         // stays 40 bytes only if every character is one byte.
-                        if (inS.Length <= 40)
+                        if (inS.Length <= CustomRUConst.MAX_DESCRIPTION_LENGTH)
                         {
                             paramData.AddRange(CustomEncoding.GetBytesFromString(inS));
-                            for (int i = inS.Length; i < 40; i++)
+                            for (int i = inS.Length; i < CustomRUConst.MAX_DESCRIPTION_LENGTH; i++)
                             {
                                 paramData.Add(0);
                             }
@@ -448,7 +448,7 @@ namespace TalbeVex.SelvoMex.Forms
                         paramData.Add(Convert.ToByte(Convert.ToInt16(inS.Length)));
                         // Name
                         inS = textBoxParam16.Text;
-                        if (inS.Length <= 255)
+                        if (inS.Length <= CustomRUConst.MAX_OFD_LENGTH)
                         {
                             // Not padded: this data is as long as the text, and the byte before it
                             // gives the length in characters.

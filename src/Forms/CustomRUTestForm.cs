@@ -301,12 +301,12 @@ namespace TalbeVex.SelvoMex.Forms
             // absent it stays empty, and every command button ends up hidden.
             protocolCommandList = new List<CustomRUCommand>();
 
-            if (File.Exists("CUSTOMRUCommands.xml"))
+            if (File.Exists(CustomRUConst.XML_COMMAND_FILE_NAME))
             {
-                XDocument xmlCommandFile = XDocument.Load("CUSTOMRUCommands.xml");
+                XDocument xmlCommandFile = XDocument.Load(CustomRUConst.XML_COMMAND_FILE_NAME);
                 try
                 {
-                    var commands = from lvcmd in xmlCommandFile.Descendants("Command")
+                    var commands = from lvcmd in xmlCommandFile.Descendants(CustomRUConst.XML_TAG_COMMAND)
                                    select new
                                    {
                                        // An empty Position becomes "0" and an empty Enable becomes
@@ -314,10 +314,10 @@ namespace TalbeVex.SelvoMex.Forms
                                        // a missing Position or Enable element, throws instead.
                                        // That exception lands in the catch below, and the list
                                        // keeps only the commands added before it.
-                                       Name = lvcmd.Attribute("name").Value,
-                                       Description = lvcmd.Attribute("description").Value,
-                                       Position = (lvcmd.Descendants("Position").FirstOrDefault().Value.Equals(String.Empty)) ? "0" : lvcmd.Descendants("Position").FirstOrDefault().Value,
-                                       Enable = (lvcmd.Descendants("Enable").FirstOrDefault().Value.Equals(String.Empty)) ? "false" : lvcmd.Descendants("Enable").FirstOrDefault().Value
+                                       Name = lvcmd.Attribute(CustomRUConst.XML_PROP_NAME).Value,
+                                       Description = lvcmd.Attribute(CustomRUConst.XML_PROP_DESCRIPTION).Value,
+                                       Position = (lvcmd.Descendants(CustomRUConst.XML_TAG_POSITION).FirstOrDefault().Value.Equals(String.Empty)) ? "0" : lvcmd.Descendants(CustomRUConst.XML_TAG_POSITION).FirstOrDefault().Value,
+                                       Enable = (lvcmd.Descendants(CustomRUConst.XML_TAG_ENABLE).FirstOrDefault().Value.Equals(String.Empty)) ? "false" : lvcmd.Descendants(CustomRUConst.XML_TAG_ENABLE).FirstOrDefault().Value
                                    };
 
                     foreach (var commandInfo in commands)

@@ -69,7 +69,7 @@ namespace TalbeVex.SelvoMex.Model.Protocol
             list.AddRange(Encoding.ASCII.GetBytes(DataLength.ToString("X4")));
             list.AddRange(Encoding.ASCII.GetBytes(Data));
             list.AddRange(Encoding.ASCII.GetBytes(CheckSum.ToString("X2")));
-            list.Add(Convert.ToByte(0x1F));
+            list.Add(GlobalConst.UNIT_SEPARATOR);
 
             return list.ToArray();
         }
@@ -98,7 +98,7 @@ namespace TalbeVex.SelvoMex.Model.Protocol
                 list.AddRange(Encoding.ASCII.GetBytes(Data));
             }
             list.AddRange(Encoding.ASCII.GetBytes(CheckSum.ToString("X2")));
-            list.Add(Convert.ToByte(0x1F));
+            list.Add(GlobalConst.UNIT_SEPARATOR);
 
             return list.ToArray();
         }
