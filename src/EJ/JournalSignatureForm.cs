@@ -51,7 +51,7 @@ namespace TalbeVex.SelvoMex.EJ
 
             AppLog.LogMessageOnFile("Verify Signature Begin");
 
-            string printerCalculatedSignature = string.Empty;
+            string printerSignature = string.Empty;
             string finalCalculatedSignature = string.Empty;
 
             try
@@ -79,11 +79,11 @@ namespace TalbeVex.SelvoMex.EJ
                         {
                             // The stored signature can span several rows. Each piece is trimmed
                             // and the pieces are joined in ID order.
-                            printerCalculatedSignature += currentEJRow.Text.Trim();
+                            printerSignature += currentEJRow.Text.Trim();
                         }
-                        AppLog.LogMessageOnFile(string.Format("Printer Signature = '{0}'", printerCalculatedSignature));
+                        AppLog.LogMessageOnFile(string.Format("Printer Signature = '{0}'", printerSignature));
 
-                        textBoxPrinterSignature.Text = printerCalculatedSignature;
+                        textBoxPrinterSignature.Text = printerSignature;
 
                         if (headerSignature.Count() > 0)
                         {
@@ -128,7 +128,7 @@ namespace TalbeVex.SelvoMex.EJ
                             AppLog.LogMessageOnFile(string.Format("SW Calculated Signature = '{0}'", finalCalculatedSignature));
 
                             textBoxCalculatedSignature.Text = finalCalculatedSignature;
-                            ShowResultMessage(ValidateSHA1HashData(finalCalculatedSignature, printerCalculatedSignature));
+                            ShowResultMessage(ValidateSHA1HashData(finalCalculatedSignature, printerSignature));
                         }
                     }
                     else
