@@ -320,7 +320,7 @@ namespace TalbeVex.SelvoMex.Forms
                 {
                     case Enums.ComunicationTypeEnum.USB:
                         // Exceptions thrown outside the try block reach RunWorkerCompleted through
-                        // ea.Error, which is not read there, so for USB or an unset type only the
+                        // ea.Error; the result is then not read, so for USB or an unset type only the
                         // wait dialog closes.
                         throw new NotImplementedException("USB Comunication NOT Implemented");
 
