@@ -174,12 +174,14 @@ namespace TalbeVex.SelvoMex.Tests
                 Assert.Contains(" 01 05 00 FF 00 00 00 00 05", log.Text);
                 Assert.Contains("SIM1", response.Text);
 
-                // A count past one byte is marked on its box and not sent.
-                form.SelectedCommand = new CustomRUCommand { Command = CustomRUConst.SCMD_CUT_A_CHECK, Description = "Cut" };
-                Field<TextBox>(form, "textBoxParam1").Text = "256";
+                // A sale whose department is mistyped is marked on that box and not sent.
+                form.SelectedCommand = new CustomRUCommand { Command = CustomRUConst.SCMD_SALE, Description = "Sale" };
+                Field<NumericUpDown>(form, "numericParam3").Value = 1;
+                Field<TextBox>(form, "textBoxParam4").Text = "100";
+                Field<TextBox>(form, "textBoxParam10").Text = "a1";
                 log.Clear();
                 Field<Button>(form, "buttonSendCommand").PerformClick();
-                Assert.Equal(Re6Cache.Current.GetTextElement("E_VALUE_NOT_VAILD"), Field<ErrorProvider>(form, "errorProvider").GetError(Field<TextBox>(form, "textBoxParam1")));
+                Assert.Equal(Re6Cache.Current.GetTextElement("E_VALUE_NOT_VAILD"), Field<ErrorProvider>(form, "errorProvider").GetError(Field<TextBox>(form, "textBoxParam10")));
                 Assert.Empty(log.Text);
             }
         }
