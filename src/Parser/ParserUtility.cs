@@ -115,16 +115,6 @@ namespace TalbeVex.SelvoMex.Parser
                     isUserConfirmReceive = false;
                     isOverlayReceive = false;
 
-                    // The prompt is closed on the UI thread and the reference is cleared, so a
-                    // later confirm reply would create a new prompt.
-                    if (userConfirmForm != null)
-                    {
-                        Program.MainFormInstance.Invoke(new Action(() =>
-                        {
-                            userConfirmForm.Close();
-                        }));
-                        userConfirmForm = null;
-                    }
                     if (userWaitForm != null)
                     {
                         Program.MainFormInstance.Invoke(new Action(() =>
@@ -150,6 +140,8 @@ namespace TalbeVex.SelvoMex.Parser
                 }
                 finally
                 {
+                    // The prompt is closed on the UI thread and the reference is cleared, on every
+                    // path out of an attempt, so a later confirm reply would create a new prompt.
                     if (userConfirmForm != null)
                     {
                         Program.MainFormInstance.Invoke(new Action(() =>
