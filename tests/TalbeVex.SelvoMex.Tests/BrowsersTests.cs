@@ -13,6 +13,7 @@ using TalbeVex.SelvoMex.Model;
 using TalbeVex.SelvoMex.Multilang;
 using TalbeVex.SelvoMex.PrinterCodePages;
 using Xunit;
+using static TalbeVex.SelvoMex.Tests.FormTestHelpers;
 
 namespace TalbeVex.SelvoMex.Tests
 {
@@ -42,11 +43,6 @@ namespace TalbeVex.SelvoMex.Tests
                 .Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(target, args);
         }
 
-        static T Get<T>(object target, string name)
-        {
-            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
-        }
-
         static string Msg(string key)
         {
             return Re6Cache.Current.GetTextElement(key);
@@ -54,7 +50,7 @@ namespace TalbeVex.SelvoMex.Tests
 
         static string[] Column(Form form, string grid, string column)
         {
-            return Get<DataGridView>(form, grid).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToArray();
+            return Field<DataGridView>(form, grid).Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToArray();
         }
 
         static void Click(object form, string handler)
@@ -105,9 +101,9 @@ namespace TalbeVex.SelvoMex.Tests
                 Assert.True(loaded.OperationIsOK, loaded.Message);
                 Assert.Equal(new[] { "1", "2", "3", "4", "5", "6" }, Column(form, "dataGridViewEJ", "ColumnEJID"));
                 Assert.Equal("ITEM A   10.00", Column(form, "dataGridViewEJ", "ColumnEJText")[1]);
-                Assert.Equal("1/1", Get<Label>(form, "labelPaegCounter").Text);
+                Assert.Equal("1/1", Field<Label>(form, "labelPaegCounter").Text);
 
-                Get<DateTimePicker>(form, "dateTimePickerFilterDate").Value = new DateTime(2024, 5, 2);
+                Field<DateTimePicker>(form, "dateTimePickerFilterDate").Value = new DateTime(2024, 5, 2);
                 Click(form, "buttonApplyFilter_Click");
                 Assert.Equal(new[] { "Z8 ITEM   5.00" }, Column(form, "dataGridViewEJ", "ColumnEJText"));
 
@@ -143,13 +139,13 @@ namespace TalbeVex.SelvoMex.Tests
             {
                 browser.Show();
                 Assert.True(((OperationResult)Call(browser, "LoadEJFile", WriteFile("sig.ejs", Ejs(item)))).OperationIsOK);
-                var rows = Get<List<EJRow>>(browser, "xDocRowsCollection").Where(x => x.TAG == "LINES").ToArray();
+                var rows = Field<List<EJRow>>(browser, "xDocRowsCollection").Where(x => x.TAG == "LINES").ToArray();
                 // Without a signature row the check stops in a message box, which would hang the test.
                 Assert.Single(rows, r => r.ZNumber == 7 && r.RType == "04000000");
                 form.EJRowsCollection = rows;
-                Get<TextBox>(form, "numericBoxZNumber").Text = "7";
+                Field<TextBox>(form, "numericBoxZNumber").Text = "7";
                 Click(form, "buttonVerifySignature_Click");
-                return Get<Label>(form, "labelCheckResult").Text;
+                return Field<Label>(form, "labelCheckResult").Text;
             }
         }
 
@@ -233,7 +229,7 @@ namespace TalbeVex.SelvoMex.Tests
                 Assert.Equal(new[] { "SOLD_ITEM", "TOTAL", "SHA2", "SHA2", "SOLD_ITEM" }, Column(form, "dataGridViewEJ", "ColumnEJDocType"));
                 Assert.Equal(May1.AddDays(1).ToString(), Column(form, "dataGridViewEJ", "ColumnEJDate")[4]);
 
-                Get<DateTimePicker>(form, "dateTimePickerFilterDate").Value = new DateTime(2024, 5, 2);
+                Field<DateTimePicker>(form, "dateTimePickerFilterDate").Value = new DateTime(2024, 5, 2);
                 Click(form, "buttonApplyFilter_Click");
                 Assert.Equal(new[] { "ITEM B    5.00" }, Column(form, "dataGridViewEJ", "ColumnEJText"));
                 string export = Path.Combine(Dir, "ldb-export.txt");
@@ -265,14 +261,14 @@ namespace TalbeVex.SelvoMex.Tests
             {
                 browser.Show();
                 Assert.True(LoadRomania(browser, WriteFile(name, file)).OperationIsOK);
-                var rows = Get<List<EJRomaniaTxtRow>>(browser, "xDocRowsCollection").ToArray();
-                var mode = Get<RomaniaEJFileTypeEnum>(browser, "selectedEJFileType");
+                var rows = Field<List<EJRomaniaTxtRow>>(browser, "xDocRowsCollection").ToArray();
+                var mode = Field<RomaniaEJFileTypeEnum>(browser, "selectedEJFileType");
                 Assert.True(mode == RomaniaEJFileTypeEnum.EJ_File || rows.Count(r => r.TextType == 48u) == 2, "no signature rows: the check would stop in a message box");
                 form.EJRowsCollection = rows;
                 form.Mode = mode;
-                Get<TextBox>(form, "numericBoxZNumber").Text = z;
+                Field<TextBox>(form, "numericBoxZNumber").Text = z;
                 Click(form, "buttonVerifySignature_Click");
-                return Get<Label>(form, "labelCheckResult").Text;
+                return Field<Label>(form, "labelCheckResult").Text;
             }
         }
 

@@ -26,8 +26,7 @@ namespace TalbeVex.SelvoMex.Tests
 
         private static CustomRUTestForm OpenForm(string commands)
         {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
+            string dir = TempDir();
             File.WriteAllText(Path.Combine(dir, CustomRUConst.XML_COMMAND_FILE_NAME), "<Commands>" + commands + "</Commands>");
             string old = Directory.GetCurrentDirectory();
             Directory.SetCurrentDirectory(dir);

@@ -1,7 +1,10 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using TalbeVex.SelvoMex.Model;
 
 namespace TalbeVex.SelvoMex.Tests
 {
@@ -26,6 +29,14 @@ namespace TalbeVex.SelvoMex.Tests
         internal static void EnsureDesktopFolder()
         {
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
+        }
+
+        /// <summary>
+        /// A table's rows, each as its cells joined with "|".
+        /// </summary>
+        internal static string[] Cells(RxTable table)
+        {
+            return table.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray();
         }
 
         internal static string TempDir()

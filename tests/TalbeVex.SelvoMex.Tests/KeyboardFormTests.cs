@@ -1,4 +1,3 @@
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -6,16 +5,12 @@ using TalbeVex.SelvoMex.Forms;
 using TalbeVex.SelvoMex.Model;
 using TalbeVex.SelvoMex.Parser;
 using Xunit;
+using static TalbeVex.SelvoMex.Tests.FormTestHelpers;
 
 namespace TalbeVex.SelvoMex.Tests
 {
     public class KeyboardFormTests
     {
-        private static string[] Cells(RxTable table)
-        {
-            return table.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray();
-        }
-
         /// <summary>
         /// Opens the form as MainForm's "Keyboard settings" does, gives key 8 (column 1, row 1 of
         /// the 6x4 keyboard) the function "Card" through the key button and the combo box, and
@@ -31,14 +26,14 @@ namespace TalbeVex.SelvoMex.Tests
                 form.Y_Length = db.Keyboard_Y;
                 form.Show();
 
-                var keys = (TableLayoutPanel)form.Controls.Find("tableLayoutPanelKeys", true)[0];
+                var keys = Find<TableLayoutPanel>(form, "tableLayoutPanelKeys");
                 var key = (Button)keys.GetControlFromPosition(1, 1);
                 string before = key.Text;
                 key.PerformClick();
-                var combo = (ComboBox)form.Controls.Find("comboBoxFunction", true)[0];
+                var combo = Find<ComboBox>(form, "comboBoxFunction");
                 combo.SelectedIndex = combo.Items.IndexOf("Card");
                 string after = key.Text;
-                ((Button)form.Controls.Find(closeButton, true)[0]).PerformClick();
+                Find<Button>(form, closeButton).PerformClick();
                 return new[] { form.Text, before, after };
             }
         }

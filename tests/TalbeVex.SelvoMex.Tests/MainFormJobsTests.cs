@@ -303,10 +303,5 @@ namespace TalbeVex.SelvoMex.Tests
             return Enumerable.Range(0, panel.RowCount - 1).Select(i => panel.GetControlFromPosition(0, i)).OfType<Button>().Where(b => b.Visible).ToArray();
         }
 
-        private static string[] Cells(RxTable table)
-        {
-            return table.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray();
-        }
-
     }
 }

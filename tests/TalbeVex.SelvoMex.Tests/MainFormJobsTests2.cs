@@ -39,11 +39,7 @@ namespace TalbeVex.SelvoMex.Tests
             foreach (Form form in forms)
                 form.Dispose();
             // What the closed windows still have queued runs before the settings are put back.
-            for (int i = 0; i < 20; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            NumericBoxTests.Pump(20);
             File.WriteAllText(config, savedConfig);
             Environment.CurrentDirectory = savedDir;
             SynchronizationContext.SetSynchronizationContext(savedContext);

@@ -14,6 +14,7 @@ using TalbeVex.SelvoMex.Forms;
 using TalbeVex.SelvoMex.Model;
 using TalbeVex.SelvoMex.Parser;
 using Xunit;
+using static TalbeVex.SelvoMex.Tests.FormTestHelpers;
 
 namespace TalbeVex.SelvoMex.Tests
 {
@@ -70,11 +71,6 @@ namespace TalbeVex.SelvoMex.Tests
             return db;
         }
 
-        static ComboBox PortCombo(SerialSettingsForm form)
-        {
-            return (ComboBox)typeof(SerialSettingsForm).GetField("comboBoxPortNumber", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-        }
-
         [Fact]
         public void LoadFromPrinterOnThePortChosenInSerialSettings()
         {
@@ -82,7 +78,7 @@ namespace TalbeVex.SelvoMex.Tests
             using (var form = new SerialSettingsForm(new SerialPortParams(SerialDefaultSettings.Default_1), SerialDefaultSettings.Default_1))
             {
                 form.Show();
-                PortCombo(form).SelectedItem = Link;
+                Field<ComboBox>(form, "comboBoxPortNumber").SelectedItem = Link;
                 typeof(SerialSettingsForm).GetMethod("buttonOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
                 chosen = form.Params;
             }
@@ -91,7 +87,7 @@ namespace TalbeVex.SelvoMex.Tests
             using (var again = new SerialSettingsForm(chosen, SerialDefaultSettings.Default_1))
             {
                 again.Show();
-                Assert.Equal(Link, PortCombo(again).Text);
+                Assert.Equal(Link, Field<ComboBox>(again, "comboBoxPortNumber").Text);
             }
 
             var db = new RxDatabase();
