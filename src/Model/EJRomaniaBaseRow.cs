@@ -41,34 +41,39 @@ namespace TalbeVex.SelvoMex.Model
         }
 
         /// <summary>
-        /// Decodes the header, little-endian as EJRomaniaTxtRow reads it. A block shorter than the
-        /// header (the end of the file) gives an empty row, whose RecSize 0 ends the record walk.
+        /// Decodes the header. A block shorter than the header (the end of the file) gives an empty
+        /// row, whose RecSize 0 ends the record walk.
         /// </summary>
         public static EJRomaniaBaseRow ParseFromMemory(byte[] value)
         {
             const int FIXED_ROW_LEN = 0x28;
 
-            if (value.Length < FIXED_ROW_LEN)
+            EJRomaniaBaseRow row = new EJRomaniaBaseRow();
+            if (value.Length >= FIXED_ROW_LEN)
             {
-                return new EJRomaniaBaseRow();
+                row.ReadHeader(value);
             }
+            return row;
+        }
 
-            return new EJRomaniaBaseRow()
-            {
-                RecSize = BitConverter.ToUInt16(value, 0),
-                Magickey = BitConverter.ToUInt16(value, 2),
-                Checksum = BitConverter.ToUInt16(value, 4),
-                Unused1 = BitConverter.ToUInt16(value, 6),
-                Id = BitConverter.ToUInt32(value, 8),
-                RecAttributes = BitConverter.ToUInt32(value, 12),
-                UnixTimeStamp = BitConverter.ToUInt32(value, 16),
-                ClosNum = BitConverter.ToUInt16(value, 20),
-                Unused2 = BitConverter.ToUInt16(value, 22),
-                DocType = BitConverter.ToUInt32(value, 24),
-                DocAttributes = BitConverter.ToUInt32(value, 28),
-                DocNum = BitConverter.ToUInt32(value, 32),
-                TypeId = BitConverter.ToUInt32(value, 36),
-            };
+        /// <summary>
+        /// Fills the header fields from the first 0x28 bytes, little-endian.
+        /// </summary>
+        protected void ReadHeader(byte[] value)
+        {
+            RecSize = BitConverter.ToUInt16(value, 0);
+            Magickey = BitConverter.ToUInt16(value, 2);
+            Checksum = BitConverter.ToUInt16(value, 4);
+            Unused1 = BitConverter.ToUInt16(value, 6);
+            Id = BitConverter.ToUInt32(value, 8);
+            RecAttributes = BitConverter.ToUInt32(value, 12);
+            UnixTimeStamp = BitConverter.ToUInt32(value, 16);
+            ClosNum = BitConverter.ToUInt16(value, 20);
+            Unused2 = BitConverter.ToUInt16(value, 22);
+            DocType = BitConverter.ToUInt32(value, 24);
+            DocAttributes = BitConverter.ToUInt32(value, 28);
+            DocNum = BitConverter.ToUInt32(value, 32);
+            TypeId = BitConverter.ToUInt32(value, 36);
         }
     }
 }

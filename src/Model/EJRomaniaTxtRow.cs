@@ -302,25 +302,14 @@ namespace TalbeVex.SelvoMex.Model
                 throw new ArgumentException("value Length out of bound");
             }
 
-            return new EJRomaniaTxtRow()
+            EJRomaniaTxtRow row = new EJRomaniaTxtRow()
             {
-                RecSize = BitConverter.ToUInt16(value.Skip(0).Take(2).ToArray(), 0),
-                Magickey = BitConverter.ToUInt16(value.Skip(2).Take(2).ToArray(), 0),
-                Checksum = BitConverter.ToUInt16(value.Skip(4).Take(2).ToArray(), 0),
-                Unused1 = BitConverter.ToUInt16(value.Skip(6).Take(2).ToArray(), 0),
-                Id = BitConverter.ToUInt32(value.Skip(8).Take(4).ToArray(), 0),
-                RecAttributes = BitConverter.ToUInt32(value.Skip(12).Take(4).ToArray(), 0),
-                UnixTimeStamp = BitConverter.ToUInt32(value.Skip(16).Take(4).ToArray(), 0),
-                ClosNum = BitConverter.ToUInt16(value.Skip(20).Take(2).ToArray(), 0),
-                Unused2 = BitConverter.ToUInt16(value.Skip(22).Take(2).ToArray(), 0),
-                DocType = BitConverter.ToUInt32(value.Skip(24).Take(4).ToArray(), 0),
-                DocAttributes = BitConverter.ToUInt32(value.Skip(28).Take(4).ToArray(), 0),
-                DocNum = BitConverter.ToUInt32(value.Skip(32).Take(4).ToArray(), 0),
-                TypeId = BitConverter.ToUInt32(value.Skip(36).Take(4).ToArray(), 0),
                 TextType = BitConverter.ToUInt32(value.Skip(40).Take(4).ToArray(), 0),
                 Pcmd = BitConverter.ToUInt32(value.Skip(44).Take(4).ToArray(), 0),
                 Text = TalbeVex.SelvoMex.PrinterCodePages.CustomEncoding.GetUnicodeStringFromBytes(value.Skip(FIXED_ROW_LEN).ToArray()),
             };
+            row.ReadHeader(value);
+            return row;
         }
 
         /// <summary>
