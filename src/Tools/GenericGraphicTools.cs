@@ -95,19 +95,18 @@ namespace TalbeVex.SelvoMex.Tools
         }
 
         /// <summary>
-        /// The bytes of a BMP file of the bitmap at 1 (black and white: a pixel darker than
-        /// mid-gray is black) or 24 bits per pixel, rows bottom-up and padded to 4 bytes.
+        /// The bytes of a BMP file of the bitmap at 1 bit per pixel (black and white: a pixel darker
+        /// than mid-gray is black), rows bottom-up and padded to 4 bytes.
         /// </summary>
         public static byte[] GetBitmapBMPFile(Bitmap bitmap, int bpp)
         {
-            if (bpp != 1 && bpp != 24)
+            if (bpp != 1)
                 throw new NotSupportedException(string.Format("{0} bits per pixel", bpp));
 
             int width = bitmap.Width;
             int height = bitmap.Height;
             int rowSize = (width * bpp + 31) / 32 * 4;
-            int paletteSize = bpp == 1 ? 8 : 0;
-            int offset = 14 + 40 + paletteSize;
+            int offset = 14 + 40 + 8;
 
             using (MemoryStream ms = new MemoryStream())
             using (BinaryWriter w = new BinaryWriter(ms))
@@ -127,13 +126,10 @@ namespace TalbeVex.SelvoMex.Tools
                 w.Write(rowSize * height);
                 w.Write((int)Math.Round(bitmap.HorizontalResolution / 0.0254));
                 w.Write((int)Math.Round(bitmap.VerticalResolution / 0.0254));
-                w.Write(bpp == 1 ? 2 : 0);
+                w.Write(2);
                 w.Write(0);
-                if (bpp == 1)
-                {
-                    w.Write(0x00000000);
-                    w.Write(0x00FFFFFF);
-                }
+                w.Write(0x00000000);
+                w.Write(0x00FFFFFF);
 
                 for (int y = height - 1; y >= 0; y--)
                 {
@@ -141,13 +137,7 @@ namespace TalbeVex.SelvoMex.Tools
                     for (int x = 0; x < width; x++)
                     {
                         Color c = bitmap.GetPixel(x, y);
-                        if (bpp == 24)
-                        {
-                            row[x * 3] = c.B;
-                            row[x * 3 + 1] = c.G;
-                            row[x * 3 + 2] = c.R;
-                        }
-                        else if (c.A == 0 || c.GetBrightness() >= 0.5f)
+                        if (c.A == 0 || c.GetBrightness() >= 0.5f)
                         {
                             row[x / 8] |= (byte)(0x80 >> (x % 8));
                         }
