@@ -25,6 +25,9 @@ namespace TalbeVex.SelvoMex
 
         public const string DecimalSeparatorChar = ".";
 
+        // The configuration file as it is at start, read once for the settings below.
+        private static readonly XDocument StartupConfig = LoadConfigFile();
+
         public static int DefaultEncodingType = ReadInt("DefaultEncodingType", (int)PrinterCodePages.EncodingTypeEnum.CP1252);
 
         public static int ReadingTimeout = ReadInt("ReadingTimeout", 5000);
@@ -35,8 +38,8 @@ namespace TalbeVex.SelvoMex
 
         // The channel list index shown before the saved DefaultComType setting is applied.
         public const int DefaultComType = 0;
-        public static string DefaultEthernetPortIp = ReadCustomAppSettings("DefaultEthernetPortIp");
-        public static string DefaultEthernetPortNumber = ReadCustomAppSettings("DefaultEthernetPortNumber");
+        public static string DefaultEthernetPortIp = ReadSetting(StartupConfig, "DefaultEthernetPortIp");
+        public static string DefaultEthernetPortNumber = ReadSetting(StartupConfig, "DefaultEthernetPortNumber");
         public static bool MQTT_TestENV = ReadBool("MQTT_TestENV");
 
         public static bool AdminCommandMenuVisible = ReadBool("AdminCommandMenuVisible");
@@ -119,8 +122,7 @@ namespace TalbeVex.SelvoMex
         /// </summary>
         public static string ReadCustomAppSettings(string key)
         {
-            XElement setting = FindAppSetting(LoadConfigFile(), key);
-            return setting == null ? null : (string)setting.Attribute("value");
+            return ReadSetting(LoadConfigFile(), key);
         }
 
         /// <summary>
@@ -149,6 +151,12 @@ namespace TalbeVex.SelvoMex
             return File.Exists(fileName) ? XDocument.Load(fileName) : new XDocument(new XElement("configuration"));
         }
 
+        private static string ReadSetting(XDocument config, string key)
+        {
+            XElement setting = FindAppSetting(config, key);
+            return setting == null ? null : (string)setting.Attribute("value");
+        }
+
         private static XElement FindAppSetting(XDocument config, string key)
         {
             XElement appSettings = config.Root.Element("appSettings");
@@ -158,13 +166,13 @@ namespace TalbeVex.SelvoMex
         private static int ReadInt(string key, int defaultValue)
         {
             int value;
-            return int.TryParse(ReadCustomAppSettings(key), out value) ? value : defaultValue;
+            return int.TryParse(ReadSetting(StartupConfig, key), out value) ? value : defaultValue;
         }
 
         private static bool ReadBool(string key)
         {
             bool value;
-            return bool.TryParse(ReadCustomAppSettings(key), out value) && value;
+            return bool.TryParse(ReadSetting(StartupConfig, key), out value) && value;
         }
     }
 }
