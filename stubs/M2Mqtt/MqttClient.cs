@@ -209,7 +209,6 @@ namespace uPLibrary.Networking.M2Mqtt
             int qos = (header >> 1) & 3;
             if (qos == 3) throw new IOException("MQTT: PUBLISH with QoS 3");
             int topicLength = GetId(body, 0);
-            string topic = Encoding.UTF8.GetString(body, 2, topicLength);
             int pos = 2 + topicLength;
             ushort id = 0;
             if (qos > 0)
@@ -228,7 +227,7 @@ namespace uPLibrary.Networking.M2Mqtt
                 MqttMsgPublishEventHandler handler = MqttMsgPublishReceived;
                 if (handler != null)
                 {
-                    try { handler(this, new MqttMsgPublishEventArgs(topic, payload, (byte)qos, (header & 1) != 0)); }
+                    try { handler(this, new MqttMsgPublishEventArgs(payload, (header & 1) != 0)); }
                     catch (Exception) { /* a failing handler must not end the connection */ }
                 }
             }

@@ -7,17 +7,13 @@ namespace uPLibrary.Networking.M2Mqtt.Messages
     /// <summary>An application message received from the broker (a PUBLISH packet).</summary>
     public class MqttMsgPublishEventArgs : EventArgs
     {
-        internal MqttMsgPublishEventArgs(string topic, byte[] message, byte qosLevel, bool retain)
+        internal MqttMsgPublishEventArgs(byte[] message, bool retain)
         {
-            Topic = topic;
             Message = message;
-            QosLevel = qosLevel;
             Retain = retain;
         }
 
-        public string Topic { get; }
         public byte[] Message { get; }
-        public byte QosLevel { get; }
         public bool Retain { get; }
     }
 }

@@ -200,8 +200,9 @@ namespace PrinterStandIn
         {
             var sb = new StringBuilder();
             sb.AppendFormat("{0}\r\n{1} S/N {2}\r\n{3}\r\n", title, Model, Serial, range);
-            foreach (ZRecord z in records.Where(z => detail))
-                sb.AppendFormat(Inv, "Z {0:0000} {1} RECEIPTS {2} TOTAL {3:0.00}\r\n", z.Number, z.Date, z.Receipts, z.Total);
+            if (detail)
+                foreach (ZRecord z in records)
+                    sb.AppendFormat(Inv, "Z {0:0000} {1} RECEIPTS {2} TOTAL {3:0.00}\r\n", z.Number, z.Date, z.Receipts, z.Total);
             sb.AppendFormat(Inv, "Z RECORDS {0}\r\nTOTAL {1:0.00}\r\n", records.Count, records.Sum(z => z.Total));
             return sb.ToString();
         }
