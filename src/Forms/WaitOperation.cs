@@ -40,9 +40,10 @@ namespace TalbeVex.SelvoMex.Forms
             // owner shows nothing. The window is disposed here, once its modal loop has ended:
             // under Mono, disposing it inside that loop (DisposeDialog called from the caller's
             // completion handler) leaves the loop running for good, the owner disabled, and the
-            // next message box closes as soon as it opens. Mono also handles queued messages while ShowDialog sets the window up, so a close
-            // asked for before the window is shown is carried out once it is (Shown), and a window
-            // whose close came before this call is not shown at all.
+            // next message box closes as soon as it opens. Mono also handles queued messages while
+            // ShowDialog sets the window up, so a close asked for before the window is shown is
+            // carried out once it is (Shown), and a window whose close came before this call is
+            // not shown at all.
             ownerWin?.BeginInvoke(new MethodInvoker(delegate ()
             {
                 WaitForm shown = wait;
