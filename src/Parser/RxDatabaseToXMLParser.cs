@@ -154,11 +154,12 @@ namespace TalbeVex.SelvoMex.Parser
                                 tableField = tableRow.ItemArray[colIndex] == null ? string.Empty : tableRow.ItemArray[colIndex].ToString();
                                 NormalizeXMLValue(ref tableField);
 
-                                xmlString.Append(tableField + "|");
+                                xmlString.Append(tableField.Replace("\\", "\\\\").Replace("|", "\\|") + "|");
                             }
 
-                            // Drops the last "|" so three fields a, b, c are saved as "a|b|c". The
-                            // loader splits on "|" and gets back the same number of fields.
+                            // Drops the last "|" so three fields a, b, c are saved as "a|b|c". A "|"
+                            // or "\" inside a field is saved as "\|" or "\\", so the loader gets
+                            // back the same number of fields.
                             xmlString.Remove(xmlString.Length - 1, 1);
                             xmlString.Append("</row>");
                         }
@@ -229,7 +230,7 @@ namespace TalbeVex.SelvoMex.Parser
                                     tableField = tableRow.ItemArray[colIndex] == null ? string.Empty : tableRow.ItemArray[colIndex].ToString();
                                     NormalizeXMLValue(ref tableField);
 
-                                    xmlString.Append(tableField + "|");
+                                    xmlString.Append(tableField.Replace("\\", "\\\\").Replace("|", "\\|") + "|");
                                 }
 
                                 xmlString.Remove(xmlString.Length - 1, 1);

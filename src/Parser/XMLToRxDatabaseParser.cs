@@ -192,7 +192,7 @@ namespace TalbeVex.SelvoMex.Parser
                                 // Each row is split back on "|", matching the separator used when
                                 // the file was saved.
                                 foreach (var r in xmlRows)
-                                    t.AddRow(r.Blob.Split('|'));
+                                    t.AddRow(SplitRow(r.Blob));
 
                                 t.RowCount = xmlRows == null ? 0 : xmlRows.Count();
                             }
@@ -210,6 +210,35 @@ namespace TalbeVex.SelvoMex.Parser
             }
 
             return tables;
+        }
+
+        /// <summary>
+        /// Splits a saved row on the "|" between its fields. Inside a field "\|" stands for "|" and
+        /// "\\" for "\", as RxDatabaseToXMLParser saves them; any other "\" is kept as it is.
+        /// </summary>
+        private static string[] SplitRow(string blob)
+        {
+            var fields = new List<string>();
+            var field = new System.Text.StringBuilder();
+            for (int i = 0; i < blob.Length; i++)
+            {
+                if (blob[i] == '\\' && i + 1 < blob.Length && (blob[i + 1] == '|' || blob[i + 1] == '\\'))
+                {
+                    field.Append(blob[++i]);
+                }
+                else if (blob[i] == '|')
+                {
+                    fields.Add(field.ToString());
+                    field.Clear();
+                }
+                else
+                {
+                    field.Append(blob[i]);
+                }
+            }
+
+            fields.Add(field.ToString());
+            return fields.ToArray();
         }
 
         /// <summary>

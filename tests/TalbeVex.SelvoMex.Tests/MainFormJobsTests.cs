@@ -105,6 +105,7 @@ namespace TalbeVex.SelvoMex.Tests
             using (MainForm form = Start())
             {
                 form.CurrentRxDb.Tables[0].Table.Rows[0][1] = "BAKERY";
+                form.CurrentRxDb.Tables[0].Table.Rows[1][1] = @"CAKES|PIES\";
                 string[] departments = Cells(form.CurrentRxDb.Tables[0]);
                 string[] keyboard = Cells(form.CurrentRxDb.KeyboardTable);
 
