@@ -127,22 +127,19 @@ namespace TalbeVex.SelvoMex.Model
 			{
 				if (!string.IsNullOrEmpty(Flags) && Flags.Length > 0)
 				{
-					// The mask adds to 22 (bits 2, 4 and 16), so a Flags of 2 or 4 already yields
-					// Advanced before the later checks run.
-					if ((int.Parse(Flags) & 8 + 2 + 4 + 8) != 0)
+					// Bit 16 groups a parameter as Advanced, 32 as Report and 64 as Zeroing, in
+					// that order; the bits 1 to 8 above do not group.
+					if ((int.Parse(Flags) & 16) != 0)
 					{
 						return ParamTypeEnum.Advanced;
 					}
 
-					// Mask 50; only reached when bits 2, 4 and 16 are clear, so only bit 32 can
-					// match here.
-					if ((int.Parse(Flags) & 32 + 2 + 16) != 0)
+					if ((int.Parse(Flags) & 32) != 0)
 					{
 						return ParamTypeEnum.Report;
 					}
 
-					// Mask 100; bits 32 and 4 were already tested, so only bit 64 can match here.
-					if ((int.Parse(Flags) & 64 + 32 + 4) != 0)
+					if ((int.Parse(Flags) & 64) != 0)
 					{
 						return ParamTypeEnum.Zeroing;
 					}

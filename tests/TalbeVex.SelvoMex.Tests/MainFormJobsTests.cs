@@ -19,7 +19,7 @@ namespace TalbeVex.SelvoMex.Tests
     public class MainFormJobsTests
     {
         private const string SmallDb = "<root applicability=\"MAGIC01\" version=\"4\" fwRelease=\"1.0\" printerModelName=\"TINY\" keybNOTPresent=\"true\">"
-            + "<parameter><id>101</id><familyCode>042</familyCode><familyDescr>Receipt</familyDescr><description>Header lines</description><type>1</type><bound>0|10|1</bound><flags>0</flags><defaultValue>3</defaultValue></parameter>"
+            + "<parameter><id>101</id><familyCode>042</familyCode><familyDescr>Receipt</familyDescr><description>Header lines</description><type>1</type><bound>0|10|1</bound><flags>2</flags><defaultValue>3</defaultValue></parameter>"
             + "<table><id>1</id><description>Departments</description><familyCode>120</familyCode><familyDescr>Departments</familyDescr><minrownum>0</minrownum><maxrownum>5</maxrownum><flags>0</flags><fwIndex>1</fwIndex><columns>"
             + "<parameter><id>1</id><description>Id</description><type>1</type><bound>1|5|1</bound><defaultValue>1</defaultValue><flags></flags></parameter>"
             + "<parameter><id>2</id><description>Description</description><type>4</type><bound>0|20</bound><defaultValue></defaultValue><flags></flags></parameter>"
@@ -86,6 +86,7 @@ namespace TalbeVex.SelvoMex.Tests
                 var label = Field<ToolStripStatusLabel>(form, "toolStripStatusLabelSourceFile");
                 Assert.Empty(Run(() => Field<Button>(form, "buttonLoadDataFromFile").PerformClick(), s => label.Text.EndsWith("small.xml"), null, Path.Combine(dir, "small.xml")));
                 Assert.Equal("TINY", Field<TextBox>(form, "textBoxPrinterModel").Text);
+                // Its one parameter is mandatory (flags 2), which does not move it out of the buttons.
                 Assert.Equal(new[] { "Receipt" }, FamilyButtons(form).Select(b => b.Text));
                 Assert.Equal(new[] { "Departments" }, Field<ListBox>(form, "listBoxTables").Items.Cast<RxTable>().Select(t => t.FamilyDescription));
                 Assert.False(Field<Button>(form, "buttonKeyboardConfig").Visible);
