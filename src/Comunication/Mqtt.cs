@@ -363,13 +363,18 @@ namespace TalbeVex.SelvoMex.Comunication
             bool ackReceived = false;
             bool nakReceived = false;
 
+            // The reply comes in the MQTT messages that arrive after WriteData; it is read from them
+            // one byte at a time.
+            int readIndex = 0;
+            Func<bool> dataAvailable = () => _readedData != null && MergeListArrived().Length > readIndex;
+            Func<byte> readByte = () => MergeListArrived()[readIndex++];
 
             DateTime t = DateTime.Now;
             while (!ackReceived && !nakReceived && DateTime.Now.Subtract(t).TotalMilliseconds < readtimeout)
             {
-                if (netStream.DataAvailable)
+                if (dataAvailable())
                 {
-                    byte b = Convert.ToByte(netStream.ReadByte());
+                    byte b = readByte();
                     if (b == GlobalConst.ACK)
                     {
                         ackReceived = true;
@@ -403,9 +408,9 @@ namespace TalbeVex.SelvoMex.Comunication
                 //Body Prologo
                 while (!headerreaded && DateTime.Now.Subtract(t).TotalMilliseconds < readtimeout)
                 {
-                    if (netStream.DataAvailable)
+                    if (dataAvailable())
                     {
-                        byte b = Convert.ToByte(netStream.ReadByte());
+                        byte b = readByte();
                         if (b == 1)
                         {
                             headerreaded = true;
@@ -426,10 +431,10 @@ namespace TalbeVex.SelvoMex.Comunication
                 while (!readed && DateTime.Now.Subtract(t).TotalMilliseconds < readtimeout)
                 {
 
-                    if (netStream.DataAvailable)
+                    if (dataAvailable())
                     {
                         cpointer++;
-                        byte b = Convert.ToByte(netStream.ReadByte());
+                        byte b = readByte();
                         mybuf.Add(b);
                         //la prima volta in cui -2 == -1 oppure la prima volta (e mi fermo) in cui 0 == 0
                         //2 byte dopo la lettura di 1 
@@ -447,6 +452,7 @@ namespace TalbeVex.SelvoMex.Comunication
                         if (cpointer == bodyLength)
                         {
                             readed = true;
+                            _lastSent = null;
                         }
                     }
                     else

@@ -382,6 +382,11 @@ namespace TalbeVex.SelvoMex.Tests
                 P<PrinterParamString>(db, "103").CurrentUIValue = "MQTT SHOP";
                 Ok(RxDatabaseToFwProtocolParser.SaveRxDatabaseOnPrinter(ref db, ComunicationTypeEnum.MQTT, ref worker, "127.0.0.1", "standin", "pw"));
                 Assert.Equal("MQTT SHOP", Value("103"));
+
+                // A CUSTOM-RU command over the same channel gets its reply.
+                CustomRUResponseMessage response;
+                Ok(CustomRUProtocolParser.SendProtocolMessage(new CustomRURequestMessage(0xFF) { Data = CustomRUProtocolParser.ConvertIntToByteArray(0, 4) }, out response, ComunicationTypeEnum.MQTT, "127.0.0.1", "standin", "pw"));
+                Assert.Equal("SIM1", ((string)response.Data[1]).Trim());
             }
             finally
             {
