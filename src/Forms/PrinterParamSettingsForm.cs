@@ -95,13 +95,7 @@ namespace TalbeVex.SelvoMex.Forms
 
         private PrinterParamBase[] CopyParameters()
         {
-            // Clone() leaves out the firmware config version, which the float text depends on.
-            return PrinterParameters.Select(p =>
-            {
-                var copy = p.Clone();
-                copy.FirmwareConfigVersion = p.FirmwareConfigVersion;
-                return copy;
-            }).ToArray();
+            return PrinterParameters.Select(p => p.Clone()).ToArray();
         }
 
         private void PrinterParamSettingsForm_Load(object sender, EventArgs e)

@@ -37,8 +37,6 @@ namespace TalbeVex.SelvoMex.Model
 
 		public override PrinterParamBase Clone()
         {
-            // Visible, SelectedForWrite, FirmwareConfigVersion and the set admin level are not
-            // copied, so the clone gets the constructor defaults.
             PrinterParamBool p = new PrinterParamBool
             {
                 Applicability = this.Applicability,
@@ -51,6 +49,10 @@ namespace TalbeVex.SelvoMex.Model
                 FamilyCode = this.FamilyCode,
                 FamilyDescription = this.FamilyDescription,
                 Flags = this.Flags,
+                Visible = this.Visible,
+                SelectedForWrite = this.SelectedForWrite,
+                FirmwareConfigVersion = this.FirmwareConfigVersion,
+                AdminLevel = this.AdminLevel,
                 Id = this.Id,
                 Type = this.Type
             };

@@ -100,7 +100,11 @@ namespace TalbeVex.SelvoMex.Model
                 Enable = Enable,
                 FamilyCode = FamilyCode,
                 FamilyDescription = FamilyDescription,
-                Flags = Flags
+                Flags = Flags,
+                Visible = Visible,
+                SelectedForWrite = SelectedForWrite,
+                FirmwareConfigVersion = FirmwareConfigVersion,
+                AdminLevel = AdminLevel
             };
             return pe;
         }

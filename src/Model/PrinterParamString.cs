@@ -68,6 +68,10 @@ namespace TalbeVex.SelvoMex.Model
                 FamilyCode = this.FamilyCode,
                 FamilyDescription = this.FamilyDescription,
                 Flags = this.Flags,
+                Visible = this.Visible,
+                SelectedForWrite = this.SelectedForWrite,
+                FirmwareConfigVersion = this.FirmwareConfigVersion,
+                AdminLevel = this.AdminLevel,
                 Id = this.Id,
                 Type = this.Type
             };

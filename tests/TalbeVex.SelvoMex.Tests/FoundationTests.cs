@@ -34,6 +34,18 @@ namespace TalbeVex.SelvoMex.Tests
         }
 
         [Fact]
+        public void AClonedParameterKeepsWhetherItIsShownAndSelectedItsVersionAndAdminLevel()
+        {
+            PrinterParamBase p = ParserUtility.PrinterParamFromData("702", "", "518", "Zeroing", "Zero cash", 3, "", "0", "", "0");
+            p.Visible = false;
+            p.SelectedForWrite = false;
+            p.FirmwareConfigVersion = 1;
+            p.AdminLevel = true;
+            PrinterParamBase copy = p.Clone();
+            Assert.Equal(new object[] { false, false, 1, true }, new object[] { copy.Visible, copy.SelectedForWrite, copy.FirmwareConfigVersion, copy.AdminLevel });
+        }
+
+        [Fact]
         public void CustomEncodingMapsOneBytePerCharacterInTheChosenCodePage()
         {
             try
