@@ -310,7 +310,13 @@ namespace TalbeVex.SelvoMex.Tests
 
             string[] before = Tools();
             Menu(form, "customRUTestToolStripMenuItem");
+            // The new process shows the tool's command line only once it has started it.
             string[] started = Tools().Except(before).ToArray();
+            for (int i = 0; i < 50 && started.Length == 0; i++)
+            {
+                Thread.Sleep(100);
+                started = Tools().Except(before).ToArray();
+            }
             Assert.Single(started);
             Process.GetProcessById(int.Parse(started[0])).Kill();
         }
