@@ -365,9 +365,10 @@ namespace TalbeVex.SelvoMex.Comunication
 
             // The reply comes in the MQTT messages that arrive after WriteData; it is read from them
             // one byte at a time.
+            byte[] arrived = new byte[0];
             int readIndex = 0;
-            Func<bool> dataAvailable = () => _readedData != null && MergeListArrived().Length > readIndex;
-            Func<byte> readByte = () => MergeListArrived()[readIndex++];
+            Func<bool> dataAvailable = () => _readedData != null && (arrived = MergeListArrived()).Length > readIndex;
+            Func<byte> readByte = () => arrived[readIndex++];
 
             DateTime t = DateTime.Now;
             while (!ackReceived && !nakReceived && DateTime.Now.Subtract(t).TotalMilliseconds < readtimeout)
